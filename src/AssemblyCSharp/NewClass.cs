@@ -1,0 +1,12 @@
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Holds no members beyond an empty default constructor.
+	/// </summary>
+	public class NewClass
+	{
+		public NewClass ()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class EffectManager
+{
+    public GameObject roomUnlockFX;
+
+}
