@@ -8,7 +8,6 @@ using VellaDor.Zombie;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.Model;
 using VellaDor.Zombie.UI;
-using VellaDor.Zombie.View;
 using VellaDor.Service;
 using DG.Tweening;
 using strange.extensions.dispatcher.eventdispatcher.api;

@@ -9,7 +9,6 @@ using P31.Utils;
 using UnityEngine;
 using EasyMotion2D.Pathfinding;
 using UnityEngine.UI;
-using Data = VellaDor.Zombie.Model.Data;
 using File = System.IO.File;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;

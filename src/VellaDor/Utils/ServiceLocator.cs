@@ -11,6 +11,44 @@ namespace VellaDor.Utils {
         }
     }
 
+    /// <summary>
+    /// One shared instance per type. Get returns the type's default while nothing is set.
+    /// </summary>
+    public static class ServiceLocator {
+
+        static readonly System.Collections.Generic.Dictionary<System.Type, IServiceWrapper> wrappers = new System.Collections.Generic.Dictionary<System.Type, IServiceWrapper>();
+
+        public static T Get<T>() {
+
+            return ServiceWrapper<T>.instance;
+        }
+
+        public static void Set<T>(T service) {
+
+            ServiceWrapper<T>.instance = service;
+            if (!wrappers.ContainsKey(typeof(T))) {
+                wrappers.Add(typeof(T), new ServiceWrapper<T>());
+            }
+        }
+
+        public static bool IsSet<T>() {
+
+            return ServiceWrapper<T>.instance != null;
+        }
+
+        public static void Unset<T>() {
+
+            ServiceWrapper<T>.instance = default(T);
+        }
+
+        public static void ResetAll() {
+
+            foreach (IServiceWrapper wrapper in wrappers.Values) {
+                wrapper.Unset();
+            }
+        }
+    }
+
 	public class Singleton<T> : MonoBehaviour where T : Singleton<T> {
 
 		private static T m_Instance;

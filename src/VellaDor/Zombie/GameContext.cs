@@ -5,11 +5,9 @@ using VellaDor.Zombie.Service;
 using VellaDor.Zombie.Service.Server;
 
 using VellaDor.Service;
-using VellaDor.ValueContainer;
 using VellaDor.Utils;
 using VellaDor.Utils.Notificiation;
 using VellaDor.Zombie.UI;
-using VellaDor.Zombie.UI.Popup;
 using VellaDor.Zombie.Model;
 
 namespace VellaDor.Zombie {
@@ -106,22 +104,19 @@ namespace VellaDor.Zombie {
         
             // Concrete types bound to themselves. Each one gets a single lazily created instance
             // per context.
-            this.injectionBinder.Bind<VellaDor.Zombie.Controller.EffectManager> ()
+            this.injectionBinder.Bind<global::EffectManager> ()
                 .ToSingleton ();
 
-            this.injectionBinder.Bind<VellaDor.Zombie.Model.GameState> ()
+            this.injectionBinder.Bind<VellaDor.Zombie.SignalManager> ()
                 .ToSingleton ();
 
-            this.injectionBinder.Bind<VellaDor.Zombie.Controller.SignalManager> ()
-                .ToSingleton ();
-
-            this.injectionBinder.Bind<VellaDor.Zombie.Controller.ButtonController> ()
+            this.injectionBinder.Bind<VellaDor.Zombie.ButtonController> ()
                 .ToSingleton ();
 
             this.injectionBinder.Bind<VellaDor.Zombie.Controller.ExtraInformationManager> ()
                 .ToSingleton ();
 
-            this.injectionBinder.Bind<VellaDor.GameObjectRoot> ()
+            this.injectionBinder.Bind<VellaDor.Zombie.GameObjectRoot> ()
                 .ToSingleton ();
 
             this.injectionBinder.Bind<VellaDor.Zombie.Service.GoogleAchievementHandler> ()
@@ -147,7 +142,7 @@ namespace VellaDor.Zombie {
 
             // CrossContext makes every context work on the same player data instance. A change
             // made in one context is visible in all the others.
-            this.injectionBinder.Bind<VellaDor.Zombie.Model.IPlayerData> ()
+            this.injectionBinder.Bind<VellaDor.Zombie.IPlayerData> ()
                 .ToSingleton().To<PlayerData>().CrossContext();
 
             this.injectionBinder.Bind<IWeaponAndAbilityCollection>().ToSingleton()
@@ -178,17 +173,6 @@ namespace VellaDor.Zombie {
                 .ToSingleton ()
                 .ToName (SocialServiceProvider.Facebook);
 
-            if (firstContext == this) {
-
-                
-                this.injectionBinder.Bind<ISocialService> ()
-                    .Bind<IGamePlaySocialService> ()
-                    .To<GooglePlayService> ()
-                    .ToSingleton ()
-                    .ToName (SocialServiceProvider.GooglePlay)
-                    .CrossContext ();
-            }
-
             this.injectionBinder.Bind<IPopupController>()
                 .To<PopupController>().ToSingleton().CrossContext();
                 
@@ -197,17 +181,17 @@ namespace VellaDor.Zombie {
 
             #region "Sequence Binding"
 
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.FirstUnlocked9thRoomSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.FirstUnlocked9thRoomSignal> ()
                 .To<FirstUnlocked9thRoomCommand> ();
 
 
             // Once() removes the binding after its first dispatch. Later DailyDoubleSignal
             // dispatches in this context run no command.
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.DailyDoubleSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.DailyDoubleSignal> ()
                 .To<DailyDoubleCommand> ().Once ();
 
             // Bind Start signal to a sequence of commands
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.StartSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.StartSignal> ()
                 .InSequence ()
                 .To<StartCommand> ()
                 .To<VellaDor.Zombie.Controller.LoadDataCommand> ()
@@ -223,12 +207,12 @@ namespace VellaDor.Zombie {
             // Pooled() reuses command instances across dispatches. Any field a pooled command sets
             // on itself, other than injected ones, carries over to the next dispatch unless the
             // command resets it.
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.CollectGasSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.CollectGasSignal> ()
                 .To<CollectGasCommand> ().Pooled ();
 
             // The recalculation runs only after the level-up command releases, so it reads the
             // room's new level. If RoomLevelUpCommand fails, the revenue is not recalculated.
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.RoomLevelUpSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.RoomLevelUpSignal> ()
                 .InSequence ()
                 .To<RoomLevelUpCommand> ().Pooled ()
                 .To<ReCalculateRoomRevenueCommand> ().Pooled ();
@@ -251,22 +235,22 @@ namespace VellaDor.Zombie {
                 .To<GetLuckySpinCommand>();
 
 
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.ChangeGasSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.ChangeGasSignal> ()
                 .To<ChangeGasCommand> ().Pooled ();
 
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.ChangeSurvivorSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.ChangeSurvivorSignal> ()
                 .To<ChangeSurvivorCommand>();
 
             this.commandBinder.Bind<ChangeToolboxSignal>()
                 .To<ChangeToolboxCommand>();
 
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.ChangeDiamondSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.ChangeDiamondSignal> ()
                 .To<ChangeDiamondCommand> ().Pooled ();
             
             this.commandBinder.Bind<ChangeLuckySpinSignal>()
                 .To<ChangeLuckySpinCommand>().Pooled();
 
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.ChangeWeaponAndAblityCardQuantitySignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.ChangeWeaponAndAblityCardQuantitySignal> ()
                 .To<ChangeWeaponAndAbilityCardQuantityCommand> ().Pooled ();
 
 
@@ -274,7 +258,7 @@ namespace VellaDor.Zombie {
                 .To<EquipWeaponAndAbilityCommand> ().Pooled ();
 
         
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.OpenChestSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.OpenChestSignal> ()
                 .To<OpenChestCommand> ().Pooled ();
 
             this.commandBinder.Bind<OpenMultiChestsSignal>()
@@ -309,22 +293,22 @@ namespace VellaDor.Zombie {
         
             // PlayerLevelUpCommand runs after TapCommand finishes, so it sees the values the tap
             // has just changed.
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.TapSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.TapSignal> ()
                 .InSequence ()
                 .To<TapCommand> ().Pooled ()
                 .To<PlayerLevelUpCommand> ();
 
 
             
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.GatherSurvivorSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.GatherSurvivorSignal> ()
                 .To<GatherSurvivorCommand> ()
                 ;
 
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.MovingOnStartSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.MovingOnStartSignal> ()
                 .To<MovingOnStartCommand> ()
                 ;
 
-            this.commandBinder.Bind<VellaDor.Zombie.Controller.BuyItemSignal> ()
+            this.commandBinder.Bind<VellaDor.Zombie.BuyItemSignal> ()
                 .To<BuyItemCommand> ().Pooled ()
                 ;
 

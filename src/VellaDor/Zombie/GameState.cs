@@ -1,7 +1,8 @@
 namespace VellaDor.Zombie
 {
 	/// <summary>
-	/// Stored in a byte; members run 0 to 11, with OpenChest at 11.
+	/// Stored in a byte; members run 0 to 11, with OpenChest at 11. Tap, MainTown, RoomMap and GAMEPLAY
+	/// are other names for Normal: nothing sets them, and their readers wait for normal play.
 	/// </summary>
 	public enum GameState : byte
 	{
@@ -17,6 +18,10 @@ namespace VellaDor.Zombie
 		Inventory,
         Battle,
         OpenChest,
+        Tap = Normal,
+        MainTown = Normal,
+        RoomMap = Normal,
+        GAMEPLAY = Normal,
         
 	}
 }

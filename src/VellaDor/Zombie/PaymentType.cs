@@ -7,6 +7,7 @@ namespace VellaDor.Zombie
 	{
 		Gas = 0,
 		Survivor,
-		Diamond
+		Diamond,
+		Ads
 	}
 }

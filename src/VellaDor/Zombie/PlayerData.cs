@@ -275,6 +275,8 @@ namespace VellaDor.Zombie
             PlayerOtherInformationData.AddFacebookID(fbb, facebookID);
             PlayerOtherInformationData.AddTotalSurvivorSinceGameStarted(fbb, OtherInfo.TotalSurvivorSinceGameStarted);
             PlayerOtherInformationData.AddTotalSurvivorUsed(fbb, OtherInfo.TotalSurvivorUsed);
+            PlayerOtherInformationData.AddIsShowedManagerInstruction(fbb, OtherInfo.IsShowedManagerInstruction);
+            PlayerOtherInformationData.AddIsShowedWorkShopManagerInstruction(fbb, OtherInfo.IsShowedWorkShopManagerInstruction);
             PlayerOtherInformationData.AddVariableShopSlot1Type(fbb, OtherInfo.variableShopSlot1Type);
             PlayerOtherInformationData.AddVariableShopSlot2Type(fbb, OtherInfo.variableShopSlot2Type);
             PlayerOtherInformationData.AddVariableShopLastDateRefreshSlot1(fbb, OtherInfo.variableShopLastDateRefreshSlot1);
@@ -416,6 +418,8 @@ namespace VellaDor.Zombie
             Detail.curSeasonName = data.Detail.CurSeasonName;
             Detail.seasonId = data.Detail.SeasonId;
             Detail.leagueId = data.Detail.LeagueId;
+            Detail.isChangeVer = data.Detail.IsChangeVer;
+            Detail.checkNewSeason = data.Detail.CheckNewSeason;
             Detail.currentSeasonWave = data.Detail.CurrentSeasonWave;
             Detail.seasonWaveStar = new List<int>();
             for (int i = 0; i < data.Detail.SeasonWaveStarLength; ++i)

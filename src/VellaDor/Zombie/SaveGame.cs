@@ -76,7 +76,7 @@ public class SaveGame : ISaveGame {
 
     public void TryToLocateAndroidSaveGame()
     {
-        var saveGamePath = AndroidFilePaths.GetInternalSavePath() + "/data.alley";
+        var saveGamePath = Application.persistentDataPath + "/data.alley";
         if (!File.Exists(saveGamePath)) {
             try {
                 var internalSavePath = AndroidFilePaths.GetInternalSavePath() + "/data.alley";

@@ -186,6 +186,76 @@ namespace VellaDor.Zombie
 
     }
 
+    public class StartSignal : strange.extensions.signal.impl.Signal
+    {
+
+    }
+
+    public class PauseSignal : strange.extensions.signal.impl.Signal
+    {
+
+    }
+
+    public class ResumeSignal : strange.extensions.signal.impl.Signal<int>
+    {
+
+    }
+
+    public class QuitGameSignal : strange.extensions.signal.impl.Signal
+    {
+
+    }
+
+    public class TapSignal : strange.extensions.signal.impl.Signal<VellaDor.Zombie.UI.RoomMediator, IRoomData>
+    {
+
+    }
+
+    public class CollectGasSignal : strange.extensions.signal.impl.Signal<VellaDor.Zombie.UI.RoomMediator, IRoomData>
+    {
+
+    }
+
+    public class RoomRevenueCountdownFinishedSignal : strange.extensions.signal.impl.Signal<VellaDor.Zombie.UI.RoomMediator, IRoomData>
+    {
+
+    }
+
+    public class RoomUnlockSignal : strange.extensions.signal.impl.Signal<VellaDor.Zombie.UI.RoomMediator, IRoomData>
+    {
+
+    }
+
+    public class RoomLevelUpSignal : strange.extensions.signal.impl.Signal<VellaDor.Zombie.UI.RoomMediator, IRoomData, bool>
+    {
+
+    }
+
+    public class ChangeLuckySpinSignal : strange.extensions.signal.impl.Signal<int>
+    {
+
+    }
+
+    public class ToolboxBonusSignal : strange.extensions.signal.impl.Signal<string, float>
+    {
+
+    }
+
+    public class YoloBoostAnimationSignal : strange.extensions.signal.impl.Signal<float>
+    {
+
+    }
+
+    public class AddFacebookFriendFinishedSignal : strange.extensions.signal.impl.Signal<System.Collections.Generic.List<string>>
+    {
+
+    }
+
+    public class ButtonClickSignal : strange.extensions.signal.impl.Signal
+    {
+
+    }
+
     /// <summary>
     /// Root context: sets up signal-driven commands and implicit bindings, then starts the app by
     /// dispatching StartSignal.

@@ -85,7 +85,34 @@ namespace VellaDor.Zombie
         battledefeat,
         battlevictory,
         BattleMusic,
-        openchest
+        openchest,
+        SFX_in_game_upgarde,
+        BUY_PANEL,
+        SFX_chest_cardGrovel,
+        Rewarding,
+        Alarm,
+        Button,
+        Button_02,
+        Button_Click,
+        showpopup,
+        smallbutton,
+        SFX_movingOn_CarReady,
+        SFX_movingOn_CarStop,
+        SFX_movingOn_MoveAccelerateLoop,
+        ui_luckyspin_greatreward_sfx,
+        ui_luckyspin_nonsuperreward_sfx,
+        ui_luckyspin_spinning_sfx,
+        ui_luckyspin_super_sfx,
+        ui_luckyspin_supersmallreward_sfx,
+        CLICKROOM,
+        ERRORCLICK,
+        FX_KEY_SFX_hurt1,
+        FX_KEY_SFX_zombiedie1,
+        LEVEL_UP,
+        TAPROOM,
+        VOCLEVELUP,
+        ZFlyPigRocketSound,
+        ZWalkerAppearSFX
 
-    }
+	}
 }

@@ -140,7 +140,7 @@ namespace VellaDor.Zombie
         void OnBuyAnItemSuccess(strange.extensions.dispatcher.eventdispatcher.api.IEvent payLoad)
         {
             var itemData = (VellaDor.Zombie.Model.ItemData)payLoad.data;
-            if(itemData.ItemType == E_ItemType.MANAGER){
+            if(itemData.ItemType == ItemType.MANAGER){
                 if(!ServiceLocator.Get<SignalManager>().playerData.OtherInfo.IsShowedManagerInstruction && itemData.RoomID[0] == 3){
                     ServiceLocator.Get<SignalManager>().playerData.OtherInfo.IsShowedManagerInstruction = true;
                     new ManagerIntroductionStep().Start();
@@ -241,7 +241,7 @@ namespace VellaDor.Zombie
 
         void OnTap(RoomMediator room, IRoomData data)
         {
-            if (ServiceLocator.Get<SignalManager>().gameState.currentState == E_GameState.Playing && !ServiceLocator.Get<SignalManager>().playerData.Bonus.IsCoffeeTimeActivated)
+            if (ServiceLocator.Get<SignalManager>().gameState.currentState == GameState.Normal && !ServiceLocator.Get<SignalManager>().playerData.Bonus.IsCoffeeTimeActivated)
             {
                 totalTap++;
             }
@@ -293,7 +293,7 @@ namespace VellaDor.Zombie
         {
             while (true)
             {
-                if (ServiceLocator.Get<SignalManager>().gameState.currentState == E_GameState.Playing && totalTap >= 10)
+                if (ServiceLocator.Get<SignalManager>().gameState.currentState == GameState.Normal && totalTap >= 10)
                 {
                     break;
                 }

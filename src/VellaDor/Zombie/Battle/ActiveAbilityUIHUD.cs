@@ -2,7 +2,6 @@ using UnityEngine;
 using VellaDor.Zombie.Battle;
 using VellaDor.Utils;
 using System.Linq.Expressions;
-using VellaDor.Zombie.Database;
 
 namespace VellaDor.Zombie.Battle
 {

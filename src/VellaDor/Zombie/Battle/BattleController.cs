@@ -73,6 +73,7 @@ namespace VellaDor.Zombie.Battle
         public SubWaveConfig CurrentSubWaveConfig { get; set; }
         public VellaDor.Database.Google.Zombie ZombieConfig { get; set; }
         public Transform battleRoot { get; set; }
+        Coroutine autoGenerateZombieRoutine, battleTimeRoutine;
 
         /// <summary>
         /// Sub-wave 0 is taken here, so the next index to load is 1. WaveData needs at least one
@@ -86,8 +87,8 @@ namespace VellaDor.Zombie.Battle
             // This is the gap between spawns, which shrinks as the wave grows. With 20 zombies it
             // is 0.38 + 7/20 = 0.73 s; with 70 it is 0.48 s.
             float time = 0.38f + 7f / WaveData.TotalZombie;
-            battleRoutineRunner.StartCoroutine(AutoGenerateZombieRoutine(time));
-            battleRoutineRunner.StartCoroutine(BattleTimeRoutine());
+            autoGenerateZombieRoutine = battleRoutineRunner.StartCoroutine(AutoGenerateZombieRoutine(time));
+            battleTimeRoutine = battleRoutineRunner.StartCoroutine(BattleTimeRoutine());
         }
 
         /// <summary>
@@ -107,8 +108,8 @@ namespace VellaDor.Zombie.Battle
 
         public void StopAutoGenerateZombie()
         {
-            battleRoutineRunner.StopCoroutine("AutoGenerateZombieRoutine");
-            battleRoutineRunner.StopCoroutine("BattleTimeRoutine");
+            battleRoutineRunner.StopCoroutine(autoGenerateZombieRoutine);
+            battleRoutineRunner.StopCoroutine(battleTimeRoutine);
         }
 
         /// <summary>
@@ -434,7 +435,7 @@ namespace VellaDor.Zombie.Battle
         [PostConstruct]
         public void PostInit()
         {
-            Debug.Log("Battle Controller Init");
+            UnityEngine.Debug.Log("Battle Controller Init");
             FortressGroundGate = GameObject.FindGameObjectWithTag(BattleObjectTagName.FortressGroundGrate).transform;
             FortressRivivalGate = GameObject.FindGameObjectWithTag(BattleObjectTagName.FortressRivivalGate).transform;
             PoolBin = GameObject.FindGameObjectWithTag("PoolBin").transform;

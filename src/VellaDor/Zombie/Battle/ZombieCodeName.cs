@@ -1,25 +1,25 @@
 namespace VellaDor.Zombie.Battle
 {
 	/// <summary>
-	/// Sixteen members, Type1 at 0 through Godzilla at 15, well inside the byte range.
+	/// Sixteen members, TYPE_1 at 0 through GODZILLA at 15, well inside the byte range.
 	/// </summary>
 	public enum ZombieCodeName : byte
 	{
-		Type1 = 0,
-		Type2,
-		Type3,
-		Skater,
-		Football,
-		Trashbag,
-		Biker,
-		Tank,
-		Bigblob,
-		KingKong,
-		Golem,
-		AirBalloon,
-		Flying,
-		Pilot,
-		Alien,
-		Godzilla
+		TYPE_1 = 0,
+		TYPE_2,
+		TYPE_3,
+		SKATER,
+		FOOTBALLER,
+		TRANS,
+		BIKER,
+		TANK,
+		BLOB,
+		KONG,
+		MECH,
+		SKATER_2,
+		FLY,
+		PILOT,
+		ALIEN,
+		GODZILLA
 	}
 }

@@ -1,6 +1,5 @@
 using VellaDor.Utils;
 using VellaDor.Zombie.Model;
-using VellaDor.Zombie.View;
 using strange.extensions.command.impl;
 using System.Collections;
 using VellaDor.Big;

@@ -1,5 +1,4 @@
 using VellaDor.Zombie.Model;
-using VellaDor.Zombie.View;
 using strange.extensions.command.impl;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.ManagerView;

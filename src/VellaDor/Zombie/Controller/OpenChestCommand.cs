@@ -3,7 +3,6 @@ using VellaDor.Zombie.Battle;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.Model;
 using VellaDor.Zombie.UI;
-using VellaDor.Zombie.View;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;

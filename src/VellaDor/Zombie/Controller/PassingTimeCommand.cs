@@ -1,6 +1,5 @@
 using VellaDor.Big;
 using VellaDor.Zombie.Model;
-using VellaDor.Zombie.View;
 using strange.extensions.command.impl;
 using System;
 

@@ -17,6 +17,7 @@ namespace VellaDor.Zombie.Controller
 
         public override void Execute()
         {
+            ZombieMath.ReCalculatedRoomRevenue(roomModel, playerModel);
         }
     }
 }

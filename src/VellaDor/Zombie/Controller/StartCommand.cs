@@ -85,6 +85,9 @@ namespace VellaDor.Zombie.Controller
 
             // Called after the video callbacks are registered.
             ServiceLocator.Get<AdMediation>().InitEvent();
+
+            // The store is reached through ServiceLocator once it has been set up here.
+            new VellaDor.Service.IAPService().Initialize();
         }
     }
 }

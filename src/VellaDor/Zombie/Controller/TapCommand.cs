@@ -2,6 +2,7 @@ using strange.extensions.command.impl;
 using VellaDor.Big;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.UI;
+using VellaDor.Zombie.Model;
 using UnityEngine;
 using VellaDor.Utils;
 using strange.extensions.context.api;

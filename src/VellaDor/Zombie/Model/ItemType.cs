@@ -32,6 +32,8 @@ namespace VellaDor.Zombie.Model
 
         RateDisplay,
 
-        Chest
+        Chest,
+
+        MANAGER
     }
 }

@@ -166,7 +166,7 @@ namespace VellaDor.Zombie.UI
         {
             get
             {
-                return GamePopup.BattleStarted;
+                return GamePopup.BattleReady;
             }
         }
 

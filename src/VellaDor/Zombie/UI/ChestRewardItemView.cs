@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using VellaDor.Database.Google;
 using VellaDor.Zombie.Battle;
 using VellaDor.Zombie.Model;
+using VellaDor.Big;
 using DG.Tweening;
 using strange.extensions.mediation.impl;
 using UnityEngine;

@@ -43,7 +43,7 @@ namespace VellaDor.Zombie.UI
                 room.model.BluePrint.Data.Add(i);
             }
             room.model.IsAbleToBuildWithBluePrint = true;
-            signalManager.dispatcher.Dispatch(GameEvent.OpenBluePrintBox);
+            signalManager.dispatcher.Dispatch(GameEvent.OpenBluePrintBox, roomId);
         }
     }
 }

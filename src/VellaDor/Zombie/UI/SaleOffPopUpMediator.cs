@@ -99,8 +99,9 @@ namespace VellaDor.Zombie.UI
 			// Raises the day offset by one whole day at a time until the stored slot-1 refresh
 			// date is no longer ahead of the offset day count. The offset is saved in PlayerPrefs,
 			// so it also shifts every later GetCurrentDay.
-			while (currentDay + cheatValue - playerData.OtherInfo.variableShopLastDateRefreshSlot1 < 0) {
+			while (currentDay - playerData.OtherInfo.variableShopLastDateRefreshSlot1 < 0) {
 				cheatValue++;
+				currentDay = GetCurrentDay ();
 			}
 
 			if (currentDay - playerData.OtherInfo.variableShopLastDateRefreshSlot1 > 

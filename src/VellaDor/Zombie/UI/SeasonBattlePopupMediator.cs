@@ -162,6 +162,7 @@ namespace VellaDor.Zombie.UI
 				this.getLeaderboardSignal.Dispatch(301, "down");
 				return;
 			}
+			playerData.Detail.isPushScore = true;
 			this.pushItem(true);
 		}
 

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using I2.Loc;
 using VellaDor.Utils;
 using VellaDor.Zombie.Battle;
+using VellaDor.Database.Google;
 using VellaDor.Zombie.Common;
-using VellaDor.Zombie.Signal;
 using VellaDor.Zombie.UI;
 
 namespace VellaDor.Zombie.UI

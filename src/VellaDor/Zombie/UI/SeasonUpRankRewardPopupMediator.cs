@@ -4,7 +4,6 @@ using VellaDor.Utils;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Battle;
 using VellaDor.Zombie.Common;
-using VellaDor.Zombie.Database;
 using VellaDor.Database.Google;
 using I2.Loc;
 using strange.extensions.mediation.impl;

@@ -1,6 +1,5 @@
 using VellaDor.Utils;
 using VellaDor.Zombie.Common;
-using VellaDor.Zombie.Database;
 using VellaDor.Database.Google;
 using DG.Tweening;
 using I2.Loc;

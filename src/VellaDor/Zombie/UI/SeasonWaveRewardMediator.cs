@@ -5,7 +5,6 @@ using I2.Loc;
 using VellaDor.Zombie.Battle;
 using Ara;
 using UnityEngine;
-using VellaDor.Zombie.Database;
 using VellaDor.Utils;
 using VellaDor.Zombie.Gameplay;
 using VellaDor.Big;

@@ -1126,7 +1126,7 @@ buyItemSignal.Dispatch(survivorItemDataCollection[i]);
 			{
 				itemViewCollection[i].itemData = itemViewCollection[i + 1].itemData;
 				itemViewCollection[i].Init(itemViewCollection[i + 1].itemData);
-				if (currentPrice >= itemViewCollection[i].itemData.Price)
+				if (currentPrice >= itemViewCollection[i].itemData.BigPrice)
 				{
 					if (itemViewCollection[i].itemData.RoomID[0] == -1)
 					{
@@ -1176,7 +1176,7 @@ buyItemSignal.Dispatch(survivorItemDataCollection[i]);
 					itemViewCollection[itemViewCollection.Count - 1].itemData = foundItemViewData;
 					itemViewCollection[itemViewCollection.Count - 1].Init(itemViewCollection[itemViewCollection.Count - 1].itemData);
 					lastItemID = foundItemViewData.ID;
-					if (currentPrice >= foundItemViewData.Price)
+					if (currentPrice >= foundItemViewData.BigPrice)
 					{
 						if (itemViewCollection[itemViewCollection.Count - 1].itemData.RoomID[0] == -1)
 						{

@@ -6,7 +6,6 @@ using VellaDor.Zombie.Battle;
 using Ara;
 using UnityEngine;
 using System.Collections;
-using VellaDor.Zombie.Database;
 using VellaDor.Database.Google;
 using System.Collections.Generic;
 using VellaDor.Utils;

@@ -1,7 +1,6 @@
 using tk2dGridLayout;
 using strange.extensions.mediation.impl;
 using VellaDor.Zombie.Common;
-using VellaDor.Zombie.Database;
 using VellaDor.Database.Google;
 using I2.Loc;
 using VellaDor.Zombie.Battle;

@@ -1,0 +1,10 @@
+namespace VellaDor.Database.Google
+{
+	public enum DailyRewardType
+	{
+		Diamond = 0,
+		CommonChest,
+		RareChest,
+		LegendaryChest
+	}
+}

@@ -1,0 +1,8 @@
+namespace VellaDor.HTTP
+{
+	public enum HTTPMethods
+	{
+		GET,
+		POST
+	}
+}

@@ -1,0 +1,74 @@
+using System.Collections;
+using strange.extensions.command.impl;
+using strange.extensions.context.api;
+using strange.extensions.dispatcher.eventdispatcher.api;
+using UnityEngine;
+using VellaDor.Zombie.Common;
+
+namespace VellaDor.Zombie.Controller
+{
+	/// <summary>
+	/// Coffee time: for CoffeeTimeSecond seconds every unlocked self-collecting room earns
+	/// CoffeTimeProfitBonus times the revenue in 1/CoffeTimeProfitBonus of the time. The next coffee
+	/// is ready after CoffeeTimeCountDown seconds. The end undoes the boost as ResumeCommand does
+	/// for a coffee time that ended while away.
+	/// </summary>
+	public class CoffeeTimeActiveCommand : Command
+	{
+		[Inject(ContextKeys.CONTEXT_DISPATCHER)]
+		public IEventDispatcher dispatcher { get; set; }
+
+		[Inject]
+		public IPlayerData playerData { get; set; }
+
+		[Inject]
+		public RoomViewModelCollection roomViewModels { get; set; }
+
+		[Inject]
+		public IRoutineRunner routineRunner { get; set; }
+
+		public override void Execute ()
+		{
+			bool running = playerData.Bonus.IsCoffeeTimeActivated;
+			playerData.Bonus.CoffeeTimeCountDownRemain = ZombieGameConstant.CoffeeTimeSecond;
+			playerData.Detail.makingCoffeeTimeCountDown = ZombieGameConstant.CoffeeTimeCountDown;
+			if (running) {
+				return;
+			}
+
+			playerData.Bonus.IsCoffeeTimeActivated = true;
+			playerData.Bonus.CoffeeTimeGasProduced = 0;
+			foreach (var room in roomViewModels) {
+				if (room.model.IsUnlocked && room.model.AutoCollectProduction) {
+					room.model.RoomRevenue *= ZombieGameConstant.CoffeTimeProfitBonus;
+					room.model.TotalLoadingTime /= ZombieGameConstant.CoffeTimeProfitBonus;
+				}
+			}
+			dispatcher.Dispatch (GameEvent.CoffeeTimeActivated);
+			routineRunner.StartCoroutine (CountDown ());
+		}
+
+		IEnumerator CountDown ()
+		{
+			while (playerData.Bonus.IsCoffeeTimeActivated && playerData.Bonus.CoffeeTimeCountDownRemain > 0) {
+				yield return new WaitForSeconds (1f);
+				playerData.Bonus.CoffeeTimeCountDownRemain--;
+			}
+
+			// A resume that found the coffee time over has already undone it.
+			if (!playerData.Bonus.IsCoffeeTimeActivated) {
+				yield break;
+			}
+			foreach (var room in roomViewModels) {
+				if (room.model.IsUnlocked && room.model.AutoCollectProduction) {
+					room.model.CurrentRoomRevenue *= (1f / ZombieGameConstant.CoffeTimeProfitBonus);
+					room.model.RoomRevenue *= (1f / ZombieGameConstant.CoffeTimeProfitBonus);
+					room.model.TotalLoadingTime *= ZombieGameConstant.CoffeTimeProfitBonus;
+				}
+			}
+			playerData.Bonus.IsCoffeeTimeActivated = false;
+			playerData.Bonus.CoffeeTimeCountDownRemain = 0;
+			dispatcher.Dispatch (GameEvent.CoffeeTimeFinished);
+		}
+	}
+}

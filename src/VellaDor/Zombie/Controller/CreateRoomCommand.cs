@@ -1,0 +1,52 @@
+using strange.extensions.command.impl;
+using strange.extensions.context.api;
+using strange.extensions.dispatcher.eventdispatcher.api;
+using VellaDor.Utils;
+using VellaDor.Zombie.Common;
+using VellaDor.Zombie.Model;
+using VellaDor.Zombie.UI;
+
+namespace VellaDor.Zombie.Controller
+{
+	/// <summary>
+	/// Pairs each loaded room with the pooled view of the same index, shows it in the state its
+	/// data gives, and ends the start-up by announcing that the data is loaded.
+	/// </summary>
+	public class CreateRoomCommand : Command
+	{
+		[Inject(ContextKeys.CONTEXT_DISPATCHER)]
+		public IEventDispatcher dispatcher { get; set; }
+
+		[Inject]
+		public RoomViewModelCollection roomViewModels { get; set; }
+
+		public override void Execute ()
+		{
+			RoomPoolManager roomPool = ServiceLocator.Get<RoomPoolManager> ();
+			for (int i = 0; i < roomViewModels.Count; i++) {
+				// A pool smaller than the room list leaves the remaining rooms without a view.
+				RoomView view = roomPool.GetRoomByID (i);
+				if (view == null) {
+					break;
+				}
+				RoomViewModel viewModel = roomViewModels [i];
+				viewModel.view = view;
+				view.roomModel = viewModel.model;
+				view.RoomID = i;
+				view.enabled = true;
+				view.gameObject.SetActive (true);
+
+				// A locked floor shows its build button; floors above 9 are built from blueprints.
+				if (viewModel.model.IsUnlocked) {
+					view.SetState (RoomState.NormalState);
+				} else if (viewModel.model.Info.ID > 9) {
+					view.SetState (RoomState.BluePrintState);
+				} else {
+					view.SetState (RoomState.BuildFloorState);
+				}
+			}
+
+			dispatcher.Dispatch (GameEvent.LoadDataSuccess);
+		}
+	}
+}

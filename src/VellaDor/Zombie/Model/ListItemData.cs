@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace VellaDor.Zombie.Model
+{
+	public class ListItemData : List<ItemData>
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace VellaDor.Zombie
+{
+	/// <summary>
+	/// Every room, in RoomInfo order.
+	/// </summary>
+	public class RoomViewModelCollection : List<RoomViewModel>
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace VellaDor.Zombie.Tutorial
+{
+	public enum TutorialMission
+	{
+		SaleMan = 1
+	}
+}

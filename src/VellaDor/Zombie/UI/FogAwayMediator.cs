@@ -1,0 +1,10 @@
+using strange.extensions.mediation.impl;
+
+namespace VellaDor.Zombie.UI
+{
+	public class FogAwayMediator : EventMediator
+	{
+		[Inject]
+		public FogAwayView view { get; set; }
+	}
+}

@@ -1,0 +1,40 @@
+namespace VellaDor.Zombie.UI
+{
+	public enum GamePopup
+	{
+		BattleBonusGift,
+		BattleMode,
+		BattleReady,
+		BattleResult,
+		BattleReward,
+		BattleStarted,
+		BluePrintSystem,
+		BluePrintUnAvailable,
+		CoffeeTimeFinish,
+		CommingBack,
+		DailyReward,
+		FinishAllBattle,
+		FogAwayFinish,
+		LuckSpinOverview,
+		LuckySpinEnd,
+		LuckySpinStart,
+		MovingOnFinish,
+		MovingOnPreperation,
+		MovingOnReady,
+		NoInternet,
+		OpenBlueBox,
+		PlayerInfo,
+		ProgressSync,
+		ProgressSyncConfirm,
+		ProgressSyncSuccess,
+		RankingTiers,
+		RoomInfo,
+		SaleOff,
+		SeasonBattleReady,
+		SeasonRankReward,
+		SeasonRule,
+		SeasonUpRankReward,
+		Shop,
+		SpendSurvivorConfirm
+	}
+}

@@ -1,0 +1,10 @@
+using strange.extensions.mediation.impl;
+
+namespace VellaDor.Zombie.UI
+{
+	public class InventoryItemMediator : EventMediator
+	{
+		[Inject]
+		public InventoryItemView view { get; set; }
+	}
+}

@@ -1,0 +1,11 @@
+using strange.extensions.mediation.impl;
+
+namespace VellaDor.Zombie.UI
+{
+	/// <summary>
+	/// Payday start popup: a scene view with no members of its own yet.
+	/// </summary>
+	public class PaydayPopupStartView : View
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using strange.extensions.mediation.impl;
+
+namespace VellaDor.Zombie.UI
+{
+	/// <summary>
+	/// Progress-sync success popup.
+	/// </summary>
+	public class ProgressSyncSuccessPopupView : View
+	{
+	}
+}

@@ -1,0 +1,207 @@
+using UnityEngine;
+using strange.extensions.dispatcher.eventdispatcher.api;
+using strange.extensions.mediation.impl;
+using VellaDor.Zombie.Common;
+
+namespace VellaDor.Zombie.UI
+{
+	/// <summary>
+	/// Mediator of one floor. Its buttons tap, level up, unlock and open the room info; while the
+	/// room is unlocked it runs the revenue countdown. A room that collects by itself pays out at
+	/// the end of each cycle; any other waits full until it is tapped.
+	/// </summary>
+	public class RoomMediator : EventMediator
+	{
+		[Inject]
+		public RoomView view { get; set; }
+
+		[Inject]
+		public IPlayerData playerModel { get; set; }
+
+		[Inject]
+		public IPopupController popupController { get; set; }
+
+		[Inject]
+		public TapSignal tapSignal { get; set; }
+
+		[Inject]
+		public CollectGasSignal collectGasSignal { get; set; }
+
+		[Inject]
+		public RoomLevelUpSignal roomLevelUpSignal { get; set; }
+
+		[Inject]
+		public RoomUnlockSignal roomUnlockSignal { get; set; }
+
+		[Inject]
+		public RoomRevenueCountdownFinishedSignal roomRevenueCountdownFinishedSignal { get; set; }
+
+		public IRoomData roomModel;
+
+		private bool isLevelUpState;
+
+		public override void OnRegister ()
+		{
+			// CreateRoomCommand hands the room's data to the view before the view registers.
+			roomModel = view.roomModel;
+			view.roomMediator = this;
+
+			view.roomUI.OnClick += OnTapRoom;
+			view.btnLevelUp.OnClick += OnLevelUpClick;
+			view.btnBuildFloor.OnClick += OnBuildFloorClick;
+			view.buildFloorWithBluePrintUI.btnBluePrint.OnClick += OnBluePrintClick;
+			view.levelUpUI.btnInfo.OnClick += OnInfoClick;
+
+			dispatcher.AddListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
+			dispatcher.AddListener (GameEvent.RoomUINormalState, OnNormalState);
+			dispatcher.AddListener (GameEvent.UpdateGas, OnUpdateGas);
+
+			if (roomModel == null) {
+				return;
+			}
+			view.Init (roomModel);
+			if (roomModel.IsUnlocked) {
+				InitEventWhenUnlockRoomSuccess ();
+			} else {
+				view.GenerateBluePrintPart (roomModel);
+				OnUpdateGas ();
+			}
+		}
+
+		public override void OnRemove ()
+		{
+			view.roomUI.OnClick -= OnTapRoom;
+			view.btnLevelUp.OnClick -= OnLevelUpClick;
+			view.btnBuildFloor.OnClick -= OnBuildFloorClick;
+			view.buildFloorWithBluePrintUI.btnBluePrint.OnClick -= OnBluePrintClick;
+			view.levelUpUI.btnInfo.OnClick -= OnInfoClick;
+			dispatcher.RemoveListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
+			dispatcher.RemoveListener (GameEvent.RoomUINormalState, OnNormalState);
+			dispatcher.RemoveListener (GameEvent.UpdateGas, OnUpdateGas);
+		}
+
+		/// <summary>
+		/// Shows the room as built: its floor sprite and effect, the state the room UI is in, the
+		/// survivor and the revenue gathered so far.
+		/// </summary>
+		public void InitEventWhenUnlockRoomSuccess ()
+		{
+			view.UnlockRoom ();
+			view.SetState (isLevelUpState ? RoomState.LevelUpState : RoomState.NormalState);
+			view.ShowCharacter (true);
+			view.FirstEnableSurvivorAnimation ();
+			if (roomModel.BluePrint != null && roomModel.BluePrint.Data.Count > 0) {
+				view.GenerateSmallBluePrintPart (roomModel);
+			}
+			view.SetGasProduction (ZombieMath.ConvertToWackyString (roomModel.CurrentRoomRevenue, 2));
+			UpdateProgress ();
+		}
+
+		/// <summary>
+		/// Plays the milestone effect of a level-up.
+		/// </summary>
+		public void showParticle ()
+		{
+			view.levelUpUI.particleProgressBar.SetActive (false);
+			view.levelUpUI.particleProgressBar.SetActive (true);
+		}
+
+		void Update ()
+		{
+			if (roomModel == null || !roomModel.IsUnlocked || roomModel.TotalLoadingTime <= 0) {
+				return;
+			}
+			// A manual room that is full waits for its collect.
+			if (roomModel.AutoCollectProduction || roomModel.CurrentLoadingTime < roomModel.TotalLoadingTime) {
+				roomModel.CurrentLoadingTime += Time.deltaTime;
+				if (roomModel.CurrentLoadingTime >= roomModel.TotalLoadingTime) {
+					roomRevenueCountdownFinishedSignal.Dispatch (this, roomModel);
+					if (roomModel.AutoCollectProduction) {
+						roomModel.CurrentLoadingTime -= roomModel.TotalLoadingTime;
+						collectGasSignal.Dispatch (this, roomModel);
+						view.SetGasProduction (ZombieMath.ConvertToWackyString (roomModel.RoomRevenue, 2));
+					} else {
+						roomModel.CurrentLoadingTime = roomModel.TotalLoadingTime;
+					}
+				}
+			}
+			UpdateProgress ();
+		}
+
+		void UpdateProgress ()
+		{
+			if (roomModel.TotalLoadingTime <= 0) {
+				return;
+			}
+			view.UpdatePosgressBar (roomModel.CurrentLoadingTime / roomModel.TotalLoadingTime);
+			view.ToggleFullRoomProgressBar (roomModel.TotalLoadingTime);
+			view.normalUI.collectGas.SetActive (!roomModel.AutoCollectProduction && roomModel.CurrentRoomRevenue > 0);
+		}
+
+		void OnTapRoom ()
+		{
+			if (roomModel == null || !roomModel.IsUnlocked) {
+				return;
+			}
+			RoomView.currentRoomView = view;
+			tapSignal.Dispatch (this, roomModel);
+			if (!roomModel.AutoCollectProduction && roomModel.CurrentRoomRevenue > 0) {
+				collectGasSignal.Dispatch (this, roomModel);
+				view.SetGasProduction (ZombieMath.ConvertToWackyString (roomModel.RoomRevenue, 2));
+				UpdateProgress ();
+			}
+		}
+
+		void OnLevelUpClick ()
+		{
+			RoomView.currentRoomView = view;
+			roomLevelUpSignal.Dispatch (this, roomModel, true);
+		}
+
+		void OnBuildFloorClick ()
+		{
+			RoomView.currentRoomView = view;
+			roomUnlockSignal.Dispatch (this, roomModel);
+		}
+
+		void OnBluePrintClick ()
+		{
+			RoomView.currentRoomView = view;
+			popupController.Open (GamePopup.BluePrintSystem);
+		}
+
+		void OnInfoClick ()
+		{
+			RoomView.currentRoomView = view;
+			popupController.Open (GamePopup.RoomInfo);
+		}
+
+		void OnLevelUpState ()
+		{
+			isLevelUpState = true;
+			if (roomModel != null && roomModel.IsUnlocked) {
+				view.SetState (RoomState.LevelUpState);
+				view.SetLevelUpView (roomModel);
+			}
+		}
+
+		void OnNormalState ()
+		{
+			isLevelUpState = false;
+			if (roomModel != null && roomModel.IsUnlocked) {
+				view.SetState (RoomState.NormalState);
+			}
+		}
+
+		/// <summary>
+		/// A locked floor's build button lights up while the gas covers its price.
+		/// </summary>
+		void OnUpdateGas ()
+		{
+			if (roomModel == null || roomModel.IsUnlocked) {
+				return;
+			}
+			view.SetBuildFloorActiveState (playerModel.Detail.gas >= roomModel.UnlockCondition.BigPrice);
+		}
+	}
+}

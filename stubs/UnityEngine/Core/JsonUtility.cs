@@ -1,0 +1,13 @@
+// Stand-in for UnityEngine: JsonUtility, handed on to Newtonsoft.Json.
+using System;
+using Newtonsoft.Json;
+
+namespace UnityEngine
+{
+	public static class JsonUtility
+	{
+		public static T FromJson<T> (string json) { return JsonConvert.DeserializeObject<T> (json); }
+		public static object FromJson (string json, Type type) { return JsonConvert.DeserializeObject (json, type); }
+		public static string ToJson (object obj) { return JsonConvert.SerializeObject (obj); }
+	}
+}
