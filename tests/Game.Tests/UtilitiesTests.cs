@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
+	[Collection ("engine")]
 	public class UtilitiesTests
 	{
 		[Fact]

@@ -508,8 +508,8 @@ namespace VellaDor.Zombie
 
         public static string ConvertToWackyString(this BigDouble bigNumber, int precision = 2) {
 
-            // Values from 10^3 up have 5 taken off three orders below the leading digit.
-            var temp = bigNumber.exponent >= 3 ? bigNumber - BigDouble.create(5, bigNumber.exponent - 3) : bigNumber;
+            // Values from 10^3 up have 5 taken off three orders below the leading digit (added for negatives).
+            var temp = bigNumber.exponent >= 3 ? bigNumber - BigDouble.create(5 * Math.Sign(bigNumber.numerator), bigNumber.exponent - 3) : bigNumber;
 
             // If that drops the value an order, as 1.002e6 to 997,000, the original is kept.
             temp = temp.exponent >= bigNumber.exponent ? temp : bigNumber;

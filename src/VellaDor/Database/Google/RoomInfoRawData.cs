@@ -21,9 +21,9 @@ namespace VellaDor.Database.Google {
 	        set { displayname = value; }
 	    }
 
-	    [SerializeField] private float baseloadingtime;
+	    [SerializeField] private int baseloadingtime;
 
-	    public float Baseloadingtime {
+	    public int Baseloadingtime {
 	        get { return baseloadingtime; }
 	        set { baseloadingtime = value; }
 	    }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VellaDor.Big;
 using VellaDor.Utils;
+using Vellador.SaveGame;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.Model;
 using VellaDor.Zombie.Model.BluePrint;
@@ -595,7 +596,7 @@ namespace VellaDor.Zombie.Controller
 
                 roomViewModels[i].model.ID = inde;
 
-                tempInfo.Add(roomViewModels[i].model);
+                tempInfo.Add((RoomData)roomViewModels[i].model);
             }
 
             string file = UnityEngine.Application.persistentDataPath + "/roomdata.flatbuffers";

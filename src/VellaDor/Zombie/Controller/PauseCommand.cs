@@ -4,6 +4,7 @@ using VellaDor;
 using VellaDor.Big;
 using VellaDor.Common;
 using VellaDor.Utils;
+using Vellador.SaveGame;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.Controller;

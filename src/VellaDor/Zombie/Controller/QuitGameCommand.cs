@@ -2,6 +2,7 @@ using Vellador.Flatbuffer;
 using VellaDor;
 using VellaDor.Big;
 using VellaDor.Utils;
+using Vellador.SaveGame;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.Controller;

@@ -3,6 +3,7 @@ using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.UI;
+using VellaDor.Utils;
 
 namespace VellaDor.Zombie.Controller
 {

@@ -32,7 +32,7 @@ namespace VellaDor.Zombie.UI
 			
 			
 			stats.lbTapLevel.text = I2.Loc.ScriptLocalization.Get("TID_TEXT_LV") + playerModel.Tap.Level.ToString();
-			stats.lbTapProfit.text = playerModel.Tap.Level.ToString("P0");
+			stats.lbTapProfit.text = playerModel.Tap.ProfitBonus.ToString("P0");
 			
 			// The bonus is scaled by 100 and a "%" is appended, so 1.5 shows as 150 %.
 			stats.lbTotalSurvivorProfitBonus.text = ZombieMath.ConvertToWackyString((playerModel.Bonus.TotalSurivorProfitBonus * 100).RoundSmall (200), 2) + " %";
