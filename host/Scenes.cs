@@ -1,14 +1,213 @@
 // The engine's scenes for the host: the objects that the engine's scene files would hold, built blank.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
+using VellaDor.Zombie;
+using VellaDor.Zombie.Tutorial;
+using VellaDor.Zombie.UI;
 
 namespace Host
 {
 	public static class Scenes
 	{
-		/// <summary>Builds the loading scene, runs a frame, then builds the game scene.</summary>
+		/// <summary>One object of a scene: its path under the scene's root (or prefab), its tag, the component types it carries.</summary>
+		sealed class Part
+		{
+			public readonly string Path, Tag;
+			public readonly Type[] Types;
+
+			public Part (string path, string tag, params Type[] types)
+			{
+				Path = path;
+				Tag = tag;
+				Types = types;
+			}
+		}
+
+		// The loading scene: a main camera, and the root whose Awake builds LoadingContext and sizes its tk2d camera.
+		static readonly Part[] Loading = {
+			new Part ("Main Camera", "MainCamera", typeof (Camera)),
+			new Part ("LoadingGameRoot", null, typeof (tk2dCamera), typeof (LoadingGameRoot)),
+		};
+
+		// The game scene under its root: the objects the code finds by tag or name, and the scene's own
+		// behaviours that nothing adds (most register themselves in ServiceLocator).
+		static readonly Part[] Game = {
+			new Part ("Main Camera", "MainCamera", typeof (Camera), typeof (tk2dCamera)),
+			new Part ("RootView", "RootView", typeof (RootView)),
+			new Part ("ZombieRoot", "ZombieRoot"),
+			new Part ("DiamondIcon", "DiamondIcon"),
+			new Part ("smallSurvivorBtn", null),
+			new Part ("PoolBin", "PoolBin"),
+			new Part ("SampleTimer", null, typeof (SampleTimer)),
+			new Part ("GameStory", null, typeof (GameStory)),
+			new Part ("TutorialController", null, typeof (TutorialController)),
+			new Part ("LevelUpStateInfo", null, typeof (LevelUpStateInfo)),
+			new Part ("UICoffeeTimeEffect", null, typeof (UICoffeeTimeEffect)),
+			new Part ("ShopViewToggleGroup", null, typeof (ShopViewToggleGroup)),
+			new Part ("RankingViewToggleGroup", null, typeof (RankingViewToggleGroup)),
+			new Part ("SpecialParalaxBehaviour", null, typeof (SpecialParalaxBehaviour)),
+		};
+
+		// The views the game scene holds (popups, HUD, buttons), one blank object each, named by its type:
+		// every view GameContext maps to a mediator except those the code instantiates (rooms from the pool,
+		// list items and zombies from prefabs, items filled in as another view's field).
+		static readonly Type[] Views = {
+			typeof (RoomHUDView), typeof (PlayerInfoView), typeof (LevelUpView), typeof (UIUpgradeView),
+			typeof (PlayerInfoPopupView), typeof (ProgressSyncPopupView), typeof (ProgressSyncSuccessPopupView),
+			typeof (ProgressSyncConfirmPopupView), typeof (OpenBlueBoxView), typeof (ToolBoxPopupView),
+			typeof (BluePrintUnavailablePopupView), typeof (UIButtonLuckyWheelView), typeof (LuckyWheelOverviewView),
+			typeof (LuckySpinStartView), typeof (LuckySpinEndView), typeof (TripleRewardPopupView),
+			typeof (SurvivorInfoPopupView), typeof (CommingBackPopupView), typeof (NoInternetPopupView),
+			typeof (MovingOnPreperationPopupView), typeof (MovingOnReadyPopupView), typeof (MovingOnFinishedPopupView),
+			typeof (FogAwayFinishPopupView), typeof (FogAwayStartPopupView), typeof (CoffeeTimeStartPopupView),
+			typeof (CoffeeTimeFinishPopupView), typeof (PaydayPopupStartView), typeof (PaydayPopupFinishView),
+			typeof (RateUsPopupView), typeof (SpendSurvivorConfirmView), typeof (FacebookLoginPopupView),
+			typeof (VariableShopOfferButtonView), typeof (SaleOffPopUpView), typeof (VariableShopOfferRewardView),
+			typeof (BattleStartedPopupView), typeof (BattleReadyPopupView), typeof (BattleResultPopupView),
+			typeof (BattleRewardPopupView), typeof (BattleBonusGiftPopupView), typeof (BattleBonusGiftResultView),
+			typeof (FinishAllBattlePopupView), typeof (ChestInfoView), typeof (OpenChestPopupView),
+			typeof (DailyRewardPopupView), typeof (CloseButtonView), typeof (GoView), typeof (BattleButtonView),
+			typeof (InventoryView), typeof (InventoryItemView), typeof (WeaponAndAbilityInfoPopupView),
+			typeof (UpgradeItemPopupView), typeof (ConfirmationPopupView), typeof (InventoryFadeBackGroundView),
+			typeof (InventoryPantryView), typeof (RoomInforView), typeof (UIMovingOnHelperView),
+			typeof (UIHUDBottomButtonView), typeof (RestartMovingOnElementView), typeof (UIShopView),
+			typeof (UIIngameNotificationView), typeof (CoffeeTimeView), typeof (FogAwayView), typeof (AddFriendView),
+			typeof (FacebookFriendListView), typeof (FriendAvaItemView), typeof (UIFacebookCountDownView),
+			typeof (UIFacebookExtendTimePopupView), typeof (UIPopupPanelView), typeof (OpenBlueBoxPopupView),
+			typeof (TotalbluePrintPopupView), typeof (SeasonRankPopupRewardView), typeof (SeasonUpRankRewardPopupView),
+			typeof (BattleModePopupView), typeof (RankingTiersPopupView), typeof (SeasonBattlePopupView),
+			typeof (SeasonRulePopupView), typeof (PlayerNameRequestView),
+		};
+
+		// The room template the pool copies: RoomView with its layout, and what RoomView gets from its
+		// children (paths under the room, named by the fields the blank builder filled).
+		static readonly Part[] Room = {
+			new Part ("Room", null, typeof (RoomView), typeof (tk2dUILayout)),
+			new Part ("btnBluePrint", null, typeof (tk2dSprite)),
+			new Part ("mana", null, typeof (ParticleSystem)),
+			new Part ("survivorAnimation", null, typeof (Animation)),
+		};
+
+		// What the code loads with Resources.Load<GameObject>, and the component types it then gets from
+		// the copy. {room} stands for each room's ID in the data, {blueprint} for each blueprint count.
+		static readonly Part[] Prefabs = {
+			new Part (ResourceConfig.WalkerPrefab, null, typeof (Walker)),
+			new Part (ResourceConfig.ZombieFast, null, typeof (Walker)),
+			new Part (ResourceConfig.ZombieSlow, null, typeof (Walker)),
+			new Part (ResourceConfig.ZombieVerySlow, null, typeof (Walker)),
+			new Part (ResourceConfig.ZombieFly, null, typeof (FlyPig)),
+			new Part (ResourceConfig.ZombieTutorial, null, typeof (TutorialWalker)),
+			new Part (ResourceConfig.GasEffect, null, typeof (GasEffect)),
+			new Part (ResourceConfig.DailyRewardItem, null, typeof (DailyRewardItemView)),
+			new Part (ResourceConfig.ItemRoomAchievementTemplate, null, typeof (RoomAchievementItemView)),
+			new Part (ResourceConfig.ItemUpgradeTemplate, null, typeof (UIItemElementView)),
+			new Part (ResourceConfig.IAPTemplate, null, typeof (IAPItem)),
+			new Part ("BluePrint/BluePrint{blueprint}", null, typeof (BluePrintPartView)),
+			new Part (ResourceConfig.SmallBluePrintPrefix + "{blueprint}", null, typeof (BluePrintPartView)),
+			new Part ("Prefabs/RoomFX/ZF_EffectFloor{room}", null),
+			new Part (ResourceConfig.FXZombieTap, null),
+			new Part (ResourceConfig.FXRoomBuilding, null),
+			new Part (ResourceConfig.FXBluePrintDoubleProfit, null),
+			new Part (ResourceConfig.FXBluePrintFull, null),
+			new Part (ResourceConfig.FXBluePrintSlotThree, null),
+			new Part (ResourceConfig.FXBluePrintSlotFour, null),
+			new Part (ResourceConfig.FXBluePrintSlotSix, null),
+			new Part (ResourceConfig.FXBluePrintSlotEight, null),
+			new Part (ResourceConfig.FXLuckySpin3Diamonds, null),
+			new Part (ResourceConfig.FXLuckySpin10Diamonds, null),
+			new Part (ResourceConfig.FXLuckySpinBigTime, null),
+			new Part (ResourceConfig.FXLuckySpinSmallTime, null),
+			new Part (ResourceConfig.FXLuckySpinExtraSpin, null),
+			new Part (ResourceConfig.FXLuckySpinLevelUpDiscount, null),
+			new Part (ResourceConfig.FXLuckySpinToolbox, null),
+			new Part (ResourceConfig.FXLuckySpinYoloBoost, null),
+			new Part (TutorialResourceConfig.FXCircleButtonBlink, null),
+			new Part (TutorialResourceConfig.FXWeaponSlotButtonBlink, null),
+			new Part (TutorialResourceConfig.FXInvetoryWeaponButtonBlink, null),
+			new Part (TutorialResourceConfig.FXUseItemButtonBlink, null),
+			new Part (TutorialResourceConfig.FXInventoryBackButtonBlink, null),
+			new Part (TutorialResourceConfig.FXSpinAfterBattle, null),
+			new Part (TutorialResourceConfig.FXBattleBonusRewardButton, null),
+		};
+
+		/// <summary>Builds the loading scene, runs a frame, then loads the game scene in its place.</summary>
 		public static void Build ()
 		{
+			BuildLoading ();
 			EngineLoop.RunFrame ();
+			BuildGame ();
+		}
+
+		/// <summary>The loading scene's objects, awake.</summary>
+		public static void BuildLoading ()
+		{
+			foreach (Part part in Loading) {
+				Add (null, part).SetActive (true);
+			}
+		}
+
+		/// <summary>
+		/// Unloads the loading scene (as the engine does when the game scene loads), registers the prefabs,
+		/// then builds the game scene: its objects awake first, the game root last, so the start sequence
+		/// finds them (the views register with GameContext at their Start). Returns the game root.
+		/// </summary>
+		public static GameObject BuildGame ()
+		{
+			foreach (GameObject loaded in Loading.Select (p => GameObject.Find (p.Path)).Where (go => go != null)) {
+				UnityEngine.Object.DestroyImmediate (loaded);
+			}
+			int[] rooms = Resources.Load<VellaDor.Database.Google.RoomInfo> (typeof (VellaDor.Database.Google.RoomInfo).FullName).dataArray.Select (r => r.ID).ToArray ();
+			int[] blueprints = JArray.Parse (Resources.Load<TextAsset> ("Data/RoomUnlockCondition").text)
+				.Select (c => (int)c ["BlueprintNumber"]).Where (n => n > 0).Concat (new[] { 3 }).Distinct ().ToArray ();
+			foreach (Part prefab in Prefabs) {
+				foreach (string path in Expand (Expand (new[] { prefab.Path }, "{room}", rooms), "{blueprint}", blueprints)) {
+					Blank.RegisterPrefab (path, prefab.Types);
+				}
+			}
+
+			var root = new GameObject ("GameRoot");
+			foreach (Part part in Game.Concat (Views.Select (v => new Part (v.Name, null, v)))) {
+				Add (root.transform, part).SetActive (true);
+			}
+			GameObject pool = Add (root.transform, new Part ("RoomPool", null, typeof (RoomPoolManager)));
+			GameObject template = Add (pool.transform, Room [0]);
+			foreach (Part part in Room.Skip (1)) {
+				Add (template.transform, part).SetActive (true);
+			}
+			pool.GetComponent<RoomPoolManager> ().roomTemplate = template;
+			pool.GetComponent<RoomPoolManager> ().roomQuantity = rooms.Length;
+			pool.SetActive (true);
+			root.AddComponent<GameRoot> ();
+			return root;
+		}
+
+		static IEnumerable<string> Expand (IEnumerable<string> paths, string key, int[] values)
+		{
+			return paths.SelectMany (p => p.Contains (key) ? values.Select (v => p.Replace (key, v.ToString ())) : new[] { p });
+		}
+
+		/// <summary>
+		/// The object at the part's path under parent (made if missing), inactive while its components are
+		/// added and filled blank; the caller activates it.
+		/// </summary>
+		static GameObject Add (Transform parent, Part part)
+		{
+			Transform found = parent == null ? null : parent.Find (part.Path);
+			GameObject go = found != null ? found.gameObject : new GameObject (part.Path);
+			go.SetActive (false);
+			if (part.Tag != null) {
+				go.tag = part.Tag;
+			}
+			if (found == null && parent != null) {
+				go.transform.SetParent (parent, false);
+			}
+			foreach (Component c in part.Types.Select (t => go.AddComponent (t)).ToList ()) {
+				Blank.Fill (c);
+			}
+			return go;
 		}
 	}
 }

@@ -28,12 +28,12 @@ namespace VellaDor.Zombie.Controller {
 
                     // A manual room holds at most one cycle's revenue, so a full room is set to
                     // exactly RoomRevenue rather than adding to it.
-                    if (model.model.CurrentLoadingTime <= restTime) {
+                    if (restLoadingTimeLessThirtyMinutes >= model.model.TotalLoadingTime) {
                         model.model.CurrentRoomRevenue = model.model.RoomRevenue;
                         model.model.CurrentLoadingTime = model.model.TotalLoadingTime;
                         model.view.SetGasProduction(ZombieMath.ConvertToWackyString(model.model.CurrentRoomRevenue, 2));
                     } else {
-                        model.model.CurrentLoadingTime = restTime;
+                        model.model.CurrentLoadingTime = restLoadingTimeLessThirtyMinutes;
                     }
                 } else {
 

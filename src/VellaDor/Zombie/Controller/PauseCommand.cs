@@ -189,7 +189,7 @@ namespace VellaDor.Zombie.Controller
 				playerDetail.level = playerDetail.level + 1;
 				// The next threshold depends on the new level and lifetime kills, so it must be
 				// computed after the increment.
-				playerDetail.nextLevelExp = ZombieMath.NextLevelExp(playerDetail.level, playerModel.OtherInfo.LifeTimeZombiesKilled, 50);
+				playerDetail.nextLevelExp = ZombieMath.NextLevelExp(playerDetail.level + 1, playerModel.OtherInfo.LifeTimeZombiesKilled, 50);
 
 				// Every tenth level gets RewardOnEach10Level instead of RewardOnEachLevel, not in
 				// addition to it.

@@ -46,7 +46,7 @@ namespace VellaDor.Zombie.Controller
 			{
 				if (playerModel.Bonus.IsCoffeeTimeActivated)
 				{
-					roomViewModeList[i].model.CurrentRoomRevenue *= 1 / ZombieGameConstant.CoffeeTimeSecond;
+					roomViewModeList[i].model.CurrentRoomRevenue *= 1f / ZombieGameConstant.CoffeTimeProfitBonus;
 				}
 				roomViewModeList[i].model.ID = roomViewModeList[i].model.Info.ID;
 				collectionData.Add((RoomData)roomViewModeList[i].model);

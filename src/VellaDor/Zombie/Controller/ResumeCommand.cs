@@ -103,7 +103,7 @@ namespace VellaDor.Zombie.Controller
 							// bonus and are then removed from the normal span. For example, 1000 s
 							// away with 300 s of fog left gives 300 s at the bonus and 700 s at
 							// the base rate.
-							roomViewModelList[i].model.CurrentRoomRevenue += ((lastFogAwayTime + (int)roomViewModelList[i].model.CurrentLoadingTime) / roomViewModelList[i].model.Info.BaseLoadingTime) * roomViewModelList[i].model.RoomRevenue * ZombieGameConstant.FogAwayProfitBonus;
+							roomViewModelList[i].model.CurrentRoomRevenue += (lastFogAwayTime / roomViewModelList[i].model.TotalLoadingTime) * roomViewModelList[i].model.RoomRevenue * ZombieGameConstant.FogAwayProfitBonus;
 							newTotalTimePlayed -= lastFogAwayTime;
 						}
 
