@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using VellaDor.Zombie;
@@ -46,8 +47,6 @@ namespace Host
 			new Part ("TutorialController", null, typeof (TutorialController)),
 			new Part ("LevelUpStateInfo", null, typeof (LevelUpStateInfo)),
 			new Part ("UICoffeeTimeEffect", null, typeof (UICoffeeTimeEffect)),
-			new Part ("ShopViewToggleGroup", null, typeof (ShopViewToggleGroup)),
-			new Part ("RankingViewToggleGroup", null, typeof (RankingViewToggleGroup)),
 			new Part ("SpecialParalaxBehaviour", null, typeof (SpecialParalaxBehaviour)),
 		};
 
@@ -80,6 +79,26 @@ namespace Host
 			typeof (TotalbluePrintPopupView), typeof (SeasonRankPopupRewardView), typeof (SeasonUpRankRewardPopupView),
 			typeof (BattleModePopupView), typeof (RankingTiersPopupView), typeof (SeasonBattlePopupView),
 			typeof (SeasonRulePopupView), typeof (PlayerNameRequestView),
+		};
+
+		// What the views get from their children beyond their own fields (paths under the game root).
+		static readonly Part[] Details = {
+			new Part ("LuckyWheelOverviewView/btnGetOneLucky/IconMove", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/gasCollection/Content", null),
+			new Part ("UIShopView/diamondCollection/Content", null),
+			new Part ("UIShopView/survivorCollection/Content", null),
+			new Part ("UIShopView/btnSync", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/btnGameCenter/label", null, typeof (TMPro.TextMeshPro)),
+			new Part ("UIShopView/toggleGroupButton", null, typeof (ShopViewToggleGroup)),
+			new Part ("RoomInforView/itemTemplate", null, typeof (RoomAchievementItemView)),
+			new Part ("UIPopupPanelView/iapContent/Content", null),
+			new Part ("RankingTiersPopupView/toggleGroupButton", null, typeof (RankingViewToggleGroup)),
+		};
+
+		// Lists a scene object holds: the path of the object, its component and field, and the count of
+		// blank elements (children carrying the types) it holds.
+		static readonly (string Path, Type Component, string Field, int Count, Type[] Types)[] Lists = {
+			("UIShopView/toggleGroupButton", typeof (tk2dUIToggleButtonGroup), "toggleBtns", 6, new[] { typeof (tk2dUIItem), typeof (tk2dUIToggleButton) }),
 		};
 
 		// The room template the pool copies: RoomView with its layout, and what RoomView gets from its
@@ -161,7 +180,7 @@ namespace Host
 			}
 			int[] rooms = Resources.Load<VellaDor.Database.Google.RoomInfo> (typeof (VellaDor.Database.Google.RoomInfo).FullName).dataArray.Select (r => r.ID).ToArray ();
 			int[] blueprints = JArray.Parse (Resources.Load<TextAsset> ("Data/RoomUnlockCondition").text)
-				.Select (c => (int)c ["BlueprintNumber"]).Where (n => n > 0).Concat (new[] { 3 }).Distinct ().ToArray ();
+				.Select (c => (int)c ["BlueprintNumber"]).Concat (new[] { 3 }).Distinct ().ToArray ();
 			foreach (Part prefab in Prefabs) {
 				foreach (string path in Expand (Expand (new[] { prefab.Path }, "{room}", rooms), "{blueprint}", blueprints)) {
 					Blank.RegisterPrefab (path, prefab.Types);
@@ -169,17 +188,30 @@ namespace Host
 			}
 
 			var root = new GameObject ("GameRoot");
-			foreach (Part part in Game.Concat (Views.Select (v => new Part (v.Name, null, v)))) {
+			root.SetActive (false);
+			foreach (Part part in Game.Concat (Views.Select (v => new Part (v.Name, null, v))).Concat (Details)) {
 				Add (root.transform, part).SetActive (true);
 			}
+			foreach (var list in Lists) {
+				Component holder = root.transform.Find (list.Path).GetComponent (list.Component);
+				var field = list.Component.GetField (list.Field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				Array items = Array.CreateInstance (field.FieldType.GetElementType (), list.Count);
+				for (int i = 0; i < list.Count; i++) {
+					GameObject item = Add (holder.transform, new Part (list.Field + i, null, list.Types));
+					item.SetActive (true);
+					items.SetValue (item.GetComponent (items.GetType ().GetElementType ()), i);
+				}
+				field.SetValue (holder, items);
+			}
 			GameObject pool = Add (root.transform, new Part ("RoomPool", null, typeof (RoomPoolManager)));
+			pool.SetActive (true);
 			GameObject template = Add (pool.transform, Room [0]);
 			foreach (Part part in Room.Skip (1)) {
 				Add (template.transform, part).SetActive (true);
 			}
 			pool.GetComponent<RoomPoolManager> ().roomTemplate = template;
 			pool.GetComponent<RoomPoolManager> ().roomQuantity = rooms.Length;
-			pool.SetActive (true);
+			root.SetActive (true);
 			root.AddComponent<GameRoot> ();
 			return root;
 		}
@@ -190,19 +222,22 @@ namespace Host
 		}
 
 		/// <summary>
-		/// The object at the part's path under parent (made if missing), inactive while its components are
-		/// added and filled blank; the caller activates it.
+		/// The object at the part's path under parent, its components added and filled blank. One that
+		/// is made is inactive; the caller activates it.
 		/// </summary>
 		static GameObject Add (Transform parent, Part part)
 		{
 			Transform found = parent == null ? null : parent.Find (part.Path);
-			GameObject go = found != null ? found.gameObject : new GameObject (part.Path);
-			go.SetActive (false);
+			GameObject go = found != null ? found.gameObject : new GameObject (part.Path.Substring (part.Path.LastIndexOf ('/') + 1));
+			if (found == null) {
+				go.SetActive (false);
+				int cut = part.Path.LastIndexOf ('/');
+				if (parent != null) {
+					go.transform.SetParent (cut < 0 ? parent : parent.Find (part.Path.Substring (0, cut)), false);
+				}
+			}
 			if (part.Tag != null) {
 				go.tag = part.Tag;
-			}
-			if (found == null && parent != null) {
-				go.transform.SetParent (parent, false);
 			}
 			foreach (Component c in part.Types.Select (t => go.AddComponent (t)).ToList ()) {
 				Blank.Fill (c);

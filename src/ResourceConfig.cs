@@ -31,7 +31,7 @@ public static class ResourceConfig
 	public const string FXLuckySpinYoloBoost = "FX/FXLuckySpinYoloBoost";
 
 	public const string DailyRewardItem = "UI/DailyRewardItem";
-	public const string IAPItemInformation = "Data/IAPItemInformation";
+	public const string IAPItemInformation = "IAPItemInformation";
 	public const string IAPTemplate = "UI/IAPTemplate";
 	public const string ItemRoomAchievementTemplate = "UI/ItemRoomAchievementTemplate";
 	public const string ItemUpgradeTemplate = "UI/ItemUpgradeTemplate";

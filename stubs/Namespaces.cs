@@ -30,7 +30,6 @@ namespace strange.extensions.signal.api { static class UsingOnly { } }
 namespace strange.framework.impl { static class UsingOnly { } }
 namespace UnityEngine.EventSystems { static class UsingOnly { } }
 namespace UnityEngine.SocialPlatforms { static class UsingOnly { } }
-namespace Vellador.SaveGame { static class UsingOnly { } }
 namespace VellaDor.AdConfiguration { static class UsingOnly { } }
 namespace VellaDor.AdConfiguration.Events { static class UsingOnly { } }
 namespace VellaDor.Common { static class UsingOnly { } }
@@ -42,18 +41,14 @@ namespace VellaDor.Loading.Controller { static class UsingOnly { } }
 namespace VellaDor.MsgServer { static class UsingOnly { } }
 namespace VellaDor.ResourceManagement { static class UsingOnly { } }
 namespace VellaDor.Server.Model { static class UsingOnly { } }
-namespace VellaDor.StateKit { static class UsingOnly { } }
 namespace VellaDor.Tools.FSMUtils { static class UsingOnly { } }
 namespace VellaDor.UI { static class UsingOnly { } }
 namespace VellaDor.UI.Controller { static class UsingOnly { } }
 namespace VellaDor.UI.Object { static class UsingOnly { } }
-namespace VellaDor.Utils.Notificiation { static class UsingOnly { } }
 namespace VellaDor.ValueContainer { static class UsingOnly { } }
 namespace VellaDor.Zombie.Analytic { static class UsingOnly { } }
 namespace VellaDor.Zombie.Battle.Command { static class UsingOnly { } }
 namespace VellaDor.Zombie.Battle.IAPShopSystem { static class UsingOnly { } }
-namespace VellaDor.Zombie.Battle.UIMediator { static class UsingOnly { } }
-namespace VellaDor.Zombie.Battle.UIView { static class UsingOnly { } }
 namespace VellaDor.Zombie.Common.Signal { static class UsingOnly { } }
 namespace VellaDor.Zombie.CommonEffect { static class UsingOnly { } }
 namespace VellaDor.Zombie.Constant { static class UsingOnly { } }

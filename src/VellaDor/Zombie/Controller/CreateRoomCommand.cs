@@ -1,3 +1,4 @@
+using System.Collections;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
@@ -19,6 +20,9 @@ namespace VellaDor.Zombie.Controller
 
 		[Inject]
 		public RoomViewModelCollection roomViewModels { get; set; }
+
+		[Inject]
+		public IRoutineRunner routineRunner { get; set; }
 
 		public override void Execute ()
 		{
@@ -46,7 +50,17 @@ namespace VellaDor.Zombie.Controller
 				}
 			}
 
+			// The scene's views register with the context at their Start, after it has launched, so
+			// the announcement waits a frame for their mediators to listen.
+			Retain ();
+			routineRunner.StartCoroutine (AnnounceLoadDataSuccess ());
+		}
+
+		IEnumerator AnnounceLoadDataSuccess ()
+		{
+			yield return null;
 			dispatcher.Dispatch (GameEvent.LoadDataSuccess);
+			Release ();
 		}
 	}
 }

@@ -10,10 +10,10 @@ namespace VellaDor.Zombie.UI
 	{
 		public tk2dUIItem btnAwesome;
 		public tk2dTextMesh lbPartInfo;
-		public GameObject partThree;
-		public GameObject partFour;
-		public GameObject partSix;
-		public GameObject partEight;
+		public BluePrintPartView partThree;
+		public BluePrintPartView partFour;
+		public BluePrintPartView partSix;
+		public BluePrintPartView partEight;
 		public GameObject duplicatedObj;
 		public GameObject openAllObj;
 		public tk2dTextMesh lbDiamondBonus;

@@ -1,0 +1,89 @@
+using DG.Tweening;
+using I2.Loc;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+using VellaDor.Utils;
+using VellaDor.Zombie.Common;
+
+namespace VellaDor.Zombie.UI
+{
+	/// <summary>
+	/// Registers the bonus-gift wheel as GamePopup.BattleBonusGift. Each opening grants one free
+	/// spin (diamonCost 0, and the shared close buttons wait for it); later spins cost
+	/// DiamondCostPerSpin diamonds. A spin dispatches DoSpinAfterBattle and OnGetBattleBonusGift,
+	/// turns the wheel (isSpinning meanwhile) and ends with OnGotBattleBonusGift.
+	/// </summary>
+	public class BattleBonusGiftPopupMediator : EventMediator, IPopupView
+	{
+		public const int DiamondCostPerSpin = 10;
+		public const float SpinTime = 3f;
+
+		public bool isSpinning;
+		public int diamonCost = DiamondCostPerSpin;
+
+		[Inject]
+		public BattleBonusGiftPopupView view { get; set; }
+
+		[Inject]
+		public IPopupController popupController { get; set; }
+
+		[Inject]
+		public IPlayerData playerData { get; set; }
+
+		[Inject]
+		public ChangeDiamondSignal changeDiamondSignal { get; set; }
+
+		public override void OnRegister ()
+		{
+			ServiceLocator.Set<BattleBonusGiftPopupMediator> (this);
+			popupController.PopupDict.Add (GamePopup.BattleBonusGift, this);
+			gameObject.SetActive (false);
+			view.btnDoSpin.OnClick += DoSpin;
+		}
+
+		void DoSpin ()
+		{
+			if (isSpinning || playerData.Detail.diamond < diamonCost) {
+				return;
+			}
+			if (diamonCost > 0) {
+				changeDiamondSignal.Dispatch (-diamonCost);
+			}
+			isSpinning = true;
+			dispatcher.Dispatch (GameEvent.DoSpinAfterBattle);
+			dispatcher.Dispatch (GameEvent.OnGetBattleBonusGift);
+			view.wheel.DOLocalRotate (new Vector3 (0, 0, 1080), SpinTime, RotateMode.WorldAxisAdd)
+				.SetEase (Ease.OutCubic)
+				.OnComplete (() => {
+					isSpinning = false;
+					SetCost (DiamondCostPerSpin);
+					dispatcher.Dispatch (GameEvent.OnGotBattleBonusGift);
+				});
+		}
+
+		void SetCost (int cost)
+		{
+			diamonCost = cost;
+			view.lbDiamondCost.text = cost == 0 ? ScriptLocalization.Get ("TID_TEXT_FREE") : cost.ToString ();
+		}
+
+		public void Open ()
+		{
+			isSpinning = false;
+			SetCost (0);
+			gameObject.SetActive (true);
+			PopupController.OpenWithAnimate (transform);
+		}
+
+		public void Close ()
+		{
+			PopupController.CloseWithAnimate (transform);
+		}
+
+		public GamePopup Name {
+			get {
+				return GamePopup.BattleBonusGift;
+			}
+		}
+	}
+}
