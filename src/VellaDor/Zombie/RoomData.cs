@@ -54,7 +54,13 @@ namespace VellaDor.Zombie
 		public BigDouble CurrentRoomRevenue { get; set; }
 		public double TotalLoadingTime { get; set; }
 		public BigDouble NextUpgradePrice { get; set; }
-		public BigDouble RoomRevenuePerSecond { get; set; }
+		/// <summary>
+		/// Follows the revenue and the loading time; what is assigned is not kept.
+		/// </summary>
+		public BigDouble RoomRevenuePerSecond {
+			get { return TotalLoadingTime > 0 ? RoomRevenue / TotalLoadingTime : new BigDouble (0); }
+			set { }
+		}
 		public bool IsAbleToBuildWithBluePrint { get; set; }
 		public int NextLevelEffected { get; set; }
 		public int PreviousLevelEffected { get; set; }

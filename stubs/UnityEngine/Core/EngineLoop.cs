@@ -93,32 +93,37 @@ namespace UnityEngine
 			DestroyAll ();
 		}
 
+		/// <summary>"Root/Child/Leaf"; a name that several siblings share gets its index among them, as "Room(Clone)[2]".</summary>
 		public static string PathOf (Transform t)
 		{
 			if (t == null) return "";
-			return t.parent == null ? t.name : PathOf (t.parent) + "/" + t.name;
+			List<Transform> same = Siblings (t.parent).FindAll (s => s.name == t.name);
+			string name = same.Count > 1 ? t.name + "[" + same.IndexOf (t) + "]" : t.name;
+			return t.parent == null ? name : PathOf (t.parent) + "/" + name;
 		}
 
+		/// <summary>The active object at a path that PathOf gives, or null.</summary>
 		public static GameObject FindByPath (string path)
 		{
-			string[] parts = path.Split ('/');
-			foreach (GameObject go in LiveObjects ()) {
-				if (go.transform.parent != null || go.name != parts[0]) continue;
-				Transform found = FindPath (go.transform, parts, 1);
-				if (found != null) return found.gameObject;
+			Transform t = null;
+			foreach (string part in path.Split ('/')) {
+				string name = part;
+				int index = -1, open = part.LastIndexOf ('[');
+				if (open > 0 && part.EndsWith ("]") && int.TryParse (part.Substring (open + 1, part.Length - open - 2), out index)) name = part.Substring (0, open);
+				List<Transform> same = Siblings (t).FindAll (s => s.name == name);
+				if (index < 0) same = same.FindAll (s => s.gameObject.activeInHierarchy);
+				t = index < 0 ? (same.Count > 0 ? same[0] : null) : (index < same.Count ? same[index] : null);
+				if (t == null) return null;
 			}
-			return null;
+			return t.gameObject.activeInHierarchy ? t.gameObject : null;
 		}
 
-		static Transform FindPath (Transform t, string[] parts, int index)
+		static List<Transform> Siblings (Transform parent)
 		{
-			if (index == parts.Length) return t;
-			foreach (Transform c in t.children) {
-				if (c.name != parts[index] || !c.gameObject.activeInHierarchy) continue;
-				Transform found = FindPath (c, parts, index + 1);
-				if (found != null) return found;
-			}
-			return null;
+			if (parent != null) return new List<Transform> (parent.children);
+			var roots = new List<Transform> ();
+			foreach (GameObject go in LiveObjects ()) if (go.transform.parent == null) roots.Add (go.transform);
+			return roots;
 		}
 
 		public static void Reset ()

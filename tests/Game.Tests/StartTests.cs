@@ -1,0 +1,50 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using VellaDor.Big;
+using Xunit;
+
+namespace Game.Tests
+{
+	[Collection ("engine")]
+	public class StartTests
+	{
+		[Fact]
+		public void StartPairsEveryRoomRowOfTheDataWithItsView ()
+		{
+			using (new GameDataDir ())
+			using (var game = new GameStart ()) {
+				var rows = Resources.Load<VellaDor.Database.Google.RoomInfo> ("VellaDor.Database.Google.RoomInfo").dataArray;
+				var unlock = JArray.Parse (Resources.Load<TextAsset> ("Data/RoomUnlockCondition").text);
+
+				Assert.Equal (rows.Length, game.Rooms.Count);
+				for (int i = 0; i < rows.Length; i++) {
+					var room = game.Rooms [i];
+					Assert.Equal (rows [i].Displayname, room.model.Info.DisplayName);
+					Assert.Equal ((double)unlock [i] ["Price"], room.model.UnlockCondition.Price);
+					Assert.Same (room.model, room.view.roomModel);
+					Assert.True (room.view.gameObject.activeSelf);
+				}
+				Assert.Equal (rows.Length, game.Rooms.Select (r => r.view).Distinct ().Count ());
+			}
+		}
+
+		[Fact]
+		public void SecondStartLoadsWhatTheFirstSaved ()
+		{
+			using (new GameDataDir ()) {
+				BigDouble gas;
+				using (var first = new GameStart ()) {
+					first.Run ("click Room(Clone)[0]/btnBuildFloor", "click Room(Clone)[0]/roomUI", "wait 3");
+					gas = first.Player.Detail.gas;
+					Assert.True (gas > 0);
+				}
+				using (var second = new GameStart ()) {
+					Assert.True (second.Rooms [0].model.IsUnlocked);
+					Assert.False (second.Rooms [1].model.IsUnlocked);
+					Assert.Equal (gas, second.Player.Detail.gas);
+				}
+			}
+		}
+	}
+}
