@@ -1,3 +1,4 @@
+// Plain stand-in for the outside store's billing: every purchase is answered unpaid; only ProcessPurchase, called by a test, grants one.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
