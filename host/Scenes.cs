@@ -81,6 +81,13 @@ namespace Host
 			typeof (SeasonRulePopupView), typeof (PlayerNameRequestView),
 		};
 
+		// The popups, which sit inactive in the scene until PopupController opens them: the views whose
+		// mediator is an IPopupView.
+		static readonly HashSet<Type> Popups = new HashSet<Type> (typeof (IPopupView).Assembly.GetTypes ()
+			.Where (t => typeof (IPopupView).IsAssignableFrom (t) && typeof (strange.extensions.mediation.impl.Mediator).IsAssignableFrom (t))
+			.SelectMany (t => t.GetProperties ().Select (p => p.PropertyType))
+			.Where (t => typeof (strange.extensions.mediation.impl.View).IsAssignableFrom (t)));
+
 		// What the views get from their children beyond their own fields (paths under the game root).
 		static readonly Part[] Details = {
 			new Part ("LuckyWheelOverviewView/btnGetOneLucky/IconMove", null, typeof (tk2dSprite)),
@@ -101,7 +108,7 @@ namespace Host
 			("UIShopView/toggleGroupButton", typeof (tk2dUIToggleButtonGroup), "toggleBtns", 6, new[] { typeof (tk2dUIItem), typeof (tk2dUIToggleButton) }),
 		};
 
-		// The room template the pool copies: RoomView with its layout, and what RoomView gets from its
+		// The room prefab the pool copies: RoomView with its layout, and what RoomView gets from its
 		// children (paths under the room, named by the fields the blank builder filled).
 		static readonly Part[] Room = {
 			new Part ("Room", null, typeof (RoomView), typeof (tk2dUILayout)),
@@ -171,7 +178,8 @@ namespace Host
 		/// <summary>
 		/// Unloads the loading scene (as the engine does when the game scene loads), registers the prefabs,
 		/// then builds the game scene: its objects awake first, the game root last, so the start sequence
-		/// finds them (the views register with GameContext at their Start). Returns the game root.
+		/// finds them (GameContext, as it launches, registers the views under the root, the inactive
+		/// popups too). Returns the game root.
 		/// </summary>
 		public static GameObject BuildGame ()
 		{
@@ -190,7 +198,7 @@ namespace Host
 			var root = new GameObject ("GameRoot");
 			root.SetActive (false);
 			foreach (Part part in Game.Concat (Views.Select (v => new Part (v.Name, null, v))).Concat (Details)) {
-				Add (root.transform, part).SetActive (true);
+				Add (root.transform, part).SetActive (!part.Types.Any (Popups.Contains));
 			}
 			foreach (var list in Lists) {
 				Component holder = root.transform.Find (list.Path).GetComponent (list.Component);
@@ -203,9 +211,13 @@ namespace Host
 				}
 				field.SetValue (holder, items);
 			}
+			// The shop's tab group stays awake outside the closed shop: it joins ServiceLocator in its
+			// Awake, and the tutorial fetches it from there as the game starts.
+			root.transform.Find ("UIShopView/toggleGroupButton").SetParent (root.transform, false);
 			GameObject pool = Add (root.transform, new Part ("RoomPool", null, typeof (RoomPoolManager)));
 			pool.SetActive (true);
-			GameObject template = Add (pool.transform, Room [0]);
+			Blank.RegisterPrefab (Room [0].Path, Room [0].Types);
+			GameObject template = Resources.Load<GameObject> (Room [0].Path);
 			foreach (Part part in Room.Skip (1)) {
 				Add (template.transform, part).SetActive (true);
 			}

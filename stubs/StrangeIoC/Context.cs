@@ -46,7 +46,8 @@ namespace strange.extensions.context.impl
 	/// Built with its view, a context starts itself in the constructor: addCoreComponents, the core
 	/// binders are fetched, mapBindings, postBindings, Launch. The first context built is
 	/// firstContext until its view is destroyed; every context built meanwhile shares its
-	/// cross-context binder, so CrossContext bindings made in any of them are seen by all.
+	/// cross-context binder, so CrossContext bindings made in any of them are seen by all. After
+	/// Launch, the views already under its view (inactive ones too) that have not registered do so.
 	/// </summary>
 	public class MVCSContext : IContext
 	{
@@ -78,6 +79,8 @@ namespace strange.extensions.context.impl
 			mapBindings ();
 			postBindings ();
 			Launch ();
+			foreach (View existing in view.GetComponentsInChildren<View> (true))
+				existing.RegisterWith (this);
 		}
 
 		public MonoBehaviour contextView { get; private set; }

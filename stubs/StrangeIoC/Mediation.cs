@@ -32,8 +32,9 @@ namespace strange.extensions.mediation.impl
 	/// <summary>
 	/// Registers with a context when it awakes: the context of the nearest ContextView on its own
 	/// object or above it, or firstContext when there is none above it. If that ContextView has no
-	/// context yet (or there is no context at all), it tries again in Start. Registration injects
-	/// the view and gives it its mediators; destroying it removes them.
+	/// context yet (or there is no context at all), it tries again in Start. A context that launches
+	/// registers the views already under its view, inactive ones too, so a view registers once.
+	/// Registration injects the view and gives it its mediators; destroying it removes them.
 	/// </summary>
 	public class View : MonoBehaviour, IView
 	{
@@ -42,7 +43,8 @@ namespace strange.extensions.mediation.impl
 
 		protected virtual void Awake ()
 		{
-			RegisterWithContext ();
+			if (registeredContext == null)
+				RegisterWithContext ();
 		}
 
 		protected virtual void Start ()
@@ -58,6 +60,13 @@ namespace strange.extensions.mediation.impl
 				registeredContext = null;
 				context.RemoveView (this);
 			}
+		}
+
+		/// <summary>Registers with context if this view has not registered yet and context is its own.</summary>
+		internal void RegisterWith (IContext context)
+		{
+			if (registeredContext == null && FindContext () == context)
+				RegisterWithContext ();
 		}
 
 		void RegisterWithContext ()
@@ -159,9 +168,8 @@ namespace strange.extensions.mediation.impl
 				mediated [view] = list;
 			}
 			foreach (Type type in binding.mediators) {
-				Mediator mediator = (Mediator)view.gameObject.AddComponent (type);
+				Mediator mediator = (Mediator)view.gameObject.AddComponent (type, added => ((InjectionBinder)injectionBinder).Inject (added, viewValue));
 				list.Add (mediator);
-				((InjectionBinder)injectionBinder).Inject (mediator, viewValue);
 				mediator.PreRegister ();
 				mediator.OnRegister ();
 			}

@@ -59,11 +59,18 @@ namespace UnityEngine
 
 		public Component AddComponent (Type componentType)
 		{
+			return AddComponent (componentType, null);
+		}
+
+		/// <summary>Adds a component; beforeWake sees it before its Awake and OnEnable run (the context injects a mediator so).</summary>
+		internal Component AddComponent (Type componentType, Action<Component> beforeWake)
+		{
 			if (componentType == typeof (Transform)) return transformComponent;
 			foreach (RequireComponent need in componentType.GetCustomAttributes (typeof (RequireComponent), true))
 				if (GetComponent (need.m_Type0) == null) AddComponent (need.m_Type0);
 			var c = (Component)Activator.CreateInstance (componentType, true);
 			Attach (c);
+			if (beforeWake != null) beforeWake (c);
 			EngineLoop.ComponentAdded (c);
 			return c;
 		}

@@ -50,8 +50,8 @@ namespace VellaDor.Zombie.Controller
 				}
 			}
 
-			// The scene's views register with the context at their Start, after it has launched, so
-			// the announcement waits a frame for their mediators to listen.
+			// The scene's views register with the context once it has launched, after this sequence
+			// has begun, so the announcement waits a frame for their mediators to listen.
 			Retain ();
 			routineRunner.StartCoroutine (AnnounceLoadDataSuccess ());
 		}
