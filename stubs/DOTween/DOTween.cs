@@ -74,7 +74,7 @@ namespace DG.Tweening
 			EngineLoop.Tick += Update;
 		}
 
-		/// <summary>One frame: each playing tween moves on by Time.deltaTime (unscaled after SetUpdate(true)). A tween whose
+		/// <summary>One frame: each playing tween moves on by Time.deltaTime. A tween whose
 		/// target object was destroyed is killed; one whose setter or callback throws is logged and killed.</summary>
 		static void Update ()
 		{
@@ -87,7 +87,7 @@ namespace DG.Tweening
 					continue;
 				}
 				try {
-					t.Goto (t.elapsed + (t.isIndependentUpdate ? Time.unscaledDeltaTime : Time.deltaTime));
+					t.Goto (t.elapsed + Time.deltaTime);
 				} catch (Exception e) {
 					Debug.LogWarning ("DOTween: tween stopped by " + e.GetType ().Name + ": " + e.Message);
 					t.Kill ();

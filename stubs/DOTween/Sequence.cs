@@ -8,7 +8,6 @@ namespace DG.Tweening
 	{
 		readonly List<Tween> children = new List<Tween> ();
 		readonly List<float> starts = new List<float> ();
-		float lastStart;
 		int appliedLoop;
 
 		internal Sequence ()
@@ -17,45 +16,11 @@ namespace DG.Tweening
 			DOTween.Add (this);
 		}
 
-		/// <summary>Puts the tween at the end of the sequence.</summary>
-		public Sequence Append (Tween t)
-		{
-			lastStart = duration;
-			return Insert (duration, t);
-		}
-
-		/// <summary>Puts the tween at the start of the last one appended or prepended.</summary>
+		/// <summary>Puts the tween at the start of the sequence, beside the others.</summary>
 		public Sequence Join (Tween t)
 		{
-			return Insert (lastStart, t);
-		}
-
-		/// <summary>Puts the tween at the start, moving everything else later by its length.</summary>
-		public Sequence Prepend (Tween t)
-		{
 			Adopt (t);
-			for (int i = 0; i < starts.Count; i++)
-				starts [i] += t.FullLength;
-			duration += t.FullLength;
-			lastStart = 0;
 			return Place (0, t);
-		}
-
-		public Sequence Insert (float atPosition, Tween t)
-		{
-			Adopt (t);
-			return Place (atPosition, t);
-		}
-
-		public Sequence AppendInterval (float interval)
-		{
-			duration += interval;
-			return this;
-		}
-
-		public Sequence AppendCallback (TweenCallback callback)
-		{
-			return Insert (duration, new CallbackTween (callback));
 		}
 
 		void Adopt (Tween t)
@@ -104,23 +69,6 @@ namespace DG.Tweening
 				children [i].Rewind ();
 			appliedLoop = 0;
 			base.Rewind ();
-		}
-
-		/// <summary>A callback placed on the timeline: it fires when the sequence reaches it.</summary>
-		sealed class CallbackTween : Tween
-		{
-			public CallbackTween (TweenCallback callback)
-			{
-				onComplete = callback;
-			}
-
-			internal override void Startup ()
-			{
-			}
-
-			internal override void Apply (float t, int loop)
-			{
-			}
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace DG.Tweening
 		internal float overshoot = EaseMath.DefaultOvershoot, period;
 		internal int loops = 1;
 		internal LoopType loopType;
-		internal bool isIndependentUpdate, autoKill = true;
+		internal bool autoKill = true;
 		internal TweenCallback onStart, onComplete;
 		internal Sequence sequenceParent;
 		internal bool active = true, started, completed;

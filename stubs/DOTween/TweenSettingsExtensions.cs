@@ -31,13 +31,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		/// <summary>true: the tween runs on unscaled time, so Time.timeScale does not slow it.</summary>
-		public static T SetUpdate<T> (this T t, bool isIndependentUpdate) where T : Tween
-		{
-			t.isIndependentUpdate = isIndependentUpdate;
-			return t;
-		}
-
 		public static T OnStart<T> (this T t, TweenCallback action) where T : Tween
 		{
 			t.onStart = action;

@@ -40,17 +40,6 @@ public class tk2dBaseSprite : MonoBehaviour
 		set { collection = value; }
 	}
 
-	/// <summary>The definition of the current sprite: from the collection, else the placeholder of that id.</summary>
-	public tk2dSpriteDefinition CurrentSprite {
-		get {
-			if (collection != null && _spriteId >= 0 && _spriteId < collection.spriteDefinitions.Length)
-				return collection.spriteDefinitions [_spriteId];
-			if (_spriteId >= 0 && _spriteId < placeholderNames.Count)
-				return new tk2dSpriteDefinition { name = placeholderNames [_spriteId] };
-			return null;
-		}
-	}
-
 	public bool SetSprite (int newSpriteId)
 	{
 		_spriteId = newSpriteId;
