@@ -29,6 +29,7 @@ namespace strange.extensions.pool.api { static class UsingOnly { } }
 namespace strange.extensions.signal.api { static class UsingOnly { } }
 namespace strange.framework.impl { static class UsingOnly { } }
 namespace UnityEngine.EventSystems { static class UsingOnly { } }
+namespace UnityEngine.Serialization { static class UsingOnly { } }
 namespace UnityEngine.SocialPlatforms { static class UsingOnly { } }
 namespace VellaDor.AdConfiguration { static class UsingOnly { } }
 namespace VellaDor.AdConfiguration.Events { static class UsingOnly { } }

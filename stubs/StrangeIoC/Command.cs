@@ -33,7 +33,7 @@ namespace strange.extensions.command.impl
 
 	/// <summary>
 	/// A command is done when Execute returns, unless it called Retain: then it is done when it
-	/// calls Release (or Fail). In a sequence the next command starts only then; Fail stops the rest.
+	/// calls Release. In a sequence the next command starts only then.
 	/// </summary>
 	public class Command
 	{
@@ -59,12 +59,6 @@ namespace strange.extensions.command.impl
 		{
 			retained = false;
 			Finish (false);
-		}
-
-		public void Fail ()
-		{
-			retained = false;
-			Finish (true);
 		}
 
 		void Finish (bool failed)

@@ -20,8 +20,6 @@ namespace strange.extensions.dispatcher.api
 		void AddListener (object evt, EventCallback callback);
 
 		void RemoveListener (object evt, EventCallback callback);
-
-		bool HasListener (object evt, EventCallback callback);
 	}
 }
 
@@ -95,11 +93,6 @@ namespace strange.extensions.dispatcher.eventdispatcher.impl
 		public void RemoveListener (object evt, EmptyCallback callback)
 		{
 			Remove (evt, callback);
-		}
-
-		public bool HasListener (object evt, EventCallback callback)
-		{
-			return IndexOf (evt, callback) >= 0;
 		}
 
 		public bool HasListener (object evt, EmptyCallback callback)

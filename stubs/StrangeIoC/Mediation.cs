@@ -98,15 +98,11 @@ namespace strange.extensions.mediation.impl
 
 	/// <summary>
 	/// Added by the context to a registered view's object and injected (its [Inject] property of
-	/// the view's type gets the view), then PreRegister and OnRegister run. OnRemove runs when the
+	/// the view's type gets the view), then OnRegister runs. OnRemove runs when the
 	/// view is destroyed.
 	/// </summary>
 	public class Mediator : MonoBehaviour
 	{
-		public virtual void PreRegister ()
-		{
-		}
-
 		public virtual void OnRegister ()
 		{
 		}
@@ -170,7 +166,6 @@ namespace strange.extensions.mediation.impl
 			foreach (Type type in binding.mediators) {
 				Mediator mediator = (Mediator)view.gameObject.AddComponent (type, added => ((InjectionBinder)injectionBinder).Inject (added, viewValue));
 				list.Add (mediator);
-				mediator.PreRegister ();
 				mediator.OnRegister ();
 			}
 		}

@@ -17,7 +17,6 @@ namespace UnityEngine.Purchasing
 
 		public Product[] all { get { return m_Products; } }
 
-		public Product WithID (string id) { return Array.Find (m_Products, p => p.definition.id == id); }
 		public Product WithStoreSpecificID (string id) { return Array.Find (m_Products, p => p.definition.storeSpecificId == id); }
 	}
 

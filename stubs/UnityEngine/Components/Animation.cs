@@ -18,11 +18,9 @@ namespace UnityEngine
 
 		internal AnimationState (string name, AnimationClip clip)
 		{
-			this.name = name;
 			this.clip = clip;
 		}
 
-		public string name { get; private set; }
 		public AnimationClip clip { get; private set; }
 		public float length { get { return clip.length; } }
 
@@ -83,12 +81,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool IsPlaying (string name)
-		{
-			AnimationState state;
-			return m_States.TryGetValue (name, out state) && state.IsPlaying;
-		}
-
 		// The default clip.
 		public bool Play ()
 		{
@@ -110,12 +102,6 @@ namespace UnityEngine
 		public void Stop ()
 		{
 			foreach (AnimationState s in m_States.Values) s.Stop ();
-		}
-
-		public void Stop (string name)
-		{
-			AnimationState state;
-			if (m_States.TryGetValue (name, out state)) state.Stop ();
 		}
 	}
 }

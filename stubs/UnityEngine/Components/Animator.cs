@@ -13,11 +13,5 @@ namespace UnityEngine
 		Dictionary<string, int> m_Integers { get { return s_Integers.GetOrCreateValue (this); } }
 
 		public void SetInteger (string name, int value) { m_Integers [name] = value; }
-
-		public int GetInteger (string name)
-		{
-			int value;
-			return m_Integers.TryGetValue (name, out value) ? value : 0;
-		}
 	}
 }

@@ -23,8 +23,6 @@ namespace UnityEngine
 			set { m_Aspect = value; }
 		}
 
-		public void ResetAspect () { m_Aspect = null; }
-
 		// Screen point (pixels, z = distance in front of the camera) to world point, by the orthographic view.
 		public Vector3 ScreenToWorldPoint (Vector3 position)
 		{

@@ -5,7 +5,6 @@ namespace UnityEngine
 	{
 		Bounds? m_Bounds;
 
-		public bool enabled { get; set; } = true;
 		public string sortingLayerName { get; set; } = "Default";
 		public int sortingOrder { get; set; }
 

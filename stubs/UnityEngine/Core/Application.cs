@@ -41,9 +41,6 @@ namespace UnityEngine
 	{
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode> ();
 
-		// Host-facing: the key counts as pressed during the next frame.
-		public static void PressKey (KeyCode key) { down.Add (key); }
-
 		public static bool GetKeyDown (KeyCode key) { return down.Contains (key); }
 
 		internal static void EndFrame () { down.Clear (); }
@@ -53,7 +50,6 @@ namespace UnityEngine
 	{
 		public static void Log (object message) { Console.WriteLine (message); }
 		public static void LogWarning (object message) { Console.WriteLine (message); }
-		public static void LogError (object message) { Console.WriteLine (message); }
 		public static void LogException (Exception exception) { Console.WriteLine (exception); }
 	}
 }

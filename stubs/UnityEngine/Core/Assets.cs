@@ -15,8 +15,6 @@ namespace UnityEngine
 			o.name = "";
 			return o;
 		}
-
-		public static T CreateInstance<T> () where T : ScriptableObject { return (T)CreateInstance (typeof (T)); }
 	}
 
 	public class TextAsset : Object
@@ -24,8 +22,6 @@ namespace UnityEngine
 		readonly byte[] data;
 
 		internal TextAsset (byte[] bytes) { data = bytes; }
-
-		public byte[] bytes { get { return data; } }
 
 		public string text {
 			get {

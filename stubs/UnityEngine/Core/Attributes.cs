@@ -19,13 +19,3 @@ namespace UnityEngine
 		public ContextMenu (string itemName) { }
 	}
 }
-
-namespace UnityEngine.Serialization
-{
-	[AttributeUsage (AttributeTargets.Field, AllowMultiple = true)]
-	public sealed class FormerlySerializedAsAttribute : Attribute
-	{
-		public FormerlySerializedAsAttribute (string oldName) { this.oldName = oldName; }
-		public string oldName { get; }
-	}
-}

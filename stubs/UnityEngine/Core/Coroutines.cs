@@ -34,7 +34,6 @@ namespace UnityEngine
 			if (done) return false;
 			bool later = frame > waitFrame || waitPhase == EngineLoop.Outside;
 			if (wait is WaitForEndOfFrame) return phase == EngineLoop.EndOfFrame && (frame > waitFrame || waitPhase < EngineLoop.EndOfFrame);
-			if (wait is WaitForFixedUpdate) return phase == EngineLoop.Fixed && (frame > waitFrame || waitPhase < EngineLoop.Fixed);
 			if (phase != EngineLoop.Coroutines || !later) return false;
 			if (wait is Coroutine other) return other.done;
 			if (wait is WaitForSeconds) return Time.timeD >= resumeAt - 1e-6;
@@ -82,34 +81,11 @@ namespace UnityEngine
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
 		public object Current { get { return null; } }
 		public bool MoveNext () { return keepWaiting; }
 		public virtual void Reset () { }
-	}
-
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		readonly double until;
-		public WaitForSecondsRealtime (float time) { until = Time.realD + time; }
-		public override bool keepWaiting { get { return Time.realD < until - 1e-6; } }
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitUntil (Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return !predicate (); } }
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitWhile (Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return predicate (); } }
 	}
 }

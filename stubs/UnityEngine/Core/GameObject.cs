@@ -91,10 +91,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T> () { var list = new List<T> (); Collect (this, typeof (T), list, true, false); return list.ToArray (); }
-
-		public Component[] GetComponents (Type type) { var list = new List<Component> (); Collect (this, type, list, true, false); return list.ToArray (); }
-
 		public T GetComponentInChildren<T> () { return GetComponentInChildren<T> (false); }
 
 		public T GetComponentInChildren<T> (bool includeInactive) { return (T)(object)GetComponentInChildren (typeof (T), includeInactive); }
@@ -122,18 +118,6 @@ namespace UnityEngine
 			var list = new List<Component> ();
 			Collect (this, type, list, includeInactive, true);
 			return list.ToArray ();
-		}
-
-		public T GetComponentInParent<T> () { return (T)(object)GetComponentInParent (typeof (T)); }
-
-		public Component GetComponentInParent (Type type)
-		{
-			for (Transform t = transformComponent; t != null; t = t.parent) {
-				if (!t.gameObject.ActiveChain) continue;
-				Component c = t.gameObject.GetComponent (type);
-				if (c != null) return c;
-			}
-			return null;
 		}
 
 		static void Collect<T> (GameObject go, Type type, List<T> into, bool includeInactive, bool deep)

@@ -69,19 +69,13 @@ namespace UnityEngine
 				if (c.owner == this) c.Stop ();
 		}
 
-		public void Invoke (string methodName, float time) { InvokeRepeating (methodName, time, -1f); }
-
-		public void InvokeRepeating (string methodName, float time, float repeatRate)
+		public void Invoke (string methodName, float time)
 		{
-			invokes.Add (new InvokeEntry { method = methodName, due = Time.timeD + time, repeat = repeatRate });
+			invokes.Add (new InvokeEntry { method = methodName, due = Time.timeD + time, repeat = -1f });
 		}
 
 		public void CancelInvoke () { invokes.Clear (); }
 
 		public void CancelInvoke (string methodName) { invokes.RemoveAll (e => e.method == methodName); }
-
-		public bool IsInvoking () { return invokes.Count > 0; }
-
-		public bool IsInvoking (string methodName) { return invokes.Exists (e => e.method == methodName); }
 	}
 }

@@ -30,21 +30,16 @@ namespace UnityEngine
 		static void Set (string key, object value) { Store[key] = value; Save (); }
 
 		public static void SetInt (string key, int value) { Set (key, value); }
-		public static void SetFloat (string key, float value) { Set (key, value); }
 		public static void SetString (string key, string value) { Set (key, value); }
 
 		public static int GetInt (string key) { return GetInt (key, 0); }
 		public static int GetInt (string key, int defaultValue) { object v; return Store.TryGetValue (key, out v) && v is int i ? i : defaultValue; }
-		public static float GetFloat (string key) { return GetFloat (key, 0f); }
-		public static float GetFloat (string key, float defaultValue) { object v; return Store.TryGetValue (key, out v) && v is float f ? f : defaultValue; }
 		public static string GetString (string key) { return GetString (key, ""); }
 		public static string GetString (string key, string defaultValue) { object v; return Store.TryGetValue (key, out v) && v is string s ? s : defaultValue; }
 
 		public static bool HasKey (string key) { return Store.ContainsKey (key); }
 
 		public static void DeleteKey (string key) { if (Store.Remove (key)) Save (); }
-
-		public static void DeleteAll () { Store.Clear (); Save (); }
 
 		public static void Save ()
 		{

@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static int frameCount { get; internal set; }
 		public static float time { get { return (float)(inFixed ? fixedD : timeD); } }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : delta; } }
-		public static float unscaledTime { get { return (float)unscaledD; } }
 		public static float unscaledDeltaTime { get { return unscaledDelta; } }
 		public static float realtimeSinceStartup { get { return (float)realD; } }
 

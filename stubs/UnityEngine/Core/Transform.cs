@@ -92,10 +92,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-
 		public Vector3 TransformPoint (Vector3 p)
 		{
 			Vector3 v = localPosition + localRotation * Vector3.Scale (p, localScale);

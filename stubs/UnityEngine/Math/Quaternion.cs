@@ -16,15 +16,6 @@ namespace UnityEngine
 
 		public static Quaternion identity { get { return new Quaternion (0f, 0f, 0f, 1f); } }
 
-		public void Set (float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
-
-		public Quaternion normalized {
-			get {
-				float m = (float)Math.Sqrt (Dot (this, this));
-				return m < Mathf.Epsilon ? identity : new Quaternion (x / m, y / m, z / m, w / m);
-			}
-		}
-
 		public static float Dot (Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 		public static Quaternion Inverse (Quaternion q) { return new Quaternion (-q.x, -q.y, -q.z, q.w); }
 
@@ -67,71 +58,6 @@ namespace UnityEngine
 			degrees %= 360f;
 			if (degrees < 0f) degrees += 360f;
 			return degrees >= 360f ? 0f : degrees + 0f;
-		}
-
-		public static Quaternion LookRotation (Vector3 forward) { return LookRotation (forward, Vector3.up); }
-
-		public static Quaternion LookRotation (Vector3 forward, Vector3 upwards)
-		{
-			Vector3 f = forward.normalized;
-			if (f.sqrMagnitude == 0f) return identity;
-			Vector3 r = Vector3.Cross (upwards, f).normalized;
-			if (r.sqrMagnitude == 0f) r = Vector3.Cross (Math.Abs (f.y) < 0.9f ? Vector3.up : Vector3.right, f).normalized;
-			Vector3 u = Vector3.Cross (f, r);
-			// Rotation matrix whose columns are right, up and forward.
-			float m00 = r.x, m01 = u.x, m02 = f.x;
-			float m10 = r.y, m11 = u.y, m12 = f.y;
-			float m20 = r.z, m21 = u.z, m22 = f.z;
-			float trace = m00 + m11 + m22;
-			Quaternion q;
-			if (trace > 0f) {
-				float s = (float)Math.Sqrt (trace + 1f) * 2f;
-				q = new Quaternion ((m21 - m12) / s, (m02 - m20) / s, (m10 - m01) / s, 0.25f * s);
-			} else if (m00 > m11 && m00 > m22) {
-				float s = (float)Math.Sqrt (1f + m00 - m11 - m22) * 2f;
-				q = new Quaternion (0.25f * s, (m01 + m10) / s, (m02 + m20) / s, (m21 - m12) / s);
-			} else if (m11 > m22) {
-				float s = (float)Math.Sqrt (1f + m11 - m00 - m22) * 2f;
-				q = new Quaternion ((m01 + m10) / s, 0.25f * s, (m12 + m21) / s, (m02 - m20) / s);
-			} else {
-				float s = (float)Math.Sqrt (1f + m22 - m00 - m11) * 2f;
-				q = new Quaternion ((m02 + m20) / s, (m12 + m21) / s, 0.25f * s, (m10 - m01) / s);
-			}
-			return q.normalized;
-		}
-
-		public static float Angle (Quaternion a, Quaternion b)
-		{
-			float d = Math.Min (Math.Abs (Dot (a, b)), 1f);
-			return d > 0.999999f ? 0f : (float)Math.Acos (d) * 2f * Mathf.Rad2Deg;
-		}
-
-		public static Quaternion Lerp (Quaternion a, Quaternion b, float t) { return LerpUnclamped (a, b, Mathf.Clamp01 (t)); }
-
-		public static Quaternion LerpUnclamped (Quaternion a, Quaternion b, float t)
-		{
-			if (Dot (a, b) < 0f) b = new Quaternion (-b.x, -b.y, -b.z, -b.w);
-			return new Quaternion (a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).normalized;
-		}
-
-		public static Quaternion Slerp (Quaternion a, Quaternion b, float t) { return SlerpUnclamped (a, b, Mathf.Clamp01 (t)); }
-
-		public static Quaternion SlerpUnclamped (Quaternion a, Quaternion b, float t)
-		{
-			float cos = Dot (a, b);
-			if (cos < 0f) { b = new Quaternion (-b.x, -b.y, -b.z, -b.w); cos = -cos; }
-			if (cos > 0.9995f) return LerpUnclamped (a, b, t);
-			float theta = (float)Math.Acos (cos);
-			float sin = (float)Math.Sin (theta);
-			float wa = (float)Math.Sin ((1f - t) * theta) / sin;
-			float wb = (float)Math.Sin (t * theta) / sin;
-			return new Quaternion (a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-		}
-
-		public static Quaternion RotateTowards (Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float angle = Angle (from, to);
-			return angle == 0f ? to : SlerpUnclamped (from, to, Math.Min (1f, maxDegreesDelta / angle));
 		}
 
 		public static Quaternion operator * (Quaternion a, Quaternion b)

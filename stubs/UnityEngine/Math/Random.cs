@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (engine): Random, a seedable random number source
+// Stand-in for UnityEngine (engine): Random, a random number source
 using System;
 
 namespace UnityEngine
@@ -6,9 +6,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random source = new System.Random ();
-
-		// Same seed, same sequence.
-		public static void InitState (int seed) { source = new System.Random (seed); }
 
 		// 0..1, both ends included.
 		public static float value { get { return source.Next (0, (1 << 24) + 1) / (float)(1 << 24); } }
@@ -22,14 +19,6 @@ namespace UnityEngine
 			if (min < max) return source.Next (min, max);
 			if (min > max) return source.Next (max + 1, min + 1);
 			return min;
-		}
-
-		public static Vector2 insideUnitCircle {
-			get {
-				float angle = value * 2f * Mathf.PI;
-				float radius = Mathf.Sqrt (value);
-				return new Vector2 (Mathf.Cos (angle) * radius, Mathf.Sin (angle) * radius);
-			}
 		}
 	}
 }

@@ -12,28 +12,6 @@ namespace UnityEngine
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero { get { return new Vector2 (0f, 0f); } }
-		public static Vector2 one { get { return new Vector2 (1f, 1f); } }
-		public static Vector2 up { get { return new Vector2 (0f, 1f); } }
-		public static Vector2 down { get { return new Vector2 (0f, -1f); } }
-		public static Vector2 left { get { return new Vector2 (-1f, 0f); } }
-		public static Vector2 right { get { return new Vector2 (1f, 0f); } }
-
-		public float this [int index] {
-			get {
-				switch (index) {
-				case 0: return x;
-				case 1: return y;
-				default: throw new IndexOutOfRangeException ("Invalid Vector2 index!");
-				}
-			}
-			set {
-				switch (index) {
-				case 0: x = value; break;
-				case 1: y = value; break;
-				default: throw new IndexOutOfRangeException ("Invalid Vector2 index!");
-				}
-			}
-		}
 
 		public float sqrMagnitude { get { return x * x + y * y; } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
@@ -45,12 +23,8 @@ namespace UnityEngine
 			}
 		}
 
-		public void Normalize () { this = normalized; }
-		public void Set (float newX, float newY) { x = newX; y = newY; }
-
 		public static float Distance (Vector2 a, Vector2 b) { return (a - b).magnitude; }
 		public static float Dot (Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
-		public static Vector2 Lerp (Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01 (t); return a + (b - a) * t; }
 
 		// Unsigned angle in degrees between the two directions.
 		public static float Angle (Vector2 from, Vector2 to)
@@ -58,14 +32,6 @@ namespace UnityEngine
 			float d = (float)Math.Sqrt (from.sqrMagnitude * to.sqrMagnitude);
 			if (d < 1E-15f) return 0f;
 			return (float)Math.Acos (Mathf.Clamp (Dot (from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
-		}
-
-		public static Vector2 MoveTowards (Vector2 current, Vector2 target, float maxDistanceDelta)
-		{
-			Vector2 d = target - current;
-			float m = d.magnitude;
-			if (m <= maxDistanceDelta || m == 0f) return target;
-			return current + d / m * maxDistanceDelta;
 		}
 
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }

@@ -21,26 +21,6 @@ namespace UnityEngine
 		public static Vector3 left { get { return new Vector3 (-1f, 0f, 0f); } }
 		public static Vector3 right { get { return new Vector3 (1f, 0f, 0f); } }
 		public static Vector3 forward { get { return new Vector3 (0f, 0f, 1f); } }
-		public static Vector3 back { get { return new Vector3 (0f, 0f, -1f); } }
-
-		public float this [int index] {
-			get {
-				switch (index) {
-				case 0: return x;
-				case 1: return y;
-				case 2: return z;
-				default: throw new IndexOutOfRangeException ("Invalid Vector3 index!");
-				}
-			}
-			set {
-				switch (index) {
-				case 0: x = value; break;
-				case 1: y = value; break;
-				case 2: z = value; break;
-				default: throw new IndexOutOfRangeException ("Invalid Vector3 index!");
-				}
-			}
-		}
 
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
@@ -52,12 +32,7 @@ namespace UnityEngine
 			}
 		}
 
-		public void Normalize () { this = normalized; }
-		public void Set (float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
-
-		public static Vector3 Normalize (Vector3 value) { return value.normalized; }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
 		public static Vector3 Cross (Vector3 a, Vector3 b)
 		{
@@ -74,14 +49,6 @@ namespace UnityEngine
 			float m = d.magnitude;
 			if (m <= maxDistanceDelta || m == 0f) return target;
 			return current + d / m * maxDistanceDelta;
-		}
-
-		// Unsigned angle in degrees between the two directions.
-		public static float Angle (Vector3 from, Vector3 to)
-		{
-			float d = (float)Math.Sqrt (from.sqrMagnitude * to.sqrMagnitude);
-			if (d < 1E-15f) return 0f;
-			return (float)Math.Acos (Mathf.Clamp (Dot (from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
 		}
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
