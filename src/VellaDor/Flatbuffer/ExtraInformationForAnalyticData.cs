@@ -9,7 +9,6 @@ namespace Vellador.Flatbuffer
   public sealed class ExtraInformationForAnalyticData : Table
   {
     public ExtraInformationForAnalyticData() { }
-    public static ExtraInformationForAnalyticData GetRootAsExtraInformationForAnalyticData(ByteBuffer _bb) { return GetRootAsExtraInformationForAnalyticData(_bb, new ExtraInformationForAnalyticData()); }
     public static ExtraInformationForAnalyticData GetRootAsExtraInformationForAnalyticData(ByteBuffer _bb, ExtraInformationForAnalyticData obj) { return (obj.__init(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
     public ExtraInformationForAnalyticData __init(int _i, ByteBuffer _bb) { bb_pos = _i; bb = _bb; return this; }
 

@@ -10,12 +10,10 @@ namespace Vellador.Flatbuffer
   public sealed class PlayerDetailData : Table
   {
     public PlayerDetailData() { }
-    public static PlayerDetailData GetRootAsPlayerDetailData(ByteBuffer _bb) { return GetRootAsPlayerDetailData(_bb, new PlayerDetailData()); }
     public static PlayerDetailData GetRootAsPlayerDetailData(ByteBuffer _bb, PlayerDetailData obj) { return (obj.__init(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
     public PlayerDetailData __init(int _i, ByteBuffer _bb) { bb_pos = _i; bb = _bb; return this; }
 
     public string Provider { get { int o = __offset(4); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetProviderBytes() { return __vector_as_arraysegment(4); }
     public FlatBigDouble Diamond { get { return GetDiamond(new FlatBigDouble()); } }
     public FlatBigDouble GetDiamond(FlatBigDouble obj) { int o = __offset(6); return o != 0 ? obj.__init(o + bb_pos, bb) : null; }
     public FlatBigDouble Gas { get { return GetGas(new FlatBigDouble()); } }
@@ -82,14 +80,11 @@ namespace Vellador.Flatbuffer
     public int OldSeasonScore { get { int o = __offset(108); return o != 0 ? bb.GetInt(o + bb_pos) : 0; } }
     public int OldSeasonId { get { int o = __offset(110); return o != 0 ? bb.GetInt(o + bb_pos) : 0; } }
     public string OldSeasonName { get { int o = __offset(112); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetOldSeasonNameBytes() { return __vector_as_arraysegment(112); }
     public string CurSeasonName { get { int o = __offset(114); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetCurSeasonNameBytes() { return __vector_as_arraysegment(114); }
     public int CurrentSeasonWave { get { int o = __offset(116); return o != 0 ? bb.GetInt(o + bb_pos) : 0; } }
     public int GetSeasonWaveStar(int j) { int o = __offset(118); return o != 0 ? bb.GetInt(__vector(o) + j * 4) : 0; }
     public int SeasonWaveStarLength { get { int o = __offset(118); return o != 0 ? __vector_len(o) : 0; } }
     public string PlayerName { get { int o = __offset(120); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetPlayerNameBytes() { return __vector_as_arraysegment(120); }
     public int GetTotalDiamonds(int j) { int o = __offset(122); return o != 0 ? bb.GetInt(__vector(o) + j * 4) : 0; }
     public int TotalDiamondsLength { get { int o = __offset(122); return o != 0 ? __vector_len(o) : 0; } }
     public bool GetTotalSeasons(int j) { int o = __offset(124); return o != 0 ? 0 != bb.Get(__vector(o) + j * 1) : false; }

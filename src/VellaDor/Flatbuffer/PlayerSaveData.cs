@@ -55,7 +55,6 @@ namespace Vellador.Flatbuffer
       return PlayerSaveData.EndPlayerSaveData(builder);
     }
 
-    public static void StartPlayerSaveData(FlatBufferBuilder builder) { builder.StartObject(8); }
     public static void AddDetail(FlatBufferBuilder builder, Offset<PlayerDetailData> DetailOffset) { builder.AddOffset(0, DetailOffset.Value, 0); }
     public static void AddGlobalBonus(FlatBufferBuilder builder, Offset<GlobalBonusData> GlobalBonusOffset) { builder.AddOffset(1, GlobalBonusOffset.Value, 0); }
     public static void AddVehicle(FlatBufferBuilder builder, Offset<VehicleData> VehicleOffset) { builder.AddOffset(2, VehicleOffset.Value, 0); }

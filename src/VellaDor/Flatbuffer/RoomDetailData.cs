@@ -10,19 +10,14 @@ namespace Vellador.Flatbuffer
   public sealed class RoomDetailData : Table
   {
     public RoomDetailData() { }
-    public static RoomDetailData GetRootAsRoomDetailData(ByteBuffer _bb) { return GetRootAsRoomDetailData(_bb, new RoomDetailData()); }
     public static RoomDetailData GetRootAsRoomDetailData(ByteBuffer _bb, RoomDetailData obj) { return (obj.__init(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
     public RoomDetailData __init(int _i, ByteBuffer _bb) { bb_pos = _i; bb = _bb; return this; }
 
     public int ID { get { int o = __offset(4); return o != 0 ? bb.GetInt(o + bb_pos) : 0; } }
     public string WeaponName { get { int o = __offset(6); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetWeaponNameBytes() { return __vector_as_arraysegment(6); }
     public string AbilityName { get { int o = __offset(8); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetAbilityNameBytes() { return __vector_as_arraysegment(8); }
     public string LastWeaponName { get { int o = __offset(10); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetLastWeaponNameBytes() { return __vector_as_arraysegment(10); }
     public string LastAbilityName { get { int o = __offset(12); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetLastAbilityNameBytes() { return __vector_as_arraysegment(12); }
     public double AtkDmgBonus { get { int o = __offset(14); return o != 0 ? bb.GetDouble(o + bb_pos) : 0.0; } }
     public double AtkSpeedBonus { get { int o = __offset(16); return o != 0 ? bb.GetDouble(o + bb_pos) : 0.0; } }
     public int FacebookFriendNumber { get { int o = __offset(18); return o != 0 ? bb.GetInt(o + bb_pos) : 0; } }

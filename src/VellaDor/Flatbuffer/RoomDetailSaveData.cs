@@ -28,7 +28,6 @@ namespace Vellador.Flatbuffer
       return RoomDetailSaveData.EndRoomDetailSaveData(builder);
     }
 
-    public static void StartRoomDetailSaveData(FlatBufferBuilder builder) { builder.StartObject(1); }
     public static void AddRooms(FlatBufferBuilder builder, VectorOffset RoomsOffset) { builder.AddOffset(0, RoomsOffset.Value, 0); }
     public static VectorOffset CreateRoomsVector(FlatBufferBuilder builder, Offset<RoomDetailData>[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddOffset(data[i].Value); return builder.EndVector(); }
     public static Offset<RoomDetailSaveData> EndRoomDetailSaveData(FlatBufferBuilder builder)

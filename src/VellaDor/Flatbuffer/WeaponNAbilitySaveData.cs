@@ -38,7 +38,6 @@ namespace Vellador.Flatbuffer
       return WeaponNAbilitySaveData.EndWeaponNAbilitySaveData(builder);
     }
 
-    public static void StartWeaponNAbilitySaveData(FlatBufferBuilder builder) { builder.StartObject(3); }
     public static void AddWeapon(FlatBufferBuilder builder, VectorOffset WeaponOffset) { builder.AddOffset(0, WeaponOffset.Value, 0); }
     public static void AddActiveAbility(FlatBufferBuilder builder, VectorOffset ActiveAbilityOffset) { builder.AddOffset(1, ActiveAbilityOffset.Value, 0); }
     public static void AddPassiveAbility(FlatBufferBuilder builder, VectorOffset PassiveAbilityOffset) { builder.AddOffset(2, PassiveAbilityOffset.Value, 0); }

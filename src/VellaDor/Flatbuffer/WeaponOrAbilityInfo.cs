@@ -9,12 +9,10 @@ namespace Vellador.Flatbuffer
   public sealed class WeaponOrAbilityInfo : Table
   {
     public WeaponOrAbilityInfo() { }
-    public static WeaponOrAbilityInfo GetRootAsWeaponOrAbilityInfo(ByteBuffer _bb) { return GetRootAsWeaponOrAbilityInfo(_bb, new WeaponOrAbilityInfo()); }
     public static WeaponOrAbilityInfo GetRootAsWeaponOrAbilityInfo(ByteBuffer _bb, WeaponOrAbilityInfo obj) { return (obj.__init(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
     public WeaponOrAbilityInfo __init(int _i, ByteBuffer _bb) { bb_pos = _i; bb = _bb; return this; }
 
     public string Name { get { int o = __offset(4); return o != 0 ? __string(o + bb_pos) : null; } }
-    public ArraySegment<byte>? GetNameBytes() { return __vector_as_arraysegment(4); }
     public int Cards { get { int o = __offset(6); return o != 0 ? bb.GetInt(o + bb_pos) : 0; } }
     public int Level { get { int o = __offset(8); return o != 0 ? bb.GetInt(o + bb_pos) : 0; } }
     public int RoomIdEquip { get { int o = __offset(10); return o != 0 ? bb.GetInt(o + bb_pos) : 0; } }

@@ -1,4 +1,4 @@
-// Plain stand-in for the outside store's billing: every purchase is answered unpaid; only ProcessPurchase, called by a test, grants one.
+// Plain stand-in for the outside store's billing: every purchase is answered unpaid.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -9,8 +9,7 @@ namespace VellaDor.Service
 {
 	/// <summary>
 	/// In-app purchases. Stand-in billing: the store never answers with products, so it finishes
-	/// initialising without a controller, and it answers every purchase unpaid. Only ProcessPurchase,
-	/// the store's call for a paid purchase, grants a product.
+	/// initialising without a controller, and it answers every purchase unpaid.
 	/// </summary>
 	public class IAPService
 	{
@@ -39,14 +38,6 @@ namespace VellaDor.Service
 		{
 			if (OnPurchaseDiscard != null) {
 				OnPurchaseDiscard ("unpaid");
-			}
-		}
-
-		public void ProcessPurchase (string productID)
-		{
-			IAPProduct product = products.Find (e => e.productID == productID);
-			if (product != null && OnPurchaseSucceed != null) {
-				OnPurchaseSucceed (product);
 			}
 		}
 	}

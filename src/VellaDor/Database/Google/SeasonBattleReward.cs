@@ -9,12 +9,6 @@ namespace VellaDor.Database.Google {
 	public class SeasonBattleReward : ScriptableObject {
 	    public SeasonBattleRewardRawData[] dataArray;
 
-		[HideInInspector]
-		[SerializeField] public string SheetName = string.Empty;
-
-		[HideInInspector]
-		[SerializeField] public string WorksheetName = string.Empty;
-
 		/// <summary>
 		/// A missing array is replaced with an empty one, so callers can loop without a null check.
 		/// </summary>

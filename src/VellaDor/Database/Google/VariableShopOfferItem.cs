@@ -26,22 +26,6 @@ namespace VellaDor.Database.Google {
 	    public VariableShopOfferItemRawData[] dataArray;
 
 		/// <summary>
-		/// The name of the sheet this data came from.
-		/// Note for internal use only, this is required to do direct data updates.
-		/// You probably don't want to modify this, hence why you can't set it in the Inspector
-		/// </summary>
-		[HideInInspector]
-		[SerializeField] public string SheetName = string.Empty;
-
-		/// <summary>
-		/// The name of the worksheet this data came from.
-		/// Note for internal use only, this is required to do direct data updates.
-		/// You probably don't want to modify this, hence why you can't set it in the Inspector
-		/// </summary>
-		[HideInInspector]
-		[SerializeField] public string WorksheetName = string.Empty;
-
-		/// <summary>
 		/// A missing or unserialized array is replaced with an empty one. Callers can then loop
 		/// over dataArray without a null check.
 		/// </summary>

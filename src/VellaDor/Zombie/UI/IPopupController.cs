@@ -15,7 +15,5 @@ namespace VellaDor.Zombie.UI
 		void Open(GamePopup popupEnum);
 
 		void CloseCurrentPopup(bool raiseCloseEvent = true);
-
-		void Close(IPopupView popup);
 	}
 }

@@ -12,12 +12,5 @@ namespace VellaDor.Zombie.UI
 		public float maxScrollSpeed;
 
 		public event Action OnScrollEnd;
-
-		public void EndScroll ()
-		{
-			if (OnScrollEnd != null) {
-				OnScrollEnd ();
-			}
-		}
 	}
 }

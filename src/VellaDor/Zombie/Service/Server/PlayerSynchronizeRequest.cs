@@ -6,8 +6,6 @@ namespace VellaDor.Zombie.Service.Server
 {
     public class PlayerSynchronizeResponse : BaseResponse
     {
-        public string statusCode;
-        public int code;
     }
 
     /// <summary>
