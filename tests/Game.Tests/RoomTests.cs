@@ -124,6 +124,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void InfoButtonOpensTheRoomsInformation ()
+		{
+			game.Run (Build0, "click Room(Clone)[0]/btnInfo");
+			Assert.Equal ("Laundry", Text ("GameRoot/RoomInforView/pantry/lbRoomName"));
+		}
+
+		[Fact]
 		public void TooLittleGasRefusesLevelUpAndUnlock ()
 		{
 			game.Run (Build0);
