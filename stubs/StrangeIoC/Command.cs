@@ -38,7 +38,7 @@ namespace strange.extensions.command.impl
 	public class Command
 	{
 		internal bool retained;
-		internal Action<bool> onFinish;
+		internal Action onFinish;
 
 		[Inject]
 		public IInjectionBinder injectionBinder { get; set; }
@@ -58,15 +58,10 @@ namespace strange.extensions.command.impl
 		public void Release ()
 		{
 			retained = false;
-			Finish (false);
-		}
-
-		void Finish (bool failed)
-		{
-			Action<bool> callback = onFinish;
+			Action callback = onFinish;
 			onFinish = null;
 			if (callback != null)
-				callback (failed);
+				callback ();
 		}
 	}
 
@@ -169,10 +164,10 @@ namespace strange.extensions.command.impl
 		void Run (CommandBinding binding, Type type, IDictionary<Type, object> payload, Action next)
 		{
 			Command command = Take (binding, type, payload);
-			Action<bool> finished = delegate (bool failed) {
+			Action finished = delegate {
 				if (binding.isPooled)
 					pools [type].Push (command);
-				if (!failed && next != null)
+				if (next != null)
 					next ();
 			};
 			command.retained = false;
