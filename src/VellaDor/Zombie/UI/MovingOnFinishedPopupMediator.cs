@@ -8,20 +8,16 @@ namespace VellaDor.Zombie.UI
 	/// Registers the moving-on result popup as GamePopup.MovingOnFinish and opens it when moving on
 	/// finishes. RestartMovingOnElementView fills its survivor label through ServiceLocator.
 	/// </summary>
-	public class MovingOnFinishedPopupMediator : EventMediator, IPopupView
+	public class MovingOnFinishedPopupMediator : PopupMediator
 	{
 		[Inject]
 		public MovingOnFinishedPopupView view { get; set; }
 
-		[Inject]
-		public IPopupController popupController { get; set; }
-
 		public override void OnRegister ()
 		{
 			ServiceLocator.Set<MovingOnFinishedPopupMediator> (this);
-			popupController.PopupDict.Add (GamePopup.MovingOnFinish, this);
+			base.OnRegister ();
 			dispatcher.AddListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
-			gameObject.SetActive (false);
 		}
 
 		public override void OnRemove ()
@@ -34,18 +30,7 @@ namespace VellaDor.Zombie.UI
 			popupController.Open (this);
 		}
 
-		public void Open ()
-		{
-			gameObject.SetActive (true);
-			PopupController.OpenWithAnimate (transform);
-		}
-
-		public void Close ()
-		{
-			PopupController.CloseWithAnimate (transform);
-		}
-
-		public GamePopup Name {
+		public override GamePopup Name {
 			get {
 				return GamePopup.MovingOnFinish;
 			}
