@@ -1,5 +1,6 @@
 // Stand-in for StrangeIoC: contexts (MVCSContext starting itself from its view, firstContext, cross-context sharing) and ContextView.
 using System;
+using System.Linq;
 using UnityEngine;
 
 namespace strange.extensions.context.api
@@ -79,8 +80,17 @@ namespace strange.extensions.context.impl
 			mapBindings ();
 			postBindings ();
 			Launch ();
-			foreach (View existing in view.GetComponentsInChildren<View> (true))
+			// Deepest first: a view's mediator may read its children's mediators as it registers.
+			foreach (View existing in view.GetComponentsInChildren<View> (true).OrderByDescending (Depth))
 				existing.RegisterWith (this);
+		}
+
+		static int Depth (View view)
+		{
+			int depth = 0;
+			for (Transform t = view.transform; t.parent != null; t = t.parent)
+				depth++;
+			return depth;
 		}
 
 		public MonoBehaviour contextView { get; private set; }
