@@ -26,6 +26,17 @@ namespace Game.Tests
 			Run ("frames 3");
 		}
 
+		/// <summary>
+		/// Saves, before a start, what a finished tutorial leaves: the step "Done" and every main button on.
+		/// </summary>
+		public static void SaveTutorialDone ()
+		{
+			SaveGame.Instance.Save<string> ("Done", "data.alley?tag=T_T_S");
+			var buttons = new ButtonEnableData ();
+			buttons.UnlockAllButton ();
+			buttons.Save ();
+		}
+
 		public RoomViewModelCollection Rooms {
 			get { return Get<RoomViewModelCollection> (); }
 		}
