@@ -26,6 +26,7 @@ namespace VellaDor.Zombie.Controller
 
 		public override void Execute ()
 		{
+			ServiceLocator.Set<RoomViewModelCollection> (roomViewModels);
 			RoomPoolManager roomPool = ServiceLocator.Get<RoomPoolManager> ();
 			for (int i = 0; i < roomViewModels.Count; i++) {
 				// A pool smaller than the room list leaves the remaining rooms without a view.
