@@ -48,6 +48,8 @@ namespace Host
 			new Part ("LevelUpStateInfo", null, typeof (LevelUpStateInfo)),
 			new Part ("UICoffeeTimeEffect", null, typeof (UICoffeeTimeEffect)),
 			new Part ("SpecialParalaxBehaviour", null, typeof (SpecialParalaxBehaviour)),
+			new Part ("SpecialParalaxBehaviour", null, typeof (ParalaxScrollImage)),
+			new Part ("ParalaxScrollManager", null, typeof (ParalaxScrollManager)),
 		};
 
 		// The views the game scene holds (popups, HUD, buttons), one blank object each, named by its type:
@@ -106,6 +108,18 @@ namespace Host
 		// blank elements (children carrying the types) it holds.
 		static readonly (string Path, Type Component, string Field, int Count, Type[] Types)[] Lists = {
 			("UIShopView/toggleGroupButton", typeof (tk2dUIToggleButtonGroup), "toggleBtns", 6, new[] { typeof (tk2dUIItem), typeof (tk2dUIToggleButton) }),
+		};
+
+		// Values the scene file gives the serialized members of scene objects: the object's path, its
+		// component and member, the value. The town's house layer scrolls its three tiles (20 apart) to the
+		// right, so the next house passes x = 11.5 before its tile is swapped back.
+		static readonly (string Path, Type Component, string Member, object Value)[] Values = {
+			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "direction", ParalaxScrollImage.ScrollDirection.Backward),
+			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "scrollSpeed", 5f),
+			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "tillingStep", 20f),
+			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "swapOffset", 20f),
+			("SpecialParalaxBehaviour/partOne", typeof (Transform), "localPosition", new Vector3 (-20f, 0f, 0f)),
+			("SpecialParalaxBehaviour/partThree", typeof (Transform), "localPosition", new Vector3 (20f, 0f, 0f)),
 		};
 
 		// The room prefab the pool copies: RoomView with its layout, and what RoomView gets from its
@@ -210,6 +224,15 @@ namespace Host
 					items.SetValue (item.GetComponent (items.GetType ().GetElementType ()), i);
 				}
 				field.SetValue (holder, items);
+			}
+			foreach (var value in Values) {
+				Component holder = root.transform.Find (value.Path).GetComponent (value.Component);
+				MemberInfo member = value.Component.GetMember (value.Member) [0];
+				if (member is FieldInfo field) {
+					field.SetValue (holder, value.Value);
+				} else {
+					((PropertyInfo)member).SetValue (holder, value.Value);
+				}
 			}
 			// The shop's tab group stays awake outside the closed shop: it joins ServiceLocator in its
 			// Awake, and the tutorial fetches it from there as the game starts.

@@ -7,6 +7,7 @@ using VellaDor.Utils.Debugger;
 using VellaDor.Zombie.Battle.IAPShopSystem;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.ManagerView;
+using VellaDor.Zombie.UI;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
@@ -48,7 +49,11 @@ namespace VellaDor.Zombie.Controller {
             // restart.
             var totalSurvivorCanBeCollected = ZombieMath.NumberOfSurvivorCanBeCollected(playerModel);
             playerModel.Detail.previousSurvivorFromLastTimeRestart += totalSurvivorCanBeCollected;
+            playerModel.Detail.previousSurvivor = playerModel.Detail.survivor;
             changeSurvivorSignal.Dispatch(totalSurvivorCanBeCollected);
+            // Counts the gain up on the car and writes "previous + gain = current" on the
+            // finished popup.
+            ServiceLocator.Get<RestartMovingOnElementView>().DoIncreaseSurvivorNumberIE(totalSurvivorCanBeCollected);
 
             playerModel.Detail.totalGasSinceLastTimeReset = 0;
             playerModel.Detail.totalRoomUnderTenUnlocked = 0;

@@ -1,6 +1,7 @@
 using VellaDor.Utils;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.Model;
+using System.Collections;
 using DG.Tweening;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
@@ -48,6 +49,7 @@ namespace VellaDor.Zombie.UI
         {
             this.dispatcher.AddListener(GameEvent.MovingOnUnlocked, new EmptyCallback(this.OnMovingOnUnlocked));
             this.dispatcher.AddListener(GameEvent.MovingOnFinished, new EmptyCallback(this.OnMovingOnFinished));
+            this.dispatcher.AddListener(GameEvent.MovingOnStart, new EmptyCallback(this.OnMovingOnStart));
             this.view.carIcon.SetSprite(IconName.CarEmpty);
             this.view.wheelEffect.SetActive(false);
             // Registered so other code can reach this view through ServiceLocator.Get.
@@ -97,8 +99,26 @@ namespace VellaDor.Zombie.UI
             this.view.DoWheelEffectIE(4f);
         }
 
+        /// <summary>
+        /// The car pulls up and the survivors board it, then it drives off as the town scrolls
+        /// past until the next house arrives (MovingOnStartCommand waits for it).
+        /// </summary>
+        private void OnMovingOnStart()
+        {
+            this.view.PreStartMoving();
+            this.StartCoroutine(this.StartMovingIE());
+        }
+
+        private IEnumerator StartMovingIE()
+        {
+            yield return new WaitForSeconds(1.5f);
+            this.view.StartMoving();
+            ServiceLocator.Get<ParalaxScrollManager>().DoStart();
+        }
+
         private void OnMovingOnFinished()
         {
+            ServiceLocator.Get<ParalaxScrollManager>().DoStop();
             this.view.DoWheelEffectIE(4f);
             // After 0.3s the car slides to x = -90 over 2s. runningSource is null until a moving
             // tween in the view has started, hence the check before Stop.

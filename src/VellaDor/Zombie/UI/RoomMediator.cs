@@ -55,6 +55,7 @@ namespace VellaDor.Zombie.UI
 			dispatcher.AddListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
 			dispatcher.AddListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.AddListener (GameEvent.UpdateGas, OnUpdateGas);
+			dispatcher.AddListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
 
 			if (roomModel == null) {
 				return;
@@ -78,6 +79,7 @@ namespace VellaDor.Zombie.UI
 			dispatcher.RemoveListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
 			dispatcher.RemoveListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.RemoveListener (GameEvent.UpdateGas, OnUpdateGas);
+			dispatcher.RemoveListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
 		}
 
 		/// <summary>
@@ -191,6 +193,19 @@ namespace VellaDor.Zombie.UI
 			if (roomModel != null && roomModel.IsUnlocked) {
 				view.SetState (RoomState.NormalState);
 			}
+		}
+
+		/// <summary>
+		/// Moving on left the room locked and hidden; the new town shows it to be built again, as
+		/// CreateRoomCommand does (floors above 9 from blueprints).
+		/// </summary>
+		void OnMovingOnFinished ()
+		{
+			view.roomSprite.SetSprite (RoomView.FLOOR_NOT_READY_SPRITE);
+			view.roomFx.SetActive (false);
+			view.ShowCharacter (false);
+			view.SetState (roomModel.Info.ID > 9 ? RoomState.BluePrintState : RoomState.BuildFloorState);
+			OnUpdateGas ();
 		}
 
 		/// <summary>

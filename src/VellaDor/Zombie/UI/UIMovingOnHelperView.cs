@@ -3,9 +3,10 @@ using strange.extensions.mediation.impl;
 namespace VellaDor.Zombie.UI
 {
 	/// <summary>
-	/// Moving-on helper: a scene view with no members of its own yet.
+	/// The HUD's moving-on entry.
 	/// </summary>
 	public class UIMovingOnHelperView : View
 	{
+		public tk2dUIItem btnMovingOn;
 	}
 }
