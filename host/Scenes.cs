@@ -6,6 +6,8 @@ using System.Reflection;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using VellaDor.Zombie;
+using VellaDor.Zombie.Battle;
+using VellaDor.Zombie.Battle.UIView;
 using VellaDor.Zombie.Tutorial;
 using VellaDor.Zombie.UI;
 
@@ -100,6 +102,8 @@ namespace Host
 			new Part ("RoomInforView/itemTemplate", null, typeof (RoomAchievementItemView)),
 			new Part ("UIPopupPanelView/iapContent/Content", null),
 			new Part ("RankingTiersPopupView/toggleGroupButton", null, typeof (RankingViewToggleGroup)),
+			new Part ("BattleReadyPopupView/zombieListContent", null, typeof (tk2dSlicedSprite)),
+			new Part ("BattleReadyPopupView/zombieAvaTemplate", null, typeof (ZombieAvaItemElementView)),
 		};
 
 		// Lists a scene object holds: the path of the object, its component and field, and the count of
@@ -159,6 +163,35 @@ namespace Host
 			new Part (TutorialResourceConfig.FXBattleBonusRewardButton, null),
 		};
 
+		// The battle's prefabs, each its root and the children the battle code finds by tag or gets from
+		// it; the result popups wait inactive until the battle's end shows them. {weapon} stands for
+		// each weapon in the data, {zombie} for each zombie's code name.
+		static readonly Part[][] Battle = {
+			new[] {
+				new Part (BattlePrefabName.BATTLE_CONTEXT, null, typeof (BattleContextView)),
+				new Part ("BattleCamera", BattleConstant.BATTLE_CAMERA_TAG, typeof (Camera), typeof (Animation)),
+				new Part ("FortressGroundGate", BattleObjectTagName.FortressGroundGrate),
+				new Part ("FortressRivivalGate", BattleObjectTagName.FortressRivivalGate),
+				new Part ("BattleRoot", BattleConstant.BATTLE_ROOT_TAG),
+				new Part ("GameObjectManager", null, typeof (GameObjectManager)),
+			},
+			new[] {
+				new Part (BattlePrefabName.BATTLE_CAMERA_HUD, null),
+				new Part ("HUDBattleRoomView", null, typeof (HUDBattleRoomView)),
+				new Part ("HUDActiveAbilityView", null, typeof (HUDActiveAbilityView)),
+				new Part ("BattleWinPopup", null, typeof (BattleWinPopup)),
+				new Part ("BattleWinPopup/luckySpinGroup", null),
+				new Part ("BattleLosePopup", null, typeof (BattleLosePopup)),
+			},
+			new[] { new Part (BattlePrefabName.ACTIVE_SKILL_UI, null, typeof (ActiveAbilityUIHUD)) },
+			new[] { new Part (BattlePrefabName.WEAPON_PREFABS_FOLDER + "{weapon}" + BattlePrefabName.WEAPON_POST_FIX, null, typeof (BaseWeaponEntity), typeof (BattleRoomView)) },
+			new[] { new Part (BattlePrefabName.PROJECTILE_FOLDER + "{weapon}", null, typeof (StraightProjectile)) },
+			new[] { new Part (BattlePrefabName.ZOMBIE_PREFABS_FOLDER + "{zombie}", null, typeof (BaseZombieEntity), typeof (MeshRenderer)) },
+			new[] { new Part (BaseZombieEntity.HUD_TEXT, null, typeof (HUDTextFX)) },
+			new[] { new Part (BattlePrefabName.ACID_FLASH, null) },
+			new[] { new Part (BattlePrefabName.CHOPPER_HIT, null) },
+		};
+
 		/// <summary>Builds the loading scene, runs a frame, then loads the game scene in its place.</summary>
 		public static void Build ()
 		{
@@ -194,6 +227,23 @@ namespace Host
 					Blank.RegisterPrefab (path, prefab.Types);
 				}
 			}
+
+			string[] weapons = Resources.Load<VellaDor.Database.Google.Weapon> (BattlePrefabName.WEAPON_CONFIG_DATA).dataArray.Select (w => w.Name.Trim ()).ToArray ();
+			string[] zombies = Resources.Load<VellaDor.Database.Google.Zombie> (BattlePrefabName.ZOMBIE_CONFIG_DATA).dataArray
+				.Select (z => ((ZombieCodeName)(z.Codename [0] - 'a')).ToString ()).ToArray ();
+			foreach (Part[] prefab in Battle) {
+				foreach (string path in prefab [0].Path.Contains ("{weapon}") ? weapons.Select (w => prefab [0].Path.Replace ("{weapon}", w))
+					: zombies.Select (z => prefab [0].Path.Replace ("{zombie}", z)).Distinct ()) {
+					Blank.RegisterPrefab (path, prefab [0].Types);
+					GameObject asset = Resources.Load<GameObject> (path);
+					foreach (Part part in prefab.Skip (1)) {
+						Add (asset.transform, part).SetActive (!part.Path.EndsWith ("Popup"));
+					}
+				}
+			}
+			// The win popup's lucky-spin button sits in the holder that the popup hides and shows.
+			Transform win = Resources.Load<GameObject> (BattlePrefabName.BATTLE_CAMERA_HUD).transform.Find ("BattleWinPopup");
+			win.Find ("openLuckySpinBtn").SetParent (win.Find ("luckySpinGroup"), false);
 
 			var root = new GameObject ("GameRoot");
 			root.SetActive (false);

@@ -24,7 +24,9 @@ public static class ObjectPool
 	public static GameObject Spawn (string prefabPath, Vector3 position)
 	{
 		GameObject obj = Spawn (Resources.Load<GameObject> (prefabPath), null);
-		obj.transform.position = position;
+		if (obj != null) {
+			obj.transform.position = position;
+		}
 		return obj;
 	}
 

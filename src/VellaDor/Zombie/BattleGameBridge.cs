@@ -9,8 +9,8 @@ namespace VellaDor.Zombie
 {
     /// <summary>
     /// Joins the town to the battle mode. BattleStart builds the battle context and its HUD; the
-    /// battle is won when every zombie of the wave has spawned and none is left, and lost when the
-    /// battle health runs out. The result pays the battle's gas, counts the win (the normal battle
+    /// battle is won when every zombie of the wave is killed, and lost when the zombies at the gate
+    /// have taken all the battle health. The result pays the battle's gas, counts the win (the normal battle
     /// count, or the stars of the season wave) and shows the win or lose popup. BattleEnd removes
     /// the battle and returns to the town.
     /// </summary>
@@ -28,6 +28,12 @@ namespace VellaDor.Zombie
 
         GameObject battleContext;
         GameObject battleHUD;
+
+        [PostConstruct]
+        public void PostConstruct()
+        {
+            ServiceLocator.Set<IBattleGameBridge>(this);
+        }
 
         public void BattleStart()
         {
@@ -54,7 +60,7 @@ namespace VellaDor.Zombie
                 return;
             if (controller.BattleHealth <= 0)
                 OnResult(controller, false);
-            else if (controller.TotalZombieGenerated >= controller.WaveData.TotalZombie && controller.ZombieCollection.Count == 0)
+            else if (controller.TotalKilledZombie >= controller.WaveData.TotalZombie)
                 OnResult(controller, true);
         }
 

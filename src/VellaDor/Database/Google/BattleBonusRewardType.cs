@@ -1,8 +1,9 @@
 namespace VellaDor.Database.Google {
 	/// <summary>
-	/// The kinds of battle bonus gift in the BattleBonusGifts sheet. No code reads a kind, and no
-	/// such sheet ships, so none is named yet.
+	/// The kinds of battle bonus gift in the BattleBonusGifts sheet.
 	/// </summary>
 	public enum BattleBonusRewardType {
+		Gas,
+		Toolbox
 	}
 }

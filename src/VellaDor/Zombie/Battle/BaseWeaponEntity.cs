@@ -43,11 +43,11 @@ namespace VellaDor.Zombie.Battle
             RoomID = room.ID;
             Level = level;
             TotalDamage = 0;
-            Properties.Damage = baseDamage * Mathf.Max(level, 1) * (1 + room.AtkDmgBonus) * additional.damage;
+            Properties.Damage = baseDamage * Mathf.Max(level, 1) * room.AtkDmgBonus * additional.damage;
             Properties.CriticalRate = baseCriticalRate;
             Properties.AreaDamageRange = rawData.Baseareadamage;
             Properties.AttackRange = rawData.Baseattackrange + BattleConstant.ATTACK_RANGE_OFFSET;
-            Properties.FireInterval = baseFireInterval / (float)((1 + room.AtkSpeedBonus) * additional.attackSpeed);
+            Properties.FireInterval = baseFireInterval / (float)(room.AtkSpeedBonus * additional.attackSpeed);
         }
 
         public void Initial()

@@ -7,8 +7,8 @@ namespace VellaDor.Zombie.Battle
     /// <summary>
     /// A battle zombie. After Go it walks towards the fortress ground gate at currentSpeed in
     /// battle time. Damage shows as a HUD text and counts for the weapon that dealt it; at zero
-    /// health it dies, and at the gate it costs the fortress one battle health. Either way it
-    /// leaves the battle's zombie collection.
+    /// health it dies and leaves the battle's zombie collection. At the gate it stays and costs
+    /// the fortress one battle health on arrival and one more every attackInterval.
     /// </summary>
     public class BaseZombieEntity : TimeScaleIndependentUpdate
     {
@@ -21,6 +21,7 @@ namespace VellaDor.Zombie.Battle
         public double baseHP = 20;
         public float baseSpeed = 5f;
         public const float BOSS_FACTOR = 5f;
+        public float attackInterval = 1f;
 
         public ICollider col;
         public double HP;
@@ -32,6 +33,7 @@ namespace VellaDor.Zombie.Battle
         public ZombieCodeName codeName;
 
         bool isWalking;
+        float attackTime;
 
         public void Setup(ZombieCodeName codeName, bool isBoss, float waveFactor, float leagueFactor)
         {
@@ -45,6 +47,7 @@ namespace VellaDor.Zombie.Battle
             col = new RectangleCollider { width = 4f, height = 8f, pivot = new Vector2(0, 4f) };
             IsAlive = true;
             isWalking = false;
+            attackTime = 0;
         }
 
         public void Go()
@@ -58,10 +61,17 @@ namespace VellaDor.Zombie.Battle
             if (!IsAlive || !isWalking)
                 return;
 
-            transform.position += movementDirection * currentSpeed * deltaTime;
             var battleController = ServiceLocator.Get<IBattleController>();
-            if (transform.position.x <= battleController.FortressGroundGate.position.x)
-                ReachedTarget(battleController);
+            if (transform.position.x > battleController.FortressGroundGate.position.x)
+            {
+                transform.position += movementDirection * currentSpeed * deltaTime;
+                attackTime = 0;
+            }
+            else if ((attackTime -= deltaTime) <= 0)
+            {
+                attackTime = attackInterval;
+                HitGate(battleController);
+            }
         }
 
         public void TakeDamage(BaseWeaponEntity weapon, double damage, bool isCritical)
@@ -94,9 +104,8 @@ namespace VellaDor.Zombie.Battle
             ServiceLocator.Get<BattleSignalManager>().zombieDieSignal.Dispatch(this);
         }
 
-        void ReachedTarget(IBattleController battleController)
+        void HitGate(IBattleController battleController)
         {
-            Leave(battleController);
             battleController.BattleHealth--;
             ServiceLocator.Get<BattleSignalManager>().ZombieReachedTargetSignal.Dispatch();
         }

@@ -34,6 +34,10 @@ namespace VellaDor.Zombie.UI
 				gameObject.SetActive (false);
 				OpenChestCommand.opening = false;
 				gameState.currentState = GameState.Normal;
+				if (rewardData.isAfterBattle) {
+					gameState.currentState = GameState.Battle;
+					ServiceLocator.Get<SignalManager> ().dispatcher.Dispatch (Common.GameEvent.OnBattleRewardFinish);
+				}
 			}
 		}
 

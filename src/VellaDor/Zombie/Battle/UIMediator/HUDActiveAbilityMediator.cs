@@ -9,9 +9,13 @@ namespace VellaDor.Zombie.Battle.UIMediator
         [Inject]
         public HUDActiveAbilityView view { get; set; }
 
+        [Inject]
+        public LockedSkillClickSignal lockedSkillClickSignal { get; set; }
+
         public override void OnRegister()
         {
             ServiceLocator.Set<HUDActiveAbilityMediator>(this);
+            lockedSkillClickSignal.AddListener(() => view.lockedSkillEffect.ShowFX());
         }
     }
 }

@@ -5,11 +5,12 @@ namespace VellaDor.Zombie.Battle.UIView
 {
     /// <summary>
     /// The active skill buttons of the battle HUD. abilitiesPosition[n] holds the x of each button
-    /// when n buttons are shown.
+    /// when n buttons are shown. lockedSkillEffect shows when a locked skill is tapped.
     /// </summary>
     public class HUDActiveAbilityView : View
     {
         public Transform[] activeAbilities;
+        public LockedSkillEffect lockedSkillEffect;
         public float[][] abilitiesPosition =
         {
             new float[] { },
