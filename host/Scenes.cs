@@ -100,6 +100,10 @@ namespace Host
 			new Part ("RoomInforView/itemTemplate", null, typeof (RoomAchievementItemView)),
 			new Part ("UIPopupPanelView/iapContent/Content", null),
 			new Part ("RankingTiersPopupView/toggleGroupButton", null, typeof (RankingViewToggleGroup)),
+			new Part ("ChestInfoView/btnCommonInfo", null, typeof (BoxCollider)),
+			new Part ("ChestInfoView/btnRareInfo", null, typeof (BoxCollider)),
+			new Part ("ChestInfoView/btnLegendaryInfo", null, typeof (BoxCollider)),
+			new Part ("DailyRewardPopupView/btnClose", null, typeof (UICloseCurrentPopup)),
 		};
 
 		// Lists a scene object holds: the path of the object, its component and field, and the count of
@@ -214,8 +218,17 @@ namespace Host
 			// The shop's tab group stays awake outside the closed shop: it joins ServiceLocator in its
 			// Awake, and the tutorial fetches it from there as the game starts.
 			root.transform.Find ("UIShopView/toggleGroupButton").SetParent (root.transform, false);
+			// The chest's reward card sits under the card animation whose end it waits for
+			// (ChestRewardItemView.ShowContent reads its parent's Animation).
+			root.transform.Find ("OpenChestPopupView/chestRewardItemView").SetParent (root.transform.Find ("OpenChestPopupView/card_master"), false);
+			// The chest popup sits hidden until its view shows it (OpenChestPopupView.Appear).
+			root.transform.Find ("OpenChestPopupView").gameObject.SetActive (false);
 			GameObject pool = Add (root.transform, new Part ("RoomPool", null, typeof (RoomPoolManager)));
 			pool.SetActive (true);
+			// A daily reward cell's countdown label sits in a holder that the cell shows and hides.
+			GameObject cell = Resources.Load<GameObject> (ResourceConfig.DailyRewardItem);
+			Add (cell.transform, new Part ("timeRemain", null)).SetActive (true);
+			cell.transform.Find ("lbTimeRemain").SetParent (cell.transform.Find ("timeRemain"), false);
 			Blank.RegisterPrefab (Room [0].Path, Room [0].Types);
 			GameObject template = Resources.Load<GameObject> (Room [0].Path);
 			foreach (Part part in Room.Skip (1)) {

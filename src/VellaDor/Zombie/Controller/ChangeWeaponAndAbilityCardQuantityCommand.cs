@@ -6,7 +6,8 @@ using VellaDor.Zombie.Common;
 namespace VellaDor.Zombie.Controller
 {
 	/// <summary>
-	/// Adds cards to the weapon or ability of that name; an unknown name changes nothing.
+	/// Adds cards to the weapon or ability of that name; an unknown name changes nothing. The first
+	/// card makes the item level 1: an owned item is level 1 or more.
 	/// </summary>
 	public class ChangeWeaponAndAbilityCardQuantityCommand : Command
 	{
@@ -29,6 +30,9 @@ namespace VellaDor.Zombie.Controller
 				return;
 			}
 			item.Cards += quantity;
+			if (item.Level == 0 && item.Cards > 0) {
+				item.Level = 1;
+			}
 			dispatcher.Dispatch (GameEvent.OnCardQuantityChange, name);
 		}
 	}

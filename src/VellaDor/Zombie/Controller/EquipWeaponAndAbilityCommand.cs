@@ -9,7 +9,7 @@ namespace VellaDor.Zombie.Controller
 {
 	/// <summary>
 	/// Equips the weapon or ability of that name in the room of that ID. It leaves the room it was
-	/// in before, and the item the room held before goes back to no room.
+	/// in before, and the item the room held before goes back to no room; then the game saves.
 	/// </summary>
 	public class EquipWeaponAndAbilityCommand : Command
 	{
@@ -21,6 +21,9 @@ namespace VellaDor.Zombie.Controller
 
 		[Inject]
 		public RoomViewModelCollection roomViewModels { get; set; }
+
+		[Inject]
+		public PauseSignal pauseSignal { get; set; }
 
 		[Inject]
 		public string name { get; set; }
@@ -66,6 +69,7 @@ namespace VellaDor.Zombie.Controller
 				}
 				dispatcher.Dispatch (GameEvent.OnEquipAbility, name);
 			}
+			pauseSignal.Dispatch ();
 		}
 	}
 }

@@ -3,9 +3,12 @@ using strange.extensions.mediation.impl;
 namespace VellaDor.Zombie.UI
 {
 	/// <summary>
-	/// Confirmation popup: a scene view with no members of its own yet.
+	/// Asks before an item that sits on another room moves to this one.
 	/// </summary>
 	public class ConfirmationPopupView : View
 	{
+		public tk2dTextMesh lbName;
+		public tk2dUIItem btnYes;
+		public tk2dUIItem btnNo;
 	}
 }

@@ -3,7 +3,7 @@ using strange.extensions.mediation.impl;
 namespace VellaDor.Zombie.UI
 {
 	/// <summary>
-	/// Inventory pantry: a scene view with no members of its own yet.
+	/// One shelf of the inventory: the item views of one tab sit under it.
 	/// </summary>
 	public class InventoryPantryView : View
 	{

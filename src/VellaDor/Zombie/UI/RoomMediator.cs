@@ -51,6 +51,8 @@ namespace VellaDor.Zombie.UI
 			view.btnBuildFloor.OnClick += OnBuildFloorClick;
 			view.buildFloorWithBluePrintUI.btnBluePrint.OnClick += OnBluePrintClick;
 			view.levelUpUI.btnInfo.OnClick += OnInfoClick;
+			view.levelUpUI.btnWeapon.OnClick += OnWeaponClick;
+			view.levelUpUI.btnAbility.OnClick += OnAbilityClick;
 
 			dispatcher.AddListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
 			dispatcher.AddListener (GameEvent.RoomUINormalState, OnNormalState);
@@ -75,6 +77,8 @@ namespace VellaDor.Zombie.UI
 			view.btnBuildFloor.OnClick -= OnBuildFloorClick;
 			view.buildFloorWithBluePrintUI.btnBluePrint.OnClick -= OnBluePrintClick;
 			view.levelUpUI.btnInfo.OnClick -= OnInfoClick;
+			view.levelUpUI.btnWeapon.OnClick -= OnWeaponClick;
+			view.levelUpUI.btnAbility.OnClick -= OnAbilityClick;
 			dispatcher.RemoveListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
 			dispatcher.RemoveListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.RemoveListener (GameEvent.UpdateGas, OnUpdateGas);
@@ -174,6 +178,22 @@ namespace VellaDor.Zombie.UI
 		{
 			RoomView.currentRoomView = view;
 			popupController.Open (GamePopup.RoomInfo);
+		}
+
+		/// <summary>
+		/// The weapon and ability slots open the inventory for this room on their tab (0 weapons,
+		/// 1 abilities).
+		/// </summary>
+		void OnWeaponClick ()
+		{
+			RoomView.currentRoomView = view;
+			dispatcher.Dispatch (GameEvent.OnOpenInventory, 0);
+		}
+
+		void OnAbilityClick ()
+		{
+			RoomView.currentRoomView = view;
+			dispatcher.Dispatch (GameEvent.OnOpenInventory, 1);
 		}
 
 		void OnLevelUpState ()
