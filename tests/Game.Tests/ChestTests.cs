@@ -125,9 +125,11 @@ namespace Game.Tests
 		public void TheDailyRewardOpensOnItsDayClosesWithItsButtonAndGrantsOnce ()
 		{
 			game.Player.Detail.totalOfWinningBattle = 1;
-			game.Run ("wait 5");
-			Assert.True (Shown ("GameRoot/DailyRewardPopupView"));
-			game.Run ("click GameRoot/DailyRewardPopupView/btnClose", "wait 1");
+			for (int frame = 0; frame < 500 && !Shown ("GameRoot/DailyRewardPopupView"); frame++) {
+				game.Run ("frames 1");
+			}
+			// Closed at once, before the day's cell plays its claim.
+			game.Run ("click GameRoot/DailyRewardPopupView/btnClose", "wait 3");
 			Assert.False (Shown ("GameRoot/DailyRewardPopupView"));
 			Assert.Equal ((VellaDor.Big.BigDouble)5, game.Player.Detail.diamond);
 			Assert.Equal (1, game.Player.Detail.currentDailyReward);

@@ -166,6 +166,12 @@ namespace VellaDor.Zombie.UI
 
             yield return new WaitForSeconds(0.5f);
 
+            // Closed meanwhile: OnClosePopup has granted the reward already.
+            if (DailyRewardItemView.gotReward)
+            {
+                yield break;
+            }
+
             itemList[currentReward].GetComponent<DailyRewardItemView>().TodayReward();
 
             if (itemList[currentReward].GetComponent<DailyRewardItemView>().data.REWARDTYPE == DailyRewardType.Diamond)
