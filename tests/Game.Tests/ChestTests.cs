@@ -110,6 +110,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AnItemOnAnotherRoomMovesOnlyAfterTheConfirmation ()
+		{
+			game.Get<ChangeWeaponAndAblityCardQuantitySignal> ().Dispatch ("AlarmClock", 1);
+			game.Player.Detail.gas = (VellaDor.Big.BigDouble)1000;
+			game.Run ("click Room(Clone)[0]/btnBuildFloor", "click Room(Clone)[1]/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp");
+			game.Run ("click Room(Clone)[0]/btnWeapon", "click " + Item + "btnUse", "click GameRoot/InventoryView/btnBack");
+			game.Run ("click Room(Clone)[1]/btnWeapon", "click " + Item + "btnUse");
+			Assert.Equal ("AlarmClock", game.Rooms [0].model.WeaponName);
+			game.Run ("click GameRoot/ConfirmationPopupView/btnYes");
+			Assert.Equal ("", game.Rooms [0].model.WeaponName);
+			Assert.Equal ("AlarmClock", game.Rooms [1].model.WeaponName);
+		}
+
+		[Fact]
 		public void AnItemWithTheCardsOfItsNextLevelUpgrades ()
 		{
 			game.Get<ChangeWeaponAndAblityCardQuantitySignal> ().Dispatch ("AlarmClock", 3);
