@@ -102,11 +102,13 @@ namespace Game.Tests
 			game.Run ("click Room(Clone)[0]/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp", "click Room(Clone)[0]/btnWeapon");
 			Assert.Equal ("AlarmClock", Text (Item + "lbName"));
 			Assert.Null (EngineLoop.FindByPath (Item.Replace ("(Clone)/", "(Clone)[1]/")));
+			string saved = Path.Combine (dir.Path, "weaponandability.flatbuffers");
+			Assert.False (File.Exists (saved));
 			game.Run ("click " + Item + "btnUse");
 			Assert.Equal ("AlarmClock", game.Rooms [0].model.WeaponName);
 			Assert.Equal (game.Rooms [0].model.ID, Find ("AlarmClock").roomIdEquip);
 			Assert.Equal ("1", Text ("Room(Clone)[0]/lbLevel"));
-			Assert.True (File.Exists (Path.Combine (dir.Path, "weaponandability.flatbuffers")));
+			Assert.True (File.Exists (saved));
 		}
 
 		[Fact]
