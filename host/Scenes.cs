@@ -1,5 +1,6 @@
 // The engine's scenes for the host: the objects that the engine's scene files would hold, built blank.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -102,10 +103,17 @@ namespace Host
 			new Part ("RankingTiersPopupView/toggleGroupButton", null, typeof (RankingViewToggleGroup)),
 		};
 
-		// Lists a scene object holds: the path of the object, its component and field, and the count of
-		// blank elements (children carrying the types) it holds.
+		// Lists a scene object or a prefab holds: the path of the object (under the game root, or a
+		// prefab's), its component and array or List field, and the count of blank elements (children
+		// carrying the types) it holds; 0 stands for the prefab's {blueprint} count.
 		static readonly (string Path, Type Component, string Field, int Count, Type[] Types)[] Lists = {
 			("UIShopView/toggleGroupButton", typeof (tk2dUIToggleButtonGroup), "toggleBtns", 6, new[] { typeof (tk2dUIItem), typeof (tk2dUIToggleButton) }),
+			("BluePrint/BluePrint{blueprint}", typeof (BluePrintPartView), "slotCollection", 0, new[] { typeof (tk2dSprite) }),
+			(ResourceConfig.SmallBluePrintPrefix + "{blueprint}", typeof (BluePrintPartView), "slotCollection", 0, new[] { typeof (tk2dSprite) }),
+			("ToolBoxPopupView/congratsObject/partThree", typeof (BluePrintPartView), "slotCollection", 3, new[] { typeof (tk2dSprite) }),
+			("ToolBoxPopupView/congratsObject/partFour", typeof (BluePrintPartView), "slotCollection", 4, new[] { typeof (tk2dSprite) }),
+			("ToolBoxPopupView/congratsObject/partSix", typeof (BluePrintPartView), "slotCollection", 6, new[] { typeof (tk2dSprite) }),
+			("ToolBoxPopupView/congratsObject/partEight", typeof (BluePrintPartView), "slotCollection", 8, new[] { typeof (tk2dSprite) }),
 		};
 
 		// The room prefab the pool copies: RoomView with its layout, and what RoomView gets from its
@@ -136,12 +144,16 @@ namespace Host
 			new Part ("Prefabs/RoomFX/ZF_EffectFloor{room}", null),
 			new Part (ResourceConfig.FXZombieTap, null),
 			new Part (ResourceConfig.FXRoomBuilding, null),
-			new Part (ResourceConfig.FXBluePrintDoubleProfit, null),
+			new Part (ResourceConfig.FXBluePrintDoubleProfit, null, typeof (FXBluePrintDoubleProfit)),
 			new Part (ResourceConfig.FXBluePrintFull, null),
 			new Part (ResourceConfig.FXBluePrintSlotThree, null),
 			new Part (ResourceConfig.FXBluePrintSlotFour, null),
 			new Part (ResourceConfig.FXBluePrintSlotSix, null),
 			new Part (ResourceConfig.FXBluePrintSlotEight, null),
+			new Part (ResourceConfig.FXBluePrintSlotThree + "_Duplicated", null),
+			new Part (ResourceConfig.FXBluePrintSlotFour + "_Duplicated", null),
+			new Part (ResourceConfig.FXBluePrintSlotSix + "_Duplicated", null),
+			new Part (ResourceConfig.FXBluePrintSlotEight + "_Duplicated", null),
 			new Part (ResourceConfig.FXLuckySpin3Diamonds, null),
 			new Part (ResourceConfig.FXLuckySpin10Diamonds, null),
 			new Part (ResourceConfig.FXLuckySpinBigTime, null),
@@ -201,15 +213,24 @@ namespace Host
 				Add (root.transform, part).SetActive (!part.Types.Any (Popups.Contains));
 			}
 			foreach (var list in Lists) {
-				Component holder = root.transform.Find (list.Path).GetComponent (list.Component);
-				var field = list.Component.GetField (list.Field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				Array items = Array.CreateInstance (field.FieldType.GetElementType (), list.Count);
-				for (int i = 0; i < list.Count; i++) {
-					GameObject item = Add (holder.transform, new Part (list.Field + i, null, list.Types));
-					item.SetActive (true);
-					items.SetValue (item.GetComponent (items.GetType ().GetElementType ()), i);
+				foreach (int count in list.Count > 0 ? new[] { list.Count } : blueprints.Where (n => n > 0)) {
+					string path = list.Path.Replace ("{blueprint}", count.ToString ());
+					GameObject at = Resources.Load<GameObject> (path) ?? root.transform.Find (path).gameObject;
+					Component holder = at.GetComponent (list.Component);
+					var field = list.Component.GetField (list.Field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					Type element = field.FieldType.IsArray ? field.FieldType.GetElementType () : field.FieldType.GetGenericArguments () [0];
+					IList items = field.FieldType.IsArray ? Array.CreateInstance (element, count) : (IList)Activator.CreateInstance (field.FieldType);
+					for (int i = 0; i < count; i++) {
+						GameObject item = Add (holder.transform, new Part (list.Field + i, null, list.Types));
+						item.SetActive (true);
+						if (field.FieldType.IsArray) {
+							items [i] = item.GetComponent (element);
+						} else {
+							items.Add (item.GetComponent (element));
+						}
+					}
+					field.SetValue (holder, items);
 				}
-				field.SetValue (holder, items);
 			}
 			// The shop's tab group stays awake outside the closed shop: it joins ServiceLocator in its
 			// Awake, and the tutorial fetches it from there as the game starts.

@@ -328,6 +328,8 @@ namespace VellaDor.Zombie {
 
             this.commandBinder.Bind<UpgradeRoomWithBluePrintSignal>()
                 .To<UpgradeRoomWithBluePrintCommand>();
+            this.commandBinder.Bind<BuySpecialBoxSignal>()
+                .To<BuySpecialBoxCommand>();
             this.commandBinder.Bind <ToolboxBonusSignal>()
                 .To<ToolboxBonusCommand>().Pooled();
 

@@ -43,8 +43,8 @@ namespace VellaDor.Zombie.Controller
                 {
                     playerModel.OtherInfo.FirstTimeUnlocked9thRoom = false;
 
-                    dispatcher.Dispatch(GameEvent.FirstUnlocked9thRoom);
                     firstUnlocked9thRoomSignal.Dispatch();
+                    dispatcher.Dispatch(GameEvent.FirstUnlocked9thRoom);
                 }
 
                 dispatcher.Dispatch(GameEvent.UnLockRoom9);

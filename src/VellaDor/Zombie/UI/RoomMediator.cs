@@ -51,6 +51,7 @@ namespace VellaDor.Zombie.UI
 			view.btnBuildFloor.OnClick += OnBuildFloorClick;
 			view.buildFloorWithBluePrintUI.btnBluePrint.OnClick += OnBluePrintClick;
 			view.levelUpUI.btnInfo.OnClick += OnInfoClick;
+			view.getOneBluePrintSignal.AddListener (OnGetOneBluePrint);
 
 			dispatcher.AddListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
 			dispatcher.AddListener (GameEvent.RoomUINormalState, OnNormalState);
@@ -75,6 +76,7 @@ namespace VellaDor.Zombie.UI
 			view.btnBuildFloor.OnClick -= OnBuildFloorClick;
 			view.buildFloorWithBluePrintUI.btnBluePrint.OnClick -= OnBluePrintClick;
 			view.levelUpUI.btnInfo.OnClick -= OnInfoClick;
+			view.getOneBluePrintSignal.RemoveListener (OnGetOneBluePrint);
 			dispatcher.RemoveListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
 			dispatcher.RemoveListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.RemoveListener (GameEvent.UpdateGas, OnUpdateGas);
@@ -167,7 +169,23 @@ namespace VellaDor.Zombie.UI
 		void OnBluePrintClick ()
 		{
 			RoomView.currentRoomView = view;
-			popupController.Open (GamePopup.BluePrintSystem);
+			VellaDor.Utils.ServiceLocator.Get<ToolBoxPopupMediator> ().ViewBluePrintWithRoomID (roomModel.Info.ID);
+		}
+
+		/// <summary>
+		/// A part a box gave this room: a built floor's small blueprint is drawn again with it, a
+		/// locked floor's blueprint (floors past 9 have one) opens it.
+		/// </summary>
+		void OnGetOneBluePrint (int part)
+		{
+			if (roomModel.IsUnlocked) {
+				if (view.normalUI.bluePrintView != null) {
+					Destroy (view.normalUI.bluePrintView.gameObject);
+				}
+				view.GenerateSmallBluePrintPart (roomModel);
+			} else if (roomModel.Info.ID > 9) {
+				view.buildFloorWithBluePrintUI.bluePrintPart.OpenPart (part, roomModel.Info.ID);
+			}
 		}
 
 		void OnInfoClick ()

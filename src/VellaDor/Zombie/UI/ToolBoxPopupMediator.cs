@@ -49,6 +49,7 @@ namespace VellaDor.Zombie.UI
         [Inject] public IRoutineRunner routineRunner { get; set; }
         [Inject] public ChangeGasSignal changeGasSignal { get; set; }
         [Inject] public ChangeDiamondSignal changeDiamondSignal { get; set; }
+        [Inject] public BuySpecialBoxSignal buySpecialBoxSignal { get; set; }
 
         public bool isDuplicate;
 
@@ -308,7 +309,7 @@ namespace VellaDor.Zombie.UI
             playerData.Detail.uniqueToolBox--;
             view.bluePrintView.lbTotalUniquePart.text = "x" + playerData.Detail.uniqueToolBox.ToString();
 
-            dispatcher.Dispatch(GameEvent.BuySpecialBox);
+            buySpecialBoxSignal.Dispatch();
             ChangeButtonStateToOpenABox();
         }
         /// <summary>

@@ -476,6 +476,7 @@ namespace VellaDor.Zombie.UI
 
 			view.btnGasQuickBuy.OnClick += OnGasBuyQuick;
 			view.btnSurvivalQuickBuy.OnClick += OnSurvivorBuyQuick;
+			view.statsView.btnOpenToolBox.OnClick += ShopView_statsView_btnOpenToolBox_OnClick;
 		}
 
 		private void OnGasBuyQuick()

@@ -16,6 +16,7 @@ namespace VellaDor.Zombie.UI
 		public tk2dUIScrollableArea diamondCollection;
 		public ShopChestView chestShop;
 		public ShopSettingsView settings;
+		public ShopStatsView statsView;
 
 		public tk2dUIItem btnGasQuickBuy;
 		public tk2dUIItem btnSurvivalQuickBuy;

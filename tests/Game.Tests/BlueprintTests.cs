@@ -1,0 +1,104 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using VellaDor.Big;
+using VellaDor.Zombie;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Blueprints from the ninth room on: its first toolbox, boxes opened at once, the build of the
+	/// tenth floor (Armory, 3 parts) with its parts, and three parts doubling a room's profit.
+	/// </summary>
+	[Collection ("engine")]
+	public sealed class BlueprintTests : IDisposable
+	{
+		const string Pop = "GameRoot/ToolBoxPopupView/", UseBox = "click " + Pop + "btnUseNormalPart";
+
+		readonly GameDataDir dir = new GameDataDir ();
+		readonly GameStart game;
+
+		public BlueprintTests ()
+		{
+			GameStart.SaveTutorialDone ();
+			game = new GameStart ();
+		}
+
+		public void Dispose ()
+		{
+			game.Dispose ();
+			dir.Dispose ();
+		}
+
+		IRoomData Room (int i)
+		{
+			return game.Rooms [i].model;
+		}
+
+		/// <summary>Builds rooms 0-8; the ninth grants a toolbox and opens the blueprint popup.</summary>
+		void BuildNineRooms ()
+		{
+			for (int i = 0; i < 9; i++) {
+				game.Player.Detail.gas = 1e12;
+				game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
+			}
+			game.Run ("wait 1");
+		}
+
+		static string Text (string path)
+		{
+			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
+		}
+
+		[Fact]
+		public void TheNinthRoomsToolboxOpensAPartThatTheRoomShows ()
+		{
+			BuildNineRooms ();
+			Assert.Equal ("x1", Text (Pop + "lbTotalBluePrint"));
+			game.Run (UseBox);
+			Assert.Equal ("Armory", Text (Pop + "congratsObject/lbPartInfo"));
+			Assert.Equal ("x0", Text (Pop + "lbTotalBluePrint"));
+			int part = Assert.Single (Room (9).BluePrint.Data);
+			Assert.True (game.Rooms [9].view.buildFloorWithBluePrintUI.bluePrintPart.slotCollection [part - 1].gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void TwelveBoxesOpenAtOnceAndDuplicatesPayDiamonds ()
+		{
+			game.Player.Detail.toolbox = 11;
+			BuildNineRooms ();
+			BigDouble diamonds = game.Player.Detail.diamond;
+			game.Run (UseBox);
+			int parts = Room (9).BluePrint.Data.Count;
+			Assert.Equal (0, game.Player.Detail.toolbox);
+			Assert.Equal (parts.ToString (), Text (Pop + "congratsObject/lbTotalPart"));
+			Assert.Equal ("+" + 2 * (12 - parts), Text (Pop + "congratsObject/lbDiamondBonus"));
+			BigDouble paid = game.Player.Detail.diamond - diamonds;
+			Assert.Equal (2 * (12 - parts), paid.numerator * Math.Pow (10, paid.exponent), 6);
+		}
+
+		[Fact]
+		public void AFloorWithAllItsPartsIsBuiltWithThem ()
+		{
+			BuildNineRooms ();
+			Room (9).BluePrint.Data.AddRange (new[] { 1, 2, 3 });
+			game.Player.Detail.gas = 1e12;
+			game.Run ("click Room(Clone)[9]/btnBluePrint", "wait 1", UseBox, "wait 1");
+			Assert.True (Room (9).IsUnlocked);
+			Assert.Empty (Room (9).BluePrint.Data);
+		}
+
+		[Fact]
+		public void ThreePartsDoubleARoomsProfit ()
+		{
+			Room (0).BluePrint.Data.AddRange (new[] { 1, 2, 3 });
+			BuildNineRooms ();
+			BigDouble revenue = Room (0).RoomRevenue;
+			game.Run (UseBox);
+			Assert.Equal (1, Room (0).DoubleProfitUpgradeTime);
+			Assert.Equal (revenue * 2, Room (0).RoomRevenue);
+			Assert.Empty (Room (0).BluePrint.Data);
+		}
+	}
+}
