@@ -48,6 +48,9 @@ namespace Host
 					EngineLoop.RunFrame ();
 				}
 				break;
+			case "skipad":
+				VellaDor.Utils.ServiceLocator.Get<VellaDor.Zombie.Service.AdMediation> ().provider.skipVideos = true;
+				break;
 			case "pause":
 				EngineLoop.Pause ();
 				break;

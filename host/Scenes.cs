@@ -92,6 +92,7 @@ namespace Host
 		// What the views get from their children beyond their own fields (paths under the game root).
 		static readonly Part[] Details = {
 			new Part ("LuckyWheelOverviewView/btnGetOneLucky/IconMove", null, typeof (tk2dSprite)),
+			new Part ("LuckyWheelOverviewView/btnUseSpin", null, typeof (tk2dSprite)),
 			new Part ("UIShopView/gasCollection/Content", null),
 			new Part ("UIShopView/diamondCollection/Content", null),
 			new Part ("UIShopView/survivorCollection/Content", null),

@@ -158,9 +158,10 @@ namespace VellaDor.Zombie.Common
         PushAllLeaderboardSuccess = 128,
         LoadAllLeaderboardRewardSuccess = 129,
         PushAllLeaderboardSuccessful = 130,
-        /// <summary>
-        /// Last member; the next one added should take 132 to stay unique.
-        /// </summary>
         NoCallBack = 131,
+        /// <summary>
+        /// Fog away ended; the data is the gas earned while it ran.
+        /// </summary>
+        FogAwayFinished = 132,
 	}
 }

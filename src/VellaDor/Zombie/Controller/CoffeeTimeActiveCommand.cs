@@ -27,6 +27,9 @@ namespace VellaDor.Zombie.Controller
 		[Inject]
 		public IRoutineRunner routineRunner { get; set; }
 
+		[Inject]
+		public IGlobalGameState gameState { get; set; }
+
 		public override void Execute ()
 		{
 			bool running = playerData.Bonus.IsCoffeeTimeActivated;
@@ -68,6 +71,10 @@ namespace VellaDor.Zombie.Controller
 			}
 			playerData.Bonus.IsCoffeeTimeActivated = false;
 			playerData.Bonus.CoffeeTimeCountDownRemain = 0;
+			// The town is back in Normal, with its buttons, as after the wheel's "save it".
+			gameState.currentState = GameState.Normal;
+			dispatcher.Dispatch (GameEvent.ChangeGameState, gameState.currentState);
+			VellaDor.Utils.ServiceLocator.Get<ButtonController> ().OpenAllButton (true);
 			dispatcher.Dispatch (GameEvent.CoffeeTimeFinished);
 		}
 	}

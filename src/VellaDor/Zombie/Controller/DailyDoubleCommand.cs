@@ -25,7 +25,8 @@ namespace VellaDor.Zombie.Controller
 					room.view.SetGasProduction (ZombieMath.ConvertToWackyString (room.model.CurrentRoomRevenue, 2));
 				}
 			}
-			playerData.OtherInfo.LastTimeUseDailyDouble = AlleyDateTime.NowTicks ();
+			// The day the welcome-back popup's offer reads.
+			playerData.Detail.lastTimeGetDailyReward = AlleyDateTime.NowTicks ();
 			playerData.OtherInfo.TotalDailyDoubleUsed++;
 		}
 	}

@@ -9,12 +9,14 @@ namespace VellaDor.Zombie.Controller
 {
 	/// <summary>
 	/// Fog away: all profit is multiplied by FogAwayProfitBonus for the given seconds. From the
-	/// loaded game (fromLoad) the bonus is already applied and only its countdown goes on; a new
-	/// fog away while one runs adds its seconds. The end divides the profit back.
+	/// loaded game (fromLoad) the bonus is already applied and only its countdown goes on; while
+	/// one runs, the caller keeps its time (the lucky wheel sets the new total itself). The end
+	/// divides the profit back and reports the gas earned meanwhile.
 	/// </summary>
 	public class FogAwayActiveCommand : Command
 	{
 		private static bool isCountingDown;
+		private static VellaDor.Big.BigDouble gasAtStart;
 
 		[Inject(ContextKeys.CONTEXT_DISPATCHER)]
 		public IEventDispatcher dispatcher { get; set; }
@@ -41,9 +43,7 @@ namespace VellaDor.Zombie.Controller
 					return;
 				}
 				playerData.Bonus.FogAwayTimeRemain = seconds;
-			} else if (playerData.Bonus.IsApplyFogAway) {
-				playerData.Bonus.FogAwayTimeRemain += seconds;
-			} else {
+			} else if (!playerData.Bonus.IsApplyFogAway) {
 				playerData.Bonus.IsApplyFogAway = true;
 				playerData.Bonus.FogAwayTimeRemain = seconds;
 				ZombieMath.IncreaseAllProfit (ZombieGameConstant.FogAwayProfitBonus, playerData);
@@ -53,6 +53,7 @@ namespace VellaDor.Zombie.Controller
 
 			if (!isCountingDown) {
 				isCountingDown = true;
+				gasAtStart = playerData.Detail.totalLifeTimeGas;
 				routineRunner.StartCoroutine (CountDown ());
 			}
 		}
@@ -74,6 +75,7 @@ namespace VellaDor.Zombie.Controller
 			ZombieMath.IncreaseAllProfit (1f / ZombieGameConstant.FogAwayProfitBonus, playerData);
 			ZombieMath.ReCalculatedAllRoomRevenue (roomViewModels, playerData);
 			dispatcher.Dispatch (GameEvent.OnChangeRevenuerate);
+			dispatcher.Dispatch (GameEvent.FogAwayFinished, playerData.Detail.totalLifeTimeGas - gasAtStart);
 		}
 	}
 }

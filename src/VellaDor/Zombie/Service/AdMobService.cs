@@ -1,4 +1,4 @@
-// Plain stand-in for the outside video-ad network: a video plays at once and is reported finished (or skipped when asked).
+// Plain stand-in for the outside video-ad network: a video plays at once and is reported finished (the next one skipped when asked).
 using System.Collections.Generic;
 
 namespace VellaDor.Zombie.Service
@@ -17,7 +17,7 @@ namespace VellaDor.Zombie.Service
 		public AdProvider Provider { get { return AdProvider.AdMob; } }
 
 		/// <summary>
-		/// When set, every video is reported skipped instead of finished (the viewer closed it).
+		/// When set, the next video is reported skipped instead of finished (the viewer closed it).
 		/// </summary>
 		public bool skipVideos { get; set; }
 
@@ -64,6 +64,7 @@ namespace VellaDor.Zombie.Service
 				onVideoStarted(this);
 			if (skipVideos)
 			{
+				skipVideos = false;
 				if (onVideoSkipped != null)
 					onVideoSkipped(this);
 			}

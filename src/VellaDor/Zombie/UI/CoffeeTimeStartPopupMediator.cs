@@ -1,10 +1,34 @@
-using strange.extensions.mediation.impl;
+using VellaDor.Zombie.Service;
 
 namespace VellaDor.Zombie.UI
 {
-	public class CoffeeTimeStartPopupMediator : EventMediator
+	/// <summary>
+	/// Offers coffee time for a video: a finished video starts it (ViewVideoAdFinishedCommand).
+	/// </summary>
+	public class CoffeeTimeStartPopupMediator : PopupMediator
 	{
 		[Inject]
 		public CoffeeTimeStartPopupView view { get; set; }
+
+		[Inject]
+		public IAdMediation adMediation { get; set; }
+
+		public override void OnRegister ()
+		{
+			base.OnRegister ();
+			view.btnWatchAd.OnClick += OnWatchAdClick;
+		}
+
+		void OnWatchAdClick ()
+		{
+			if (adMediation.IsVideoAdsAvaliable (Zone.CoffeeTime)) {
+				popupController.CloseCurrentPopup ();
+				adMediation.ShowVideoAds (Zone.CoffeeTime);
+			}
+		}
+
+		public override GamePopup Name {
+			get { return GamePopup.CoffeeTimeStart; }
+		}
 	}
 }

@@ -3,9 +3,10 @@ using strange.extensions.mediation.impl;
 namespace VellaDor.Zombie.UI
 {
 	/// <summary>
-	/// Coffee-time start popup: a scene view with no members of its own yet.
+	/// Coffee-time start popup: its button plays the coffee-time video.
 	/// </summary>
 	public class CoffeeTimeStartPopupView : View
 	{
+		public tk2dUIItem btnWatchAd;
 	}
 }
