@@ -23,6 +23,8 @@ namespace Game.Tests
 
 		public BoostTests ()
 		{
+			// Fog away's countdown flag is static while the engine's coroutines end with each game.
+			typeof (VellaDor.Zombie.Controller.FogAwayActiveCommand).GetField ("isCountingDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue (null, false);
 			GameStart.SaveTutorialDone ();
 			Start ();
 		}
@@ -98,6 +100,68 @@ namespace Game.Tests
 			SpinTo (LuckyRewardType.OneCommonChest);
 			game.Run (Awesome);
 			Assert.Equal (GameState.OpenChest, State);
+		}
+
+		[Fact]
+		public void CoffeeTimeFromItsButtonRunsAndEndsWithItsPopup ()
+		{
+			BigDouble revenue = Room.RoomRevenue;
+			game.Run ("click GameRoot/CoffeeTimeView/btnCoffeeTime", "click GameRoot/CoffeeTimeStartPopupView/btnWatchAd");
+			Assert.Equal (revenue * 2, Room.RoomRevenue);
+			game.Run ("wait 21");
+			Assert.False (game.Player.Bonus.IsCoffeeTimeActivated);
+			Assert.True (EngineLoop.FindByPath ("GameRoot/CoffeeTimeFinishPopupView").activeSelf);
+			Assert.Equal ("80", Text ("GameRoot/CoffeeTimeFinishPopupView/lbGasProduced"));
+			Assert.Equal (revenue, Room.RoomRevenue);
+			Assert.Equal (GameState.Normal, State);
+		}
+
+		[Fact]
+		public void FogAwayFromItsButtonDoublesProfitUntilItsEnd ()
+		{
+			BigDouble revenue = Room.RoomRevenue;
+			game.Run ("click GameRoot/FogAwayView/btnFogAway", "click GameRoot/FogAwayStartPopupView/btnWatchAd");
+			Assert.Equal (14400, game.Player.Bonus.FogAwayTimeRemain);
+			Assert.Equal (revenue * 2, Room.RoomRevenue);
+			game.Player.Bonus.FogAwayTimeRemain = 3;
+			game.Run ("wait 4");
+			Assert.False (game.Player.Bonus.IsApplyFogAway);
+			Assert.Equal (revenue, Room.RoomRevenue);
+			Assert.True (EngineLoop.FindByPath ("GameRoot/FogAwayFinishPopupView").activeSelf);
+			Assert.Equal ("6", Text ("GameRoot/FogAwayFinishPopupView/lbGasProduced"));
+			Assert.Equal (GameState.Normal, State);
+		}
+
+		[Fact]
+		public void ASkippedAdGrantsNothing ()
+		{
+			game.Run ("skipad", "click GameRoot/FogAwayView/btnFogAway", "click GameRoot/FogAwayStartPopupView/btnWatchAd");
+			Assert.False (game.Player.Bonus.IsApplyFogAway);
+			Assert.Equal (0, game.Player.OtherInfo.WatchingAdsTimes);
+			Assert.Equal (GameState.Normal, State);
+			game.Run ("click GameRoot/FogAwayView/btnFogAway", "click GameRoot/FogAwayStartPopupView/btnWatchAd");
+			Assert.True (game.Player.Bonus.IsApplyFogAway);
+		}
+
+		[Fact]
+		public void DailyDoubleIsOfferedOnceADay ()
+		{
+			const string Offer = "GameRoot/CommingBackPopupView/lbCollectNow";
+			game.Dispose ();
+			Start ();
+			Room.AutoCollectProduction = false;
+			Room.CurrentRoomRevenue = 20000;
+			game.Run ("wait 3");
+			Assert.Equal ("TID_BT_DAILYDOUBLE_1", Text (Offer));
+			BigDouble held = Room.CurrentRoomRevenue;
+			game.Run ("click GameRoot/CommingBackPopupView/btnCollectNow");
+			Assert.Equal (held * 2, Room.CurrentRoomRevenue);
+			game.Dispose ();
+			Start ();
+			Room.AutoCollectProduction = false;
+			Room.CurrentRoomRevenue = 20000;
+			game.Run ("wait 3");
+			Assert.Equal ("TID_BT_DAILYDOUBLE_2", Text (Offer));
 		}
 	}
 }
