@@ -100,5 +100,27 @@ namespace Game.Tests
 			Assert.Equal (revenue * 2, Room (0).RoomRevenue);
 			Assert.Empty (Room (0).BluePrint.Data);
 		}
+
+		[Fact]
+		public void ADuplicatePartPaysDiamonds ()
+		{
+			Room (9).BluePrint.Data.AddRange (new[] { 1, 2, 3 });
+			BuildNineRooms ();
+			game.Run (UseBox);
+			Assert.Equal ("Armory", Text (Pop + "congratsObject/lbPartInfo"));
+			Assert.Equal ("+2", Text (Pop + "congratsObject/lbDiamondBonus"));
+			Assert.Equal ((BigDouble)2, game.Player.Detail.diamond);
+		}
+
+		[Fact]
+		public void TheUniqueBoxDrawsAMissingPart ()
+		{
+			game.Player.Detail.uniqueToolBox = 1;
+			BuildNineRooms ();
+			game.Run ("click " + Pop + "btnUseUniquePart");
+			IRoomData drawn = game.Rooms.Single (r => r.model.BluePrint.Data.Count == 1).model;
+			Assert.Equal (drawn.Info.DisplayName, Text (Pop + "congratsObject/lbPartInfo"));
+			Assert.Equal (0, game.Player.Detail.uniqueToolBox);
+		}
 	}
 }

@@ -169,7 +169,8 @@ namespace VellaDor.Zombie.UI
             }
             else
             {
-                GameObject bluePrint = Resources.Load<GameObject>("BluePrint/BluePrint" + room.UnlockCondition.BlueprintNumber);
+                // Floors 1 to 9 use the three-part prefab, as in OnRegister.
+                GameObject bluePrint = Resources.Load<GameObject>("BluePrint/BluePrint" + (room.Info.ID <= 9 ? 3 : room.UnlockCondition.BlueprintNumber));
                 GameObject bluePrintObject = (GameObject)Instantiate(bluePrint);
                 bluePrintObject.transform.SetParent(view.bluePrintView.BluePrintContent.transform);
                 // New views go to slot totalRoomIDUnlocked + 1, i.e. x = (totalRoomIDUnlocked + 1)
