@@ -163,5 +163,9 @@ namespace VellaDor.Zombie.Common
         /// Fog away ended; the data is the gas earned while it ran.
         /// </summary>
         FogAwayFinished = 132,
+        /// <summary>
+        /// A payday was paid; the data is the gas it added to the rooms.
+        /// </summary>
+        PaydayFinished = 133,
 	}
 }

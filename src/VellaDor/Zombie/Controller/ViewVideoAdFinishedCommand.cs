@@ -49,6 +49,9 @@ namespace VellaDor.Zombie.Controller
 		[Inject]
 		public RoomViewModelCollection roomViewModelCollection { set; get; }
 
+		[Inject]
+		public PassingTimeSignal passingTimeSignal { set; get; }
+
 		public override void Execute ()
 		{
 			// Every finished ad, whatever its zone, rolls a 50% toolbox chance and counts toward
@@ -86,7 +89,24 @@ namespace VellaDor.Zombie.Controller
 			case Zone.TripleReward:
 				TripleReward();
 				break;
+
+			case Zone.Payday:
+				Payday();
+				break;
 			}
+		}
+
+		/// <summary>
+		/// An hour of the rooms' production at once, as the wheel's small time; the finish popup
+		/// shows what it added.
+		/// </summary>
+		void Payday()
+		{
+			VellaDor.Big.BigDouble before = 0, after = 0;
+			foreach (var room in roomViewModelCollection) before += room.model.CurrentRoomRevenue;
+			passingTimeSignal.Dispatch (1);
+			foreach (var room in roomViewModelCollection) after += room.model.CurrentRoomRevenue;
+			dispatcher.Dispatch (GameEvent.PaydayFinished, after - before);
 		}
 
 		void TripleReward()

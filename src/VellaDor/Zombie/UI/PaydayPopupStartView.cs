@@ -3,9 +3,10 @@ using strange.extensions.mediation.impl;
 namespace VellaDor.Zombie.UI
 {
 	/// <summary>
-	/// Payday start popup: a scene view with no members of its own yet.
+	/// Payday start popup: its button plays the payday video.
 	/// </summary>
 	public class PaydayPopupStartView : View
 	{
+		public tk2dUIItem btnWatchAd;
 	}
 }
