@@ -158,9 +158,14 @@ namespace VellaDor.Zombie.Common
         PushAllLeaderboardSuccess = 128,
         LoadAllLeaderboardRewardSuccess = 129,
         PushAllLeaderboardSuccessful = 130,
-        /// <summary>
-        /// Last member; the next one added should take 132 to stay unique.
-        /// </summary>
         NoCallBack = 131,
+        /// <summary>
+        /// Fog away ended; the data is the gas earned while it ran.
+        /// </summary>
+        FogAwayFinished = 132,
+        /// <summary>
+        /// A payday was paid; the data is the gas it added to the rooms.
+        /// </summary>
+        PaydayFinished = 133,
 	}
 }

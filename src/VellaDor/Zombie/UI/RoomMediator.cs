@@ -53,6 +53,7 @@ namespace VellaDor.Zombie.UI
 			view.levelUpUI.btnInfo.OnClick += OnInfoClick;
 			view.levelUpUI.btnWeapon.OnClick += OnWeaponClick;
 			view.levelUpUI.btnAbility.OnClick += OnAbilityClick;
+			view.getOneBluePrintSignal.AddListener (OnGetOneBluePrint);
 
 			dispatcher.AddListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
 			dispatcher.AddListener (GameEvent.RoomUINormalState, OnNormalState);
@@ -80,6 +81,7 @@ namespace VellaDor.Zombie.UI
 			view.levelUpUI.btnInfo.OnClick -= OnInfoClick;
 			view.levelUpUI.btnWeapon.OnClick -= OnWeaponClick;
 			view.levelUpUI.btnAbility.OnClick -= OnAbilityClick;
+			view.getOneBluePrintSignal.RemoveListener (OnGetOneBluePrint);
 			dispatcher.RemoveListener (GameEvent.RoomUILevelUpState, OnLevelUpState);
 			dispatcher.RemoveListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.RemoveListener (GameEvent.UpdateGas, OnUpdateGas);
@@ -173,7 +175,23 @@ namespace VellaDor.Zombie.UI
 		void OnBluePrintClick ()
 		{
 			RoomView.currentRoomView = view;
-			popupController.Open (GamePopup.BluePrintSystem);
+			VellaDor.Utils.ServiceLocator.Get<ToolBoxPopupMediator> ().ViewBluePrintWithRoomID (roomModel.Info.ID);
+		}
+
+		/// <summary>
+		/// A part a box gave this room: a built floor's small blueprint is drawn again with it, a
+		/// locked floor's blueprint (floors past 9 have one) opens it.
+		/// </summary>
+		void OnGetOneBluePrint (int part)
+		{
+			if (roomModel.IsUnlocked) {
+				if (view.normalUI.bluePrintView != null) {
+					Destroy (view.normalUI.bluePrintView.gameObject);
+				}
+				view.GenerateSmallBluePrintPart (roomModel);
+			} else if (roomModel.Info.ID > 9) {
+				view.buildFloorWithBluePrintUI.bluePrintPart.OpenPart (part, roomModel.Info.ID);
+			}
 		}
 
 		void OnInfoClick ()

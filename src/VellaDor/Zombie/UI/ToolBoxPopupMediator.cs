@@ -49,6 +49,7 @@ namespace VellaDor.Zombie.UI
         [Inject] public IRoutineRunner routineRunner { get; set; }
         [Inject] public ChangeGasSignal changeGasSignal { get; set; }
         [Inject] public ChangeDiamondSignal changeDiamondSignal { get; set; }
+        [Inject] public BuySpecialBoxSignal buySpecialBoxSignal { get; set; }
 
         public bool isDuplicate;
 
@@ -168,7 +169,8 @@ namespace VellaDor.Zombie.UI
             }
             else
             {
-                GameObject bluePrint = Resources.Load<GameObject>("BluePrint/BluePrint" + room.UnlockCondition.BlueprintNumber);
+                // Floors 1 to 9 use the three-part prefab, as in OnRegister.
+                GameObject bluePrint = Resources.Load<GameObject>("BluePrint/BluePrint" + (room.Info.ID <= 9 ? 3 : room.UnlockCondition.BlueprintNumber));
                 GameObject bluePrintObject = (GameObject)Instantiate(bluePrint);
                 bluePrintObject.transform.SetParent(view.bluePrintView.BluePrintContent.transform);
                 // New views go to slot totalRoomIDUnlocked + 1, i.e. x = (totalRoomIDUnlocked + 1)
@@ -308,7 +310,7 @@ namespace VellaDor.Zombie.UI
             playerData.Detail.uniqueToolBox--;
             view.bluePrintView.lbTotalUniquePart.text = "x" + playerData.Detail.uniqueToolBox.ToString();
 
-            dispatcher.Dispatch(GameEvent.BuySpecialBox);
+            buySpecialBoxSignal.Dispatch();
             ChangeButtonStateToOpenABox();
         }
         /// <summary>

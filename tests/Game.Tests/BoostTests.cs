@@ -1,0 +1,167 @@
+using System;
+using UnityEngine;
+using VellaDor.Big;
+using VellaDor.Utils;
+using VellaDor.Zombie;
+using VellaDor.Zombie.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The lucky wheel's rewards and the ad boosts (coffee time, fog away, daily double) through their
+	/// buttons and the ad stand-in, with Laundry built and collecting by itself (1 gas a second).
+	/// </summary>
+	[Collection ("engine")]
+	public sealed class BoostTests : IDisposable
+	{
+		const string Wheel = "click GameRoot/UIButtonLuckyWheelView/btnLucky", Spin = "click GameRoot/LuckySpinStartView/btnUseSpin";
+		const string Awesome = "click GameRoot/LuckySpinEndView/btnAwesome";
+
+		readonly GameDataDir dir = new GameDataDir ();
+		GameStart game;
+
+		public BoostTests ()
+		{
+			// Fog away's countdown flag is static while the engine's coroutines end with each game.
+			typeof (VellaDor.Zombie.Controller.FogAwayActiveCommand).GetField ("isCountingDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue (null, false);
+			GameStart.SaveTutorialDone ();
+			Start ();
+		}
+
+		void Start ()
+		{
+			game = new GameStart ();
+			game.Run ("click Room(Clone)[0]/btnBuildFloor", "wait 1");
+			Room.AutoCollectProduction = true;
+		}
+
+		public void Dispose ()
+		{
+			game.Dispose ();
+			dir.Dispose ();
+		}
+
+		IRoomData Room {
+			get { return game.Rooms [0].model; }
+		}
+
+		GameState State {
+			get { return game.Get<IGlobalGameState> ().currentState; }
+		}
+
+		static string Text (string path)
+		{
+			GameObject go = EngineLoop.FindByPath (path);
+			return go.GetComponent<tk2dTextMesh> () != null ? go.GetComponent<tk2dTextMesh> ().text : go.GetComponent<TMPro.TMP_Text> ().text;
+		}
+
+		static double Value (BigDouble b)
+		{
+			return b.numerator * Math.Pow (10, b.exponent);
+		}
+
+		/// <summary>Spins the open wheel, lands it on the reward, and waits for the end popup.</summary>
+		void SpinTo (LuckyRewardType reward)
+		{
+			game.Run (Spin);
+			ServiceLocator.Get<LuckySpinEndMediator> ().rewardType = reward;
+			game.Run ("wait 8");
+		}
+
+		[Fact]
+		public void EachWheelRewardLands ()
+		{
+			game.Player.Detail.diamond = 100;
+			game.Run (Wheel, "click GameRoot/LuckyWheelOverviewView/btnUseSpin");
+			SpinTo (LuckyRewardType.TenDiamonds);
+			Assert.Equal ("110", Text ("GameRoot/PlayerInfoView/lbDiamond"));
+			game.Run (Awesome, Wheel, "click GameRoot/LuckyWheelOverviewView/btnBuyWithDiamonds");
+			Assert.Equal ("100", Text ("GameRoot/PlayerInfoView/lbDiamond"));
+			SpinTo (LuckyRewardType.BigTime);
+			Assert.True (Value (game.Player.Detail.gas) >= 7200);
+			game.Run (Awesome, Wheel, "click GameRoot/LuckyWheelOverviewView/btnBuyWithDiamonds");
+			SpinTo (LuckyRewardType.FogAway);
+			Assert.Equal (3600, game.Player.Bonus.FogAwayTimeRemain);
+			game.Run (Awesome, Wheel, "click GameRoot/LuckyWheelOverviewView/btnBuyWithDiamonds");
+			SpinTo (LuckyRewardType.FogAway);
+			Assert.InRange (game.Player.Bonus.FogAwayTimeRemain, 7150, 7200);
+			game.Run (Awesome, Wheel, "click GameRoot/LuckyWheelOverviewView/btnBuyWithDiamonds");
+			SpinTo (LuckyRewardType.TwoLuckySpin);
+			Assert.Equal (2, game.Player.Detail.luckySpinRemain);
+			game.Run (Awesome);
+			SpinTo (LuckyRewardType.SuperCoffeeTime);
+			game.Run ("click GameRoot/LuckySpinEndView/CoffeeTimeRewardsActiveButton");
+			Assert.Equal (GameState.CoffeTime, State);
+			Assert.True (game.Player.Bonus.IsCoffeeTimeActivated);
+			game.Run ("wait 21");
+			Assert.Equal (GameState.Normal, State);
+			game.Run ("click GameRoot/CoffeeTimeFinishPopupView/btnAwesome", Wheel, "click GameRoot/LuckyWheelOverviewView/btnUseSpin");
+			SpinTo (LuckyRewardType.OneCommonChest);
+			game.Run (Awesome);
+			Assert.Equal (GameState.OpenChest, State);
+		}
+
+		[Fact]
+		public void CoffeeTimeFromItsButtonRunsAndEndsWithItsPopup ()
+		{
+			BigDouble revenue = Room.RoomRevenue;
+			game.Run ("click GameRoot/CoffeeTimeView/btnCoffeeTime", "click GameRoot/CoffeeTimeStartPopupView/btnWatchAd");
+			Assert.Equal (revenue * 2, Room.RoomRevenue);
+			game.Run ("wait 21");
+			Assert.False (game.Player.Bonus.IsCoffeeTimeActivated);
+			Assert.True (EngineLoop.FindByPath ("GameRoot/CoffeeTimeFinishPopupView").activeSelf);
+			Assert.Equal ("80", Text ("GameRoot/CoffeeTimeFinishPopupView/lbGasProduced"));
+			Assert.Equal (revenue, Room.RoomRevenue);
+			Assert.Equal (GameState.Normal, State);
+		}
+
+		[Fact]
+		public void FogAwayFromItsButtonDoublesProfitUntilItsEnd ()
+		{
+			BigDouble revenue = Room.RoomRevenue;
+			game.Run ("click GameRoot/FogAwayView/btnFogAway", "click GameRoot/FogAwayStartPopupView/btnWatchAd");
+			Assert.Equal (14400, game.Player.Bonus.FogAwayTimeRemain);
+			Assert.Equal (revenue * 2, Room.RoomRevenue);
+			game.Player.Bonus.FogAwayTimeRemain = 3;
+			game.Run ("wait 4");
+			Assert.False (game.Player.Bonus.IsApplyFogAway);
+			Assert.Equal (revenue, Room.RoomRevenue);
+			Assert.True (EngineLoop.FindByPath ("GameRoot/FogAwayFinishPopupView").activeSelf);
+			Assert.Equal ("6", Text ("GameRoot/FogAwayFinishPopupView/lbGasProduced"));
+			Assert.Equal (GameState.Normal, State);
+		}
+
+		[Fact]
+		public void ASkippedAdGrantsNothing ()
+		{
+			game.Run ("skipad", "click GameRoot/FogAwayView/btnFogAway", "click GameRoot/FogAwayStartPopupView/btnWatchAd");
+			Assert.False (game.Player.Bonus.IsApplyFogAway);
+			Assert.Equal (0, game.Player.OtherInfo.WatchingAdsTimes);
+			Assert.Equal (GameState.Normal, State);
+			game.Run ("click GameRoot/FogAwayView/btnFogAway", "click GameRoot/FogAwayStartPopupView/btnWatchAd");
+			Assert.True (game.Player.Bonus.IsApplyFogAway);
+		}
+
+		[Fact]
+		public void DailyDoubleIsOfferedOnceADay ()
+		{
+			const string Offer = "GameRoot/CommingBackPopupView/lbCollectNow";
+			game.Dispose ();
+			Start ();
+			Room.AutoCollectProduction = false;
+			Room.CurrentRoomRevenue = 20000;
+			game.Run ("wait 3");
+			Assert.Equal ("TID_BT_DAILYDOUBLE_1", Text (Offer));
+			BigDouble held = Room.CurrentRoomRevenue;
+			game.Run ("click GameRoot/CommingBackPopupView/btnCollectNow");
+			Assert.Equal (held * 2, Room.CurrentRoomRevenue);
+			game.Dispose ();
+			Start ();
+			Room.AutoCollectProduction = false;
+			Room.CurrentRoomRevenue = 20000;
+			game.Run ("wait 3");
+			Assert.Equal ("TID_BT_DAILYDOUBLE_2", Text (Offer));
+		}
+	}
+}
