@@ -48,6 +48,18 @@ namespace Host
 					EngineLoop.RunFrame ();
 				}
 				break;
+			case "type":
+				// A keyboard's input into the text field at the path: type PATH TEXT.
+				string[] typed = arg.Split (new[] { ' ' }, 2);
+				GameObject field = EngineLoop.FindByPath (typed [0]);
+				tk2dUITextInput input = field == null ? null : field.GetComponent<tk2dUITextInput> ();
+				if (input == null) {
+					Console.WriteLine ("no text field at " + typed [0]);
+				} else {
+					input.Text = typed.Length > 1 ? typed [1] : "";
+					EngineLoop.RunFrame ();
+				}
+				break;
 			case "pause":
 				EngineLoop.Pause ();
 				break;

@@ -100,6 +100,7 @@ namespace Host
 			new Part ("RoomInforView/itemTemplate", null, typeof (RoomAchievementItemView)),
 			new Part ("UIPopupPanelView/iapContent/Content", null),
 			new Part ("RankingTiersPopupView/toggleGroupButton", null, typeof (RankingViewToggleGroup)),
+			new Part ("PlayerNameRequestView/note", null, typeof (tk2dTextMesh)),
 		};
 
 		// Lists a scene object holds: the path of the object, its component and field, and the count of

@@ -178,20 +178,19 @@ namespace VellaDor.Zombie
             ParanellTutorialSetup();
             string status = LoadStep();
             if ( status == "Done") {
-                IsDone = true;
-                IsInTutorial = false;
-                ServiceLocator.Get<ZombieController>().GenerateZombie();
-                ServiceLocator.Get<ShopViewToggleGroup>().ShowAllTabs(true);
-                ServiceLocator.Get<PlayerInfoMediator>().ShowDiamondButton();
-                ServiceLocator.Get<PlayerInfoMediator>().ShowSurvivorButton();
-                ServiceLocator.Get<PlayerInfoMediator>().ShowInfoButton();
-                ServiceLocator.Get<PlayerInfoMediator>().ShowGasButton();
-                ServiceLocator.Get<UIHUDBottomButtonMediator>().view.ShowOverlayImage(true);
+                ShowGameAfterTutorial();
                 return;
             }
             
 
             currentStep = (ITutorialStep)VellaDor.Utils.GameUtils.GetInstance(status);
+            // The steps that follow one another, in TutorialStepName's order, after the saved one.
+            foreach (string name in new[] { BuildBedRoomStepSaveName, YoloBoostStepSaveName, KillZombieStepSaveName })
+            {
+                var step = (ITutorialStep)VellaDor.Utils.GameUtils.GetInstance(name);
+                if (step.StepName > currentStep.StepName)
+                    tutorials.Enqueue(step);
+            }
             currentStep.Start();
 
 
@@ -228,6 +227,19 @@ namespace VellaDor.Zombie
             }
 
 
+        }
+
+        void ShowGameAfterTutorial()
+        {
+            IsDone = true;
+            IsInTutorial = false;
+            ServiceLocator.Get<ZombieController>().GenerateZombie();
+            ServiceLocator.Get<ShopViewToggleGroup>().ShowAllTabs(true);
+            ServiceLocator.Get<PlayerInfoMediator>().ShowDiamondButton();
+            ServiceLocator.Get<PlayerInfoMediator>().ShowSurvivorButton();
+            ServiceLocator.Get<PlayerInfoMediator>().ShowInfoButton();
+            ServiceLocator.Get<PlayerInfoMediator>().ShowGasButton();
+            ServiceLocator.Get<UIHUDBottomButtonMediator>().view.ShowOverlayImage(true);
         }
 
         public string currentStepName{
@@ -317,6 +329,16 @@ namespace VellaDor.Zombie
             }
             else{
                 SaveStep("Done");
+                // IsDone reads the lucky wheel button, so every button is unlocked and saved.
+                ButtonEnableData buttons = ServiceLocator.Get<ButtonEnableData>();
+                buttons.UnlockAllButton();
+                buttons.Save();
+                ServiceLocator.Get<ButtonController>().EnableAllButton();
+                ServiceLocator.Get<ButtonController>().OpenAllButton(true);
+                currentStep = null;
+                ShowGameAfterTutorial();
+                if (OnTutorialFinished != null)
+                    OnTutorialFinished();
             }
         }
 

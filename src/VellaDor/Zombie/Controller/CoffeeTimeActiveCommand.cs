@@ -27,6 +27,9 @@ namespace VellaDor.Zombie.Controller
 		[Inject]
 		public IRoutineRunner routineRunner { get; set; }
 
+		[Inject]
+		public YoloBoostAnimationSignal yoloBoostSignal { get; set; }
+
 		public override void Execute ()
 		{
 			bool running = playerData.Bonus.IsCoffeeTimeActivated;
@@ -45,6 +48,9 @@ namespace VellaDor.Zombie.Controller
 				}
 			}
 			dispatcher.Dispatch (GameEvent.CoffeeTimeActivated);
+			// Coffee time is the yolo boost: its rooms run CoffeTimeProfitBonus times as fast.
+			playerData.OtherInfo.TotalYoloBoostUsed++;
+			yoloBoostSignal.Dispatch (ZombieGameConstant.CoffeTimeProfitBonus);
 			routineRunner.StartCoroutine (CountDown ());
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using I2.Loc;
 using UnityEngine;
 using VellaDor.Utils;
 
@@ -7,7 +8,7 @@ namespace VellaDor.Zombie.Tutorial
 	/// <summary>
 	/// The tutorial guide. A story shows its lines one by one, each click on the next button
 	/// moving on; after the last line the panel hides and OnEndMission fires. A story with no
-	/// lines ends at once.
+	/// lines ends at once. The lines are localisation terms.
 	/// </summary>
 	public class GameStory : MonoBehaviour, IGameStory
 	{
@@ -62,7 +63,7 @@ namespace VellaDor.Zombie.Tutorial
 				return;
 			}
 			storyPanel.SetActive (true);
-			lbConversation.text = story.conversations [0];
+			lbConversation.text = ScriptLocalization.Get (story.conversations [0]);
 		}
 
 		void Next ()
@@ -75,7 +76,7 @@ namespace VellaDor.Zombie.Tutorial
 				End ();
 				return;
 			}
-			lbConversation.text = CurrentStory.conversations [CurrentConversationIndex];
+			lbConversation.text = ScriptLocalization.Get (CurrentStory.conversations [CurrentConversationIndex]);
 			if (OnNextStory != null) {
 				OnNextStory (CurrentConversationIndex);
 			}

@@ -1,11 +1,12 @@
 using VellaDor.Utils;
 using VellaDor.Zombie.Common;
+using VellaDor.Zombie.Controller;
 using VellaDor.Zombie.UI;
 
 namespace VellaDor.Zombie.Tutorial
 {
 	/// <summary>
-	/// Done once a zombie is killed.
+	/// The tutorial walker comes; done once it is killed.
 	/// </summary>
 	public class KillZombieStep : ITutorialStep
 	{
@@ -15,6 +16,7 @@ namespace VellaDor.Zombie.Tutorial
 
 		public void Start ()
 		{
+			ServiceLocator.Get<ZombieController> ().GenerateTutorialZombie ();
 			ServiceLocator.Get<SignalManager> ().dispatcher.AddListener (GameEvent.KilledZombie, Finished);
 		}
 

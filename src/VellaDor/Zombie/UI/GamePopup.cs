@@ -35,6 +35,7 @@ namespace VellaDor.Zombie.UI
 		SeasonRule,
 		SeasonUpRankReward,
 		Shop,
-		SpendSurvivorConfirm
+		SpendSurvivorConfirm,
+		TripleReward
 	}
 }

@@ -1,0 +1,102 @@
+using System.Linq;
+using UnityEngine;
+using VellaDor.Big;
+using VellaDor.Utils;
+using VellaDor.Zombie;
+using VellaDor.Zombie.Controller;
+using VellaDor.Zombie.Service;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The town: the tutorial's steps, the walkers and the fly pig after it, the player's name.
+	/// </summary>
+	[Collection ("engine")]
+	public sealed class TownTests
+	{
+		static string Text (string path)
+		{
+			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
+		}
+
+		static void Click (GameStart game, Component item, int times)
+		{
+			for (int i = 0; i < times; i++) {
+				game.Run ("click " + EngineLoop.PathOf (item.transform));
+			}
+		}
+
+		[Fact]
+		public void TutorialGoesFromTheFirstRoomThroughTheYoloBoostToTheWalkerAndEndsAfterARestart ()
+		{
+			using (new GameDataDir ()) {
+				using (var first = new GameStart ()) {
+					first.Run ("click Room(Clone)[0]/btnBuildFloor", "wait 3");
+					Assert.Equal ("YoloBoost", ServiceLocator.Get<TutorialController> ().currentStepName);
+					// What the coffee-time button's video does.
+					ServiceLocator.Get<AdMediation> ().ShowVideoAds (Zone.CoffeeTime);
+					first.Run ("wait 3");
+					Assert.Equal ("KillZombie", ServiceLocator.Get<TutorialController> ().currentStepName);
+				}
+				using (var second = new GameStart ()) {
+					second.Run ("wait 3", "click GameRoot/ZombieRoot/ZombieTutorial/walkerItem");
+					Assert.Equal ("100", Text ("GameRoot/ZombieRoot/GasEffect/lbValue"));
+					Assert.Equal ((BigDouble)100, second.Player.Detail.gas);
+					var tutorial = ServiceLocator.Get<TutorialController> ();
+					Assert.False (tutorial.IsInTutorial);
+					Assert.True (tutorial.IsDone);
+					Assert.True (ButtonEnableData.Load ().luckyWheelButton);
+				}
+			}
+		}
+
+		[Fact]
+		public void AWalkerInTownPaysGasWhenKilled ()
+		{
+			using (new GameDataDir ()) {
+				GameStart.SaveTutorialDone ();
+				using (var game = new GameStart ()) {
+					game.Run ("wait 30");
+					var walker = (Walker)ServiceLocator.Get<ZombieController> ().zombiesOnScreen.First (z => z is Walker && !(z is FlyPig));
+					Click (game, walker.walkerItem, walker.Data.TapToKill);
+					int paid = walker.Data.Name == "Slow" ? 20 : 30;
+					Assert.Equal ((BigDouble)paid, game.Player.Detail.gas);
+					Assert.Equal (paid.ToString (), Text ("GameRoot/PlayerInfoView/lbGas"));
+				}
+			}
+		}
+
+		[Fact]
+		public void TheFlyPigsPrizeIsTripledByTheVideo ()
+		{
+			using (new GameDataDir ()) {
+				GameStart.SaveTutorialDone ();
+				using (var game = new GameStart ()) {
+					game.Run ("wait 12");
+					var pig = ServiceLocator.Get<ZombieController> ().zombiesOnScreen.OfType<FlyPig> ().First (p => p != null);
+					Click (game, pig.flyPigItem, pig.Data.TapToKill);
+					game.Run ("click GameRoot/TripleRewardPopupView/btnTriple");
+					Assert.True (game.Player.Detail.gas == 300 || game.Player.Detail.diamond == 6);
+				}
+			}
+		}
+
+		[Fact]
+		public void APlayerNameOfFiveCharactersIsKeptAndAShorterOneShowsTheNote ()
+		{
+			using (new GameDataDir ()) {
+				using (var first = new GameStart ()) {
+					first.Run ("click GameRoot/PlayerInfoView/btnInfo", "click GameRoot/PlayerInfoPopupView/btnName",
+						"type GameRoot/PlayerNameRequestView/textInput Bob", "click GameRoot/PlayerNameRequestView/btnOk");
+					Assert.True (EngineLoop.FindByPath ("GameRoot/PlayerNameRequestView/note").activeSelf);
+					first.Run ("type GameRoot/PlayerNameRequestView/textInput Alice", "click GameRoot/PlayerNameRequestView/btnOk");
+					Assert.Equal ("Alice", Text ("GameRoot/PlayerInfoPopupView/lbName"));
+				}
+				using (var second = new GameStart ()) {
+					Assert.Equal ("Alice", second.Player.Detail.playerName);
+				}
+			}
+		}
+	}
+}
