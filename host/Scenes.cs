@@ -112,6 +112,7 @@ namespace Host
 			new Part ("ChestInfoView/btnRareInfo", null, typeof (BoxCollider)),
 			new Part ("ChestInfoView/btnLegendaryInfo", null, typeof (BoxCollider)),
 			new Part ("DailyRewardPopupView/btnClose", null, typeof (UICloseCurrentPopup)),
+			new Part ("PlayerNameRequestView/note", null, typeof (tk2dTextMesh)),
 		};
 
 		// Lists a scene object or a prefab holds: the path of the object (under the game root, or a

@@ -30,6 +30,9 @@ namespace VellaDor.Zombie.Controller
 		[Inject]
 		public IGlobalGameState gameState { get; set; }
 
+		[Inject]
+		public YoloBoostAnimationSignal yoloBoostSignal { get; set; }
+
 		public override void Execute ()
 		{
 			bool running = playerData.Bonus.IsCoffeeTimeActivated;
@@ -48,6 +51,9 @@ namespace VellaDor.Zombie.Controller
 				}
 			}
 			dispatcher.Dispatch (GameEvent.CoffeeTimeActivated);
+			// Coffee time is the yolo boost: its rooms run CoffeTimeProfitBonus times as fast.
+			playerData.OtherInfo.TotalYoloBoostUsed++;
+			yoloBoostSignal.Dispatch (ZombieGameConstant.CoffeTimeProfitBonus);
 			routineRunner.StartCoroutine (CountDown ());
 		}
 

@@ -39,6 +39,7 @@ namespace VellaDor.Zombie.UI
 		SeasonRule,
 		SeasonUpRankReward,
 		Shop,
-		SpendSurvivorConfirm
+		SpendSurvivorConfirm,
+		TripleReward
 	}
 }
