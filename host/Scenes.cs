@@ -100,6 +100,32 @@ namespace Host
 			new Part ("RoomInforView/itemTemplate", null, typeof (RoomAchievementItemView)),
 			new Part ("UIPopupPanelView/iapContent/Content", null),
 			new Part ("RankingTiersPopupView/toggleGroupButton", null, typeof (RankingViewToggleGroup)),
+			new Part ("UIShopView/btnGameCenter", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/btnMusic", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/btnSoundFX", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/btnNotification", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/gasQuickBuy", null),
+			new Part ("UIShopView/survivorQuickBuy", null),
+			new Part ("UIShopView/chestShop", null),
+			new Part ("UIShopView/chestShop/Common chest", null, typeof (UIItemElementView)),
+			new Part ("UIShopView/chestShop/Rare chest", null, typeof (UIItemElementView)),
+			new Part ("UIShopView/chestShop/Legendary chest", null, typeof (UIItemElementView)),
+			new Part ("UIHUDBottomButtonView/btnShop", null, typeof (tk2dUIItem), typeof (UIOpenPopup)),
+			new Part ("PlayerInfoView/btnDiamond", null, typeof (OpenDiamondShop)),
+			new Part ("VariableShopOfferRewardView/fadeScreen", null, typeof (tk2dSlicedSprite)),
+		};
+
+		// Scene objects that sit under a holder of their own: the object's path, and its holder's.
+		static readonly (string Path, string Holder)[] Holders = {
+			("UIShopView/btnGasQuickBuy", "UIShopView/gasQuickBuy"),
+			("UIShopView/btnSurvivalQuickBuy", "UIShopView/survivorQuickBuy"),
+		};
+
+		// Values set on a scene object's component: the path, the component, the field (a dotted path
+		// into a serialized class may end in a list, which gets the components of the holder's children).
+		static readonly (string Path, Type Component, string Field, object Value)[] Values = {
+			("UIHUDBottomButtonView/btnShop", typeof (UIOpenPopup), "gamePopup", GamePopup.Shop),
+			("UIShopView", typeof (UIShopView), "chestShop.chestCollectionView", "UIShopView/chestShop"),
 		};
 
 		// Lists a scene object holds: the path of the object, its component and field, and the count of
@@ -210,6 +236,24 @@ namespace Host
 					items.SetValue (item.GetComponent (items.GetType ().GetElementType ()), i);
 				}
 				field.SetValue (holder, items);
+			}
+			foreach (var holder in Holders) {
+				root.transform.Find (holder.Path).SetParent (root.transform.Find (holder.Holder), false);
+			}
+			foreach (var value in Values) {
+				object target = root.transform.Find (value.Path).GetComponent (value.Component);
+				string[] fields = value.Field.Split ('.');
+				foreach (string name in fields.Take (fields.Length - 1)) {
+					target = target.GetType ().GetField (name).GetValue (target);
+				}
+				FieldInfo field = target.GetType ().GetField (fields.Last ());
+				if (field.GetValue (target) is System.Collections.IList list) {
+					foreach (Transform child in root.transform.Find ((string)value.Value)) {
+						list.Add (child.GetComponent (field.FieldType.GetGenericArguments () [0]));
+					}
+				} else {
+					field.SetValue (target, value.Value);
+				}
 			}
 			// The shop's tab group stays awake outside the closed shop: it joins ServiceLocator in its
 			// Awake, and the tutorial fetches it from there as the game starts.

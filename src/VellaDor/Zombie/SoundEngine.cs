@@ -1,8 +1,9 @@
-// Plain stand-in for the device's sound output: keeps what is asked of it (sources, volumes, mutes), nothing is heard.
+// Plain stand-in for the device's sound output: keeps what is asked of it (sources, volumes, mutes), nothing is heard; what the player's settings turn off plays at volume 0.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using VellaDor.Utils;
+using VellaDor.Zombie.Model;
 
 namespace VellaDor.Zombie
 {
@@ -29,7 +30,13 @@ namespace VellaDor.Zombie
 
 		public void CrossInMusic (float duration = 2f)
 		{
-			musicVolume = 1f;
+			musicVolume = Settings ().isMusic ? 1f : 0f;
+		}
+
+		// The player's switches in the shop's settings tab; on until the player's data is loaded.
+		static PlayerSettingsConfig Settings ()
+		{
+			return ServiceLocator.IsSet<IPlayerData> () ? ServiceLocator.Get<IPlayerData> ().Settings : new PlayerSettingsConfig ();
 		}
 
 		public void CrossOutMusic (float duration = 2f)
@@ -81,7 +88,7 @@ namespace VellaDor.Zombie
 			}
 			AudioSource source = holder.AddComponent<AudioSource> ();
 			source.loop = loop;
-			source.volume = isMuteSFX ? 0f : volume * sfxVolume;
+			source.volume = isMuteSFX || !Settings ().isSoundFX ? 0f : volume * sfxVolume;
 			source.Play ();
 			if (loop) {
 				loopingSources.Add (source);

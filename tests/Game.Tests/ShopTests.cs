@@ -1,0 +1,151 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using VellaDor.Big;
+using VellaDor.Utils;
+using VellaDor.Zombie;
+using VellaDor.Zombie.Model;
+using VellaDor.Zombie.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The shop after the tutorial, opened from the HUD, with Laundry built (revenue 1 a cycle).
+	/// </summary>
+	[Collection ("engine")]
+	public sealed class ShopTests : IDisposable
+	{
+		const string OpenShop = "click GameRoot/UIHUDBottomButtonView/btnShop";
+
+		readonly GameDataDir dir = new GameDataDir ();
+		readonly GameStart game;
+
+		public ShopTests ()
+		{
+			GameStart.SaveTutorialDone ();
+			game = new GameStart ();
+			game.Run ("click Room(Clone)[0]/btnBuildFloor");
+		}
+
+		public void Dispose ()
+		{
+			game.Dispose ();
+			dir.Dispose ();
+		}
+
+		IPlayerData Player {
+			get { return game.Player; }
+		}
+
+		IRoomData Laundry {
+			get { return game.Rooms [0].model; }
+		}
+
+		static GameObject Shop {
+			get { return EngineLoop.FindByPath ("GameRoot/UIShopView"); }
+		}
+
+		// The click on the buy button of the open shop's tile that shows the item.
+		static string Buy (string description)
+		{
+			var tile = Shop.GetComponentsInChildren<UIItemElementView> ().First (t => t.gameObject.activeInHierarchy && t.itemData.Description == description);
+			return "click " + EngineLoop.PathOf (tile.btnBuyItem.transform);
+		}
+
+		// What the lines print.
+		string Output (params string[] lines)
+		{
+			TextWriter console = Console.Out;
+			var output = new StringWriter ();
+			Console.SetOut (output);
+			try {
+				game.Run (lines);
+			} finally {
+				Console.SetOut (console);
+			}
+			return output.ToString ();
+		}
+
+		[Fact]
+		public void HudButtonOpensTheShopAndAProfitItemTriplesLaundrysRevenue ()
+		{
+			Player.Detail.gas = 6000;
+			game.Run (OpenShop, "frames 5");
+			Assert.NotNull (Shop);
+			BigDouble revenue = Laundry.RoomRevenue;
+			game.Run (Buy ("Laundry profit x3"));
+			Assert.Equal ((BigDouble)1000, Player.Detail.gas);
+			Assert.Equal (revenue * 3, Laundry.RoomRevenue);
+			Assert.NotNull (Shop);
+		}
+
+		[Fact]
+		public void TooLittleGasRefusesTheItem ()
+		{
+			Player.Detail.gas = 2000;
+			game.Run (OpenShop);
+			game.Run (Buy ("Laundry profit x3"));
+			Assert.Equal ((BigDouble)2000, Player.Detail.gas);
+			Assert.DoesNotContain (2, Player.Detail.boughtItemIDCollection);
+		}
+
+		[Fact]
+		public void ManagerMakesLaundryCollectByItself ()
+		{
+			Player.Detail.gas = 1000;
+			game.Run (OpenShop);
+			game.Run (Buy ("Laundry manager"), "wait 3.5");
+			Assert.True (Laundry.AutoCollectProduction);
+			Assert.Equal ((BigDouble)3, Player.Detail.gas);
+		}
+
+		[Fact]
+		public void SurvivorItemTakesSurvivorsAndAddsItsValueToTheBonus ()
+		{
+			Player.Detail.survivor = 1000;
+			float bonus = Player.Bonus.SurvivorProfitBonus;
+			game.Run (OpenShop);
+			game.Run (Buy ("Each survivor gives 10% more"));
+			Assert.Equal ((BigDouble)900, Player.Detail.survivor);
+			Assert.Equal (bonus + 0.1f, Player.Bonus.SurvivorProfitBonus, 5);
+		}
+
+		[Fact]
+		public void QuickBuyChargesOnceForAllItBuys ()
+		{
+			for (int i = 0; i < 30; i++) {
+				game.Get<TotalItemData> ().GasItemCollection.Add (new ItemData { ID = 100 + i, ItemType = ItemType.ProfitBonus, ItemValue = 1, BigPrice = 10, paymentType = PaymentType.Gas, RoomID = new System.Collections.Generic.List<int> { -1 }, Description = "", Icon = "" });
+			}
+			Player.Detail.gas = 400;
+			game.Run (OpenShop, "click GameRoot/UIShopView/gasQuickBuy/btnGasQuickBuy");
+			BigDouble gas = Player.Detail.gas;
+			Assert.Equal (100, gas.numerator * Math.Pow (10, gas.exponent), 6);
+			Assert.Equal (30, Player.Detail.boughtItemIDCollection.Count (id => id >= 100));
+			Assert.DoesNotContain (game.Get<TotalItemData> ().GasItemCollection, item => item.ID >= 100);
+		}
+
+		[Fact]
+		public void ChestTileOpensTheChestItNames ()
+		{
+			VellaDor.Zombie.Controller.OpenChestCommand.opening = false;
+			Player.Detail.diamond = 200;
+			game.Run (OpenShop);
+			game.Run (Buy ("Rare chest"));
+			Assert.Equal (1, Player.Detail.totalRareChestOpened);
+			Assert.True (Player.Detail.diamond <= 70);
+		}
+
+		[Fact]
+		public void SettingsTabOpensAndPauseAndResumeRunClean ()
+		{
+			game.Run (OpenShop);
+			string output = Output ("click GameRoot/toggleGroupButton/toggleBtns1", "click GameRoot/UIShopView/btnSoundFX", "click GameRoot/UIShopView/btnRateUs", "pause", "resume", "wait 2");
+			Assert.DoesNotContain ("Exception", output);
+			Assert.Contains ("OpenURL ", output);
+			Assert.False (Player.Settings.isSoundFX);
+			Assert.Equal (0, ServiceLocator.Get<ISoundEngine> ().PlaySFX (SoundFxName.ERRORCLICK).volume);
+		}
+	}
+}
