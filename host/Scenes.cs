@@ -119,6 +119,7 @@ namespace Host
 		static readonly (string Path, string Holder)[] Holders = {
 			("UIShopView/btnGasQuickBuy", "UIShopView/gasQuickBuy"),
 			("UIShopView/btnSurvivalQuickBuy", "UIShopView/survivorQuickBuy"),
+			("VariableShopOfferRewardView/chestRewardItemView", "VariableShopOfferRewardView/cardAnim"),
 		};
 
 		// Values set on a scene object's component: the path, the component, the field (a dotted path

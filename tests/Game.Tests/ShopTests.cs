@@ -120,8 +120,7 @@ namespace Game.Tests
 			}
 			Player.Detail.gas = 400;
 			game.Run (OpenShop, "click GameRoot/UIShopView/gasQuickBuy/btnGasQuickBuy");
-			BigDouble gas = Player.Detail.gas;
-			Assert.Equal (100, gas.numerator * Math.Pow (10, gas.exponent), 6);
+			Assert.Equal (100, Value (Player.Detail.gas), 6);
 			Assert.Equal (30, Player.Detail.boughtItemIDCollection.Count (id => id >= 100));
 			Assert.DoesNotContain (game.Get<TotalItemData> ().GasItemCollection, item => item.ID >= 100);
 		}
@@ -135,6 +134,52 @@ namespace Game.Tests
 			game.Run (Buy ("Rare chest"));
 			Assert.Equal (1, Player.Detail.totalRareChestOpened);
 			Assert.True (Player.Detail.diamond <= 70);
+		}
+
+		[Fact]
+		public void DiamondSalePackGrantsItsCardsShowsTheRewardAndCloses ()
+		{
+			// Slot 2 holds the small common weapon pack (80 diamonds, 10 cards) until far ahead.
+			Player.Detail.totalOfWinningBattle = 1;
+			Player.Detail.diamond = 100;
+			Player.OtherInfo.variableShopSlot2Type = (int)VellaDor.Database.Google.TypeOfPack.SmallCommonSpecific;
+			Player.OtherInfo.variableShopLastDateRefreshSlot2 = 1e9;
+			Player.OtherInfo.slot2WeaponName = "SeedsSpitter";
+			var weapon = game.Get<IWeaponAndAbilityCollection> ().weaponCollection.data.Find (w => w.Name == "SeedsSpitter");
+			int cards = weapon.Cards;
+			game.Run ("click GameRoot/VariableShopOfferButtonView/btnVariableShop", "click GameRoot/SaleOffPopUpView/btnSlot[1]", "click GameRoot/SaleOffPopUpView/btnBuy", "wait 1");
+			Assert.Equal (20, Value (Player.Detail.diamond), 6);
+			Assert.Equal (cards + 10, weapon.Cards);
+			Assert.Equal (1, Player.OtherInfo.slot2BoughtTime);
+			Assert.Equal ("SeedsSpitter", Text ("GameRoot/VariableShopOfferRewardView/cardAnim/chestRewardItemView/lbName"));
+			game.Run ("wait 2", "click GameRoot/VariableShopOfferRewardView/btnFadeScreen", "wait 1");
+			Assert.Null (EngineLoop.FindByPath ("GameRoot/VariableShopOfferRewardView/fadeScreen"));
+		}
+
+		[Fact]
+		public void CashPacksAreAnsweredUnpaid ()
+		{
+			// Slot 1 holds the starter pack, sold for money.
+			Player.Detail.totalOfWinningBattle = 1;
+			Player.OtherInfo.variableShopSlot1Type = (int)VellaDor.Database.Google.TypeOfPack.StarterPack;
+			Player.OtherInfo.variableShopLastDateRefreshSlot1 = TimeSpan.FromTicks (AlleyDateTime.UtcNowTicks ()).TotalDays - 0.5;
+			string output = Output ("click GameRoot/VariableShopOfferButtonView/btnVariableShop", "click GameRoot/SaleOffPopUpView/btnSlot[0]", "click GameRoot/SaleOffPopUpView/btnBuy", "wait 2");
+			Assert.Contains ("[GameRoot/SaleOffPopUpView/priceText] 0.99", output);
+			Assert.Equal (0, Player.OtherInfo.slot1BoughtTime);
+			Assert.Equal (0, Player.OtherInfo.totalNormalChestNotOpened);
+			Assert.Equal (0, Player.Detail.totalCommonChestOpened);
+			Assert.DoesNotContain ("no button", Output ("click GameRoot/UIPopupPanelView/iapContent/Content/IAPTemplate(Clone)/btnItem"));
+			Assert.Equal ((BigDouble)0, Player.Detail.diamond);
+		}
+
+		static double Value (BigDouble b)
+		{
+			return b.numerator * Math.Pow (10, b.exponent);
+		}
+
+		static string Text (string path)
+		{
+			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
 		}
 
 		[Fact]
