@@ -113,6 +113,11 @@ namespace Host
 			new Part ("UIHUDBottomButtonView/btnShop", null, typeof (tk2dUIItem), typeof (UIOpenPopup)),
 			new Part ("PlayerInfoView/btnDiamond", null, typeof (OpenDiamondShop)),
 			new Part ("VariableShopOfferRewardView/fadeScreen", null, typeof (tk2dSlicedSprite)),
+			new Part ("UIShopView/chestShop/Common chest/btnInfo", null, typeof (BoxCollider)),
+			new Part ("UIShopView/chestShop/Rare chest/btnInfo", null, typeof (BoxCollider)),
+			new Part ("UIShopView/chestShop/Legendary chest/btnInfo", null, typeof (BoxCollider)),
+			new Part ("UIShopView/chestShop/Common chest/freeChestCoolDown", null),
+			new Part ("ChestInfoView/legendaryCard", null),
 		};
 
 		// Scene objects that sit under a holder of their own: the object's path, and its holder's.
@@ -120,13 +125,19 @@ namespace Host
 			("UIShopView/btnGasQuickBuy", "UIShopView/gasQuickBuy"),
 			("UIShopView/btnSurvivalQuickBuy", "UIShopView/survivorQuickBuy"),
 			("VariableShopOfferRewardView/chestRewardItemView", "VariableShopOfferRewardView/cardAnim"),
+			("UIShopView/chestShop/Common chest/lbFreeChestCoolDown", "UIShopView/chestShop/Common chest/freeChestCoolDown"),
+			("ChestInfoView/lbLegendaryCard", "ChestInfoView/legendaryCard"),
 		};
 
 		// Values set on a scene object's component: the path, the component, the field (a dotted path
-		// into a serialized class may end in a list, which gets the components of the holder's children).
+		// into a serialized class), the value. A path stands for the scene object there, and a list's
+		// path for the children of the object there.
 		static readonly (string Path, Type Component, string Field, object Value)[] Values = {
 			("UIHUDBottomButtonView/btnShop", typeof (UIOpenPopup), "gamePopup", GamePopup.Shop),
 			("UIShopView", typeof (UIShopView), "chestShop.chestCollectionView", "UIShopView/chestShop"),
+			("ChestInfoView", typeof (ChestInfoView), "btnCommonInfo", "UIShopView/chestShop/Common chest/btnInfo"),
+			("ChestInfoView", typeof (ChestInfoView), "btnRareInfo", "UIShopView/chestShop/Rare chest/btnInfo"),
+			("ChestInfoView", typeof (ChestInfoView), "btnLegendaryInfo", "UIShopView/chestShop/Legendary chest/btnInfo"),
 		};
 
 		// Lists a scene object holds: the path of the object, its component and field, and the count of
@@ -252,6 +263,8 @@ namespace Host
 					foreach (Transform child in root.transform.Find ((string)value.Value)) {
 						list.Add (child.GetComponent (field.FieldType.GetGenericArguments () [0]));
 					}
+				} else if (field.FieldType == typeof (GameObject)) {
+					field.SetValue (target, root.transform.Find ((string)value.Value).gameObject);
 				} else {
 					field.SetValue (target, value.Value);
 				}

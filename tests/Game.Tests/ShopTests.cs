@@ -24,6 +24,7 @@ namespace Game.Tests
 
 		public ShopTests ()
 		{
+			VellaDor.Zombie.Controller.OpenChestCommand.opening = false;
 			GameStart.SaveTutorialDone ();
 			game = new GameStart ();
 			game.Run ("click Room(Clone)[0]/btnBuildFloor");
@@ -33,6 +34,8 @@ namespace Game.Tests
 		{
 			game.Dispose ();
 			dir.Dispose ();
+			// The chest opener's flag is static; the chest popup that clears it is not run here.
+			VellaDor.Zombie.Controller.OpenChestCommand.opening = false;
 		}
 
 		IPlayerData Player {
@@ -126,14 +129,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ChestTileOpensTheChestItNames ()
+		public void FreeCommonChestTileOpensACommonChestAndStartsItsCooldown ()
 		{
-			VellaDor.Zombie.Controller.OpenChestCommand.opening = false;
-			Player.Detail.diamond = 200;
-			game.Run (OpenShop);
-			game.Run (Buy ("Rare chest"));
-			Assert.Equal (1, Player.Detail.totalRareChestOpened);
-			Assert.True (Player.Detail.diamond <= 70);
+			Player.Detail.diamond = 100;
+			game.Run (OpenShop, "click GameRoot/UIShopView/chestShop/Common chest/btnBuyItem");
+			Assert.Equal (1, Player.Detail.totalCommonChestOpened);
+			Assert.Equal ((BigDouble)100, Player.Detail.diamond);
+			Assert.Equal ("50", Text ("GameRoot/UIShopView/chestShop/Common chest/lbPrice"));
+			Assert.Equal ("08:00:00", Text ("GameRoot/UIShopView/chestShop/Common chest/freeChestCoolDown/lbFreeChestCoolDown"));
 		}
 
 		[Fact]
