@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using VellaDor.Big;
+using VellaDor.Database.Google;
 using VellaDor.Utils;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Model;
@@ -55,6 +57,16 @@ namespace Game.Tests
 		{
 			var tile = Shop.GetComponentsInChildren<UIItemElementView> ().First (t => t.gameObject.activeInHierarchy && t.itemData.Description == description);
 			return "click " + EngineLoop.PathOf (tile.btnBuyItem.transform);
+		}
+
+		static double Value (BigDouble b)
+		{
+			return b.numerator * Math.Pow (10, b.exponent);
+		}
+
+		static string Text (string path)
+		{
+			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
 		}
 
 		// What the lines print.
@@ -119,7 +131,7 @@ namespace Game.Tests
 		public void QuickBuyChargesOnceForAllItBuys ()
 		{
 			for (int i = 0; i < 30; i++) {
-				game.Get<TotalItemData> ().GasItemCollection.Add (new ItemData { ID = 100 + i, ItemType = ItemType.ProfitBonus, ItemValue = 1, BigPrice = 10, paymentType = PaymentType.Gas, RoomID = new System.Collections.Generic.List<int> { -1 }, Description = "", Icon = "" });
+				game.Get<TotalItemData> ().GasItemCollection.Add (new ItemData { ID = 100 + i, ItemType = ItemType.ProfitBonus, ItemValue = 1, BigPrice = 10, paymentType = PaymentType.Gas, RoomID = new List<int> { -1 }, Description = "", Icon = "" });
 			}
 			Player.Detail.gas = 400;
 			game.Run (OpenShop, "click GameRoot/UIShopView/gasQuickBuy/btnGasQuickBuy");
@@ -145,7 +157,7 @@ namespace Game.Tests
 			// Slot 2 holds the small common weapon pack (80 diamonds, 10 cards) until far ahead.
 			Player.Detail.totalOfWinningBattle = 1;
 			Player.Detail.diamond = 100;
-			Player.OtherInfo.variableShopSlot2Type = (int)VellaDor.Database.Google.TypeOfPack.SmallCommonSpecific;
+			Player.OtherInfo.variableShopSlot2Type = (int)TypeOfPack.SmallCommonSpecific;
 			Player.OtherInfo.variableShopLastDateRefreshSlot2 = 1e9;
 			Player.OtherInfo.slot2WeaponName = "SeedsSpitter";
 			var weapon = game.Get<IWeaponAndAbilityCollection> ().weaponCollection.data.Find (w => w.Name == "SeedsSpitter");
@@ -164,7 +176,7 @@ namespace Game.Tests
 		{
 			// Slot 1 holds the starter pack, sold for money.
 			Player.Detail.totalOfWinningBattle = 1;
-			Player.OtherInfo.variableShopSlot1Type = (int)VellaDor.Database.Google.TypeOfPack.StarterPack;
+			Player.OtherInfo.variableShopSlot1Type = (int)TypeOfPack.StarterPack;
 			Player.OtherInfo.variableShopLastDateRefreshSlot1 = TimeSpan.FromTicks (AlleyDateTime.UtcNowTicks ()).TotalDays - 0.5;
 			string output = Output ("click GameRoot/VariableShopOfferButtonView/btnVariableShop", "click GameRoot/SaleOffPopUpView/btnSlot[0]", "click GameRoot/SaleOffPopUpView/btnBuy", "wait 2");
 			Assert.Contains ("[GameRoot/SaleOffPopUpView/priceText] 0.99", output);
@@ -173,16 +185,6 @@ namespace Game.Tests
 			Assert.Equal (0, Player.Detail.totalCommonChestOpened);
 			Assert.DoesNotContain ("no button", Output ("click GameRoot/UIPopupPanelView/iapContent/Content/IAPTemplate(Clone)/btnItem"));
 			Assert.Equal ((BigDouble)0, Player.Detail.diamond);
-		}
-
-		static double Value (BigDouble b)
-		{
-			return b.numerator * Math.Pow (10, b.exponent);
-		}
-
-		static string Text (string path)
-		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
 		}
 
 		[Fact]
