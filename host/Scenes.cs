@@ -108,11 +108,55 @@ namespace Host
 			new Part ("RankingTiersPopupView/toggleGroupButton", null, typeof (RankingViewToggleGroup)),
 			new Part ("BattleReadyPopupView/zombieListContent", null, typeof (tk2dSlicedSprite)),
 			new Part ("BattleReadyPopupView/zombieAvaTemplate", null, typeof (ZombieAvaItemElementView)),
-			new Part ("ChestInfoView/btnCommonInfo", null, typeof (BoxCollider)),
-			new Part ("ChestInfoView/btnRareInfo", null, typeof (BoxCollider)),
-			new Part ("ChestInfoView/btnLegendaryInfo", null, typeof (BoxCollider)),
 			new Part ("DailyRewardPopupView/btnClose", null, typeof (UICloseCurrentPopup)),
 			new Part ("PlayerNameRequestView/note", null, typeof (tk2dTextMesh)),
+			new Part ("UIShopView/btnGameCenter", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/btnMusic", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/btnSoundFX", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/btnNotification", null, typeof (tk2dSprite)),
+			new Part ("UIShopView/gasQuickBuy", null),
+			new Part ("UIShopView/survivorQuickBuy", null),
+			new Part ("UIShopView/chestShop", null),
+			new Part ("UIShopView/chestShop/Common chest", null, typeof (UIItemElementView)),
+			new Part ("UIShopView/chestShop/Rare chest", null, typeof (UIItemElementView)),
+			new Part ("UIShopView/chestShop/Legendary chest", null, typeof (UIItemElementView)),
+			new Part ("UIHUDBottomButtonView/btnShop", null, typeof (tk2dUIItem), typeof (UIOpenPopup)),
+			new Part ("PlayerInfoView/btnDiamond", null, typeof (OpenDiamondShop)),
+			new Part ("VariableShopOfferRewardView/fadeScreen", null, typeof (tk2dSlicedSprite)),
+			new Part ("UIShopView/chestShop/Common chest/btnInfo", null, typeof (BoxCollider)),
+			new Part ("UIShopView/chestShop/Rare chest/btnInfo", null, typeof (BoxCollider)),
+			new Part ("UIShopView/chestShop/Legendary chest/btnInfo", null, typeof (BoxCollider)),
+			new Part ("UIShopView/chestShop/Common chest/freeChestCoolDown", null),
+			new Part ("ChestInfoView/legendaryCard", null),
+		};
+
+		// Scene objects that sit under a holder of their own: the object's path, and its holder's.
+		static readonly (string Path, string Holder)[] Holders = {
+			("UIShopView/btnGasQuickBuy", "UIShopView/gasQuickBuy"),
+			("UIShopView/btnSurvivalQuickBuy", "UIShopView/survivorQuickBuy"),
+			("OpenChestPopupView/chestRewardItemView", "OpenChestPopupView/card_master"),
+			("VariableShopOfferRewardView/chestRewardItemView", "VariableShopOfferRewardView/cardAnim"),
+			("UIShopView/chestShop/Common chest/lbFreeChestCoolDown", "UIShopView/chestShop/Common chest/freeChestCoolDown"),
+			("ChestInfoView/lbLegendaryCard", "ChestInfoView/legendaryCard"),
+		};
+
+		// Values the scene file gives the serialized members of scene objects: the path, the component,
+		// the member (a dotted path into a serialized class), the value. A path stands for the scene object
+		// there, and a list's path for the children of the object there. The town's house layer scrolls
+		// its three tiles (20 apart) to the right, so the next house passes x = 11.5 before its tile is
+		// swapped back.
+		static readonly (string Path, Type Component, string Member, object Value)[] Values = {
+			("UIHUDBottomButtonView/btnShop", typeof (UIOpenPopup), "gamePopup", GamePopup.Shop),
+			("UIShopView", typeof (UIShopView), "chestShop.chestCollectionView", "UIShopView/chestShop"),
+			("ChestInfoView", typeof (ChestInfoView), "btnCommonInfo", "UIShopView/chestShop/Common chest/btnInfo"),
+			("ChestInfoView", typeof (ChestInfoView), "btnRareInfo", "UIShopView/chestShop/Rare chest/btnInfo"),
+			("ChestInfoView", typeof (ChestInfoView), "btnLegendaryInfo", "UIShopView/chestShop/Legendary chest/btnInfo"),
+			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "direction", ParalaxScrollImage.ScrollDirection.Backward),
+			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "scrollSpeed", 5f),
+			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "tillingStep", 20f),
+			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "swapOffset", 20f),
+			("SpecialParalaxBehaviour/partOne", typeof (Transform), "localPosition", new Vector3 (-20f, 0f, 0f)),
+			("SpecialParalaxBehaviour/partThree", typeof (Transform), "localPosition", new Vector3 (20f, 0f, 0f)),
 		};
 
 		// Lists a scene object or a prefab holds: the path of the object (under the game root, or a
@@ -126,18 +170,6 @@ namespace Host
 			("ToolBoxPopupView/congratsObject/partFour", typeof (BluePrintPartView), "slotCollection", 4, new[] { typeof (tk2dSprite) }),
 			("ToolBoxPopupView/congratsObject/partSix", typeof (BluePrintPartView), "slotCollection", 6, new[] { typeof (tk2dSprite) }),
 			("ToolBoxPopupView/congratsObject/partEight", typeof (BluePrintPartView), "slotCollection", 8, new[] { typeof (tk2dSprite) }),
-		};
-
-		// Values the scene file gives the serialized members of scene objects: the object's path, its
-		// component and member, the value. The town's house layer scrolls its three tiles (20 apart) to the
-		// right, so the next house passes x = 11.5 before its tile is swapped back.
-		static readonly (string Path, Type Component, string Member, object Value)[] Values = {
-			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "direction", ParalaxScrollImage.ScrollDirection.Backward),
-			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "scrollSpeed", 5f),
-			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "tillingStep", 20f),
-			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "swapOffset", 20f),
-			("SpecialParalaxBehaviour/partOne", typeof (Transform), "localPosition", new Vector3 (-20f, 0f, 0f)),
-			("SpecialParalaxBehaviour/partThree", typeof (Transform), "localPosition", new Vector3 (20f, 0f, 0f)),
 		};
 
 		// The room prefab the pool copies: RoomView with its layout, and what RoomView gets from its
@@ -302,21 +334,31 @@ namespace Host
 					field.SetValue (holder, items);
 				}
 			}
+			foreach (var holder in Holders) {
+				root.transform.Find (holder.Path).SetParent (root.transform.Find (holder.Holder), false);
+			}
 			foreach (var value in Values) {
-				Component holder = root.transform.Find (value.Path).GetComponent (value.Component);
-				MemberInfo member = value.Component.GetMember (value.Member) [0];
-				if (member is FieldInfo field) {
-					field.SetValue (holder, value.Value);
+				object target = root.transform.Find (value.Path).GetComponent (value.Component);
+				string[] fields = value.Member.Split ('.');
+				foreach (string name in fields.Take (fields.Length - 1)) {
+					target = target.GetType ().GetField (name).GetValue (target);
+				}
+				FieldInfo field = target.GetType ().GetField (fields.Last ());
+				if (field == null) {
+					target.GetType ().GetProperty (fields.Last ()).SetValue (target, value.Value);
+				} else if (field.GetValue (target) is System.Collections.IList list) {
+					foreach (Transform child in root.transform.Find ((string)value.Value)) {
+						list.Add (child.GetComponent (field.FieldType.GetGenericArguments () [0]));
+					}
+				} else if (field.FieldType == typeof (GameObject)) {
+					field.SetValue (target, root.transform.Find ((string)value.Value).gameObject);
 				} else {
-					((PropertyInfo)member).SetValue (holder, value.Value);
+					field.SetValue (target, value.Value);
 				}
 			}
 			// The shop's tab group stays awake outside the closed shop: it joins ServiceLocator in its
 			// Awake, and the tutorial fetches it from there as the game starts.
 			root.transform.Find ("UIShopView/toggleGroupButton").SetParent (root.transform, false);
-			// The chest's reward card sits under the card animation whose end it waits for
-			// (ChestRewardItemView.ShowContent reads its parent's Animation).
-			root.transform.Find ("OpenChestPopupView/chestRewardItemView").SetParent (root.transform.Find ("OpenChestPopupView/card_master"), false);
 			// The chest popup sits hidden until its view shows it (OpenChestPopupView.Appear).
 			root.transform.Find ("OpenChestPopupView").gameObject.SetActive (false);
 			GameObject pool = Add (root.transform, new Part ("RoomPool", null, typeof (RoomPoolManager)));
