@@ -9,15 +9,28 @@ namespace Host
 	{
 		public static int Main (string[] args)
 		{
-			Scenes.Build ();
-			string line;
-			while ((line = Console.ReadLine ()) != null) {
-				if (!Run (line.Trim ())) {
-					return 0;
+			using (StartServer ()) {
+				Scenes.Build ();
+				string line;
+				while ((line = Console.ReadLine ()) != null) {
+					if (!Run (line.Trim ())) {
+						return 0;
+					}
 				}
+				EngineLoop.Quit ();
+				return 0;
 			}
-			EngineLoop.Quit ();
-			return 0;
+		}
+
+		/// <summary>The game's server stand-in at GAME_SERVER_URL, its file under the data folder; none if the port is taken.</summary>
+		static GameServer.LocalServer StartServer ()
+		{
+			try {
+				return GameServer.LocalServer.FromEnvironment (Application.persistentDataPath);
+			} catch (System.Net.HttpListenerException e) {
+				Console.WriteLine ("game server stand-in not started: " + e.Message);
+				return null;
+			}
 		}
 
 		/// <summary>Runs one typed command; false after quit.</summary>

@@ -100,12 +100,21 @@ namespace Host
 			new Part ("RoomInforView/itemTemplate", null, typeof (RoomAchievementItemView)),
 			new Part ("UIPopupPanelView/iapContent/Content", null),
 			new Part ("RankingTiersPopupView/toggleGroupButton", null, typeof (RankingViewToggleGroup)),
+			new Part ("RankingTiersPopupView/cellRankingElement", null, typeof (UIRankItemElementView)),
+			new Part ("RankingTiersPopupView/cellRankingTierElement", null, typeof (UIRankTierItemElementView)),
+			new Part ("BattleModePopupView/note", null, typeof (tk2dTextMesh)),
+			new Part ("SeasonBattlePopupView/note", null, typeof (tk2dTextMesh)),
+			new Part ("SeasonBattlePopupView/waveElementPrefab", null, typeof (WaveElementView)),
+			new Part ("SeasonBattlePopupView/waveElementPrefab/effectChest", null, typeof (ParticleSystem)),
+			new Part ("UIShopView/btnGameCenter", null, typeof (tk2dSprite)),
 		};
 
-		// Lists a scene object holds: the path of the object, its component and field, and the count of
-		// blank elements (children carrying the types) it holds.
+		// Lists a scene object holds: the path of the object, its component and field (a field of a field
+		// after a dot), and the count of blank elements (children carrying the types) it holds.
 		static readonly (string Path, Type Component, string Field, int Count, Type[] Types)[] Lists = {
 			("UIShopView/toggleGroupButton", typeof (tk2dUIToggleButtonGroup), "toggleBtns", 6, new[] { typeof (tk2dUIItem), typeof (tk2dUIToggleButton) }),
+			("SeasonBattlePopupView/waveElementPrefab", typeof (WaveElementView), "starObj.stars", 3, new[] { typeof (tk2dSprite) }),
+			("SeasonBattlePopupView/waveElementPrefab", typeof (WaveElementView), "starObj.anims", 3, new Type[0]),
 		};
 
 		// The room prefab the pool copies: RoomView with its layout, and what RoomView gets from its
@@ -201,15 +210,22 @@ namespace Host
 				Add (root.transform, part).SetActive (!part.Types.Any (Popups.Contains));
 			}
 			foreach (var list in Lists) {
-				Component holder = root.transform.Find (list.Path).GetComponent (list.Component);
-				var field = list.Component.GetField (list.Field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				Array items = Array.CreateInstance (field.FieldType.GetElementType (), list.Count);
-				for (int i = 0; i < list.Count; i++) {
-					GameObject item = Add (holder.transform, new Part (list.Field + i, null, list.Types));
-					item.SetActive (true);
-					items.SetValue (item.GetComponent (items.GetType ().GetElementType ()), i);
+				Transform at = root.transform.Find (list.Path);
+				object holder = at.GetComponent (list.Component);
+				string[] names = list.Field.Split ('.');
+				FieldInfo field = null;
+				foreach (string name in names) {
+					holder = field == null ? holder : field.GetValue (holder);
+					field = holder.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				}
-				field.SetValue (holder, items);
+				Type element = field.FieldType.IsArray ? field.FieldType.GetElementType () : field.FieldType.GetGenericArguments () [0];
+				Array items = Array.CreateInstance (element, list.Count);
+				for (int i = 0; i < list.Count; i++) {
+					GameObject item = Add (at, new Part (names [names.Length - 1] + i, null, list.Types));
+					item.SetActive (true);
+					items.SetValue (element == typeof (GameObject) ? (object)item : item.GetComponent (element), i);
+				}
+				field.SetValue (holder, field.FieldType.IsArray ? items : Activator.CreateInstance (field.FieldType, items));
 			}
 			// The shop's tab group stays awake outside the closed shop: it joins ServiceLocator in its
 			// Awake, and the tutorial fetches it from there as the game starts.

@@ -7,8 +7,8 @@ namespace VellaDor.HTTP
 {
 	/// <summary>
 	/// A request to the game's server: the subclass names its route and method and adds its fields
-	/// in BeforeSend. Send goes off at once; the Success callback, registered after Send, runs in a
-	/// later frame with the parsed answer. A failed request never calls it.
+	/// in BeforeSend. Send goes off at once; the Success callback, registered after Send, runs at the
+	/// end of the frame with the parsed answer. A failed request never calls it.
 	/// </summary>
 	public abstract class BaseRequest<TResponse, TRequest>
 		where TResponse : BaseResponse

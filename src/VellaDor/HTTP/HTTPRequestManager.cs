@@ -1,23 +1,26 @@
 using System;
-using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
-using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using UnityEngine;
 
 namespace VellaDor.HTTP
 {
 	/// <summary>
-	/// Sends the requests and hands their results back to the frame loop. The game's server is a
-	/// setting read at start (GAME_SERVER_URL, default http://127.0.0.1:8081/); a root written as a
-	/// fixed IP address in the code is sent there instead.
+	/// Sends the requests and hands their results back to the frame loop before the frame that sent
+	/// them ends. The game's server is a setting (GAME_SERVER_URL, default http://127.0.0.1:8081/); a
+	/// root written as a fixed IP address in the code is sent there instead.
 	/// </summary>
 	public static class HTTPRequestManager
 	{
-		public static readonly string ServerRoot = ReadServerRoot ();
+		public static string ServerRoot {
+			get { return ReadServerRoot (); }
+		}
 
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (30) };
-		static readonly ConcurrentQueue<Action> finished = new ConcurrentQueue<Action> ();
+		static readonly List<KeyValuePair<Task<string>, Action<string>>> pending = new List<KeyValuePair<Task<string>, Action<string>>> ();
 		static HTTPUpdateDelegator updateDelegator;
 
 		static string ReadServerRoot ()
@@ -29,9 +32,19 @@ namespace VellaDor.HTTP
 			return root.EndsWith ("/") ? root : root + "/";
 		}
 
+		/// <summary>
+		/// True when the configured server accepts a connection.
+		/// </summary>
 		public static bool IsInternetAvailable ()
 		{
-			return NetworkInterface.GetIsNetworkAvailable ();
+			Uri uri = new Uri (ServerRoot);
+			try {
+				using (var tcp = new TcpClient ()) {
+					return tcp.ConnectAsync (uri.Host, uri.Port).Wait (1000) && tcp.Connected;
+				}
+			} catch (Exception) {
+				return false;
+			}
 		}
 
 		public static string ResolveRoot (string root)
@@ -46,7 +59,7 @@ namespace VellaDor.HTTP
 
 		/// <summary>
 		/// Sends one request; onDone gets the body of a successful answer, or null on any failure,
-		/// in a later frame.
+		/// at the end of the frame.
 		/// </summary>
 		public static void Send (HttpRequestMessage message, Action<string> onDone)
 		{
@@ -55,24 +68,28 @@ namespace VellaDor.HTTP
 				UnityEngine.Object.DontDestroyOnLoad (obj);
 				updateDelegator = obj.AddComponent<HTTPUpdateDelegator> ();
 			}
-			client.SendAsync (message).ContinueWith (task => {
-				string body = null;
-				try {
-					if (task.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && task.Result.IsSuccessStatusCode) {
-						body = task.Result.Content.ReadAsStringAsync ().Result;
-					}
-				} catch (Exception) {
-					body = null;
-				}
-				finished.Enqueue (() => onDone (body));
-			});
+			pending.Add (new KeyValuePair<Task<string>, Action<string>> (Answer (message), onDone));
 		}
 
+		static async Task<string> Answer (HttpRequestMessage message)
+		{
+			try {
+				HttpResponseMessage response = await client.SendAsync (message);
+				return response.IsSuccessStatusCode ? await response.Content.ReadAsStringAsync () : null;
+			} catch (Exception) {
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Waits for every request sent so far and runs their callbacks, those that the callbacks send too.
+		/// </summary>
 		public static void RunFinished ()
 		{
-			Action callback;
-			while (finished.TryDequeue (out callback)) {
-				callback ();
+			while (pending.Count > 0) {
+				var done = pending [0];
+				pending.RemoveAt (0);
+				done.Value (done.Key.Result);
 			}
 		}
 	}

@@ -1,16 +1,25 @@
+using System.Collections;
 using UnityEngine;
 
 namespace VellaDor.HTTP
 {
 	/// <summary>
-	/// Runs the finished requests' callbacks in the frame loop, so they touch the game only from
-	/// the game's own thread.
+	/// Runs the requests' callbacks at the end of each frame, so they touch the game only from the
+	/// game's own thread, and before the frame that sent them ends.
 	/// </summary>
 	public class HTTPUpdateDelegator : MonoBehaviour
 	{
-		void Update ()
+		void Awake ()
 		{
-			HTTPRequestManager.RunFinished ();
+			StartCoroutine (Deliver ());
+		}
+
+		IEnumerator Deliver ()
+		{
+			while (true) {
+				yield return new WaitForEndOfFrame ();
+				HTTPRequestManager.RunFinished ();
+			}
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Plain stand-in for the outside social network sign-in service: never signed in, no friends.
+// Plain stand-in for the outside social network sign-in service: never signed in, no friends; an invite is answered at once with no new friend.
 using System;
 using System.Collections.Generic;
 
@@ -28,10 +28,11 @@ namespace VellaDor.Zombie.Service
 		}
 
 		/// <summary>
-		/// Without a signed-in player no invite is sent, so the callback never runs.
+		/// No friend accepts: the callback gets an empty list at once.
 		/// </summary>
 		public void InviteFriend(List<string> currentFriendIDs, Action<List<string>> callback)
 		{
+			callback(new List<string>());
 		}
 
 		public void GetProfilePicture(string id, Action<string> callback)

@@ -1,7 +1,10 @@
-// Plain stand-in for the outside game-play sign-in service: never signed in, no friends, nothing shown.
+// Plain stand-in for the outside game-play sign-in service: one local player (the device's id, which the game takes as its PlayerID), signed in from the start and announced once the game has loaded; no friends, nothing shown.
 using System;
 using System.Collections.Generic;
+using strange.extensions.context.api;
+using strange.extensions.dispatcher.eventdispatcher.api;
 using VellaDor.Utils;
+using VellaDor.Zombie.Common;
 
 namespace VellaDor.Zombie.Service
 {
@@ -12,19 +15,31 @@ namespace VellaDor.Zombie.Service
 			ServiceLocator.Set<IGamePlaySocialService>(this);
 		}
 
-		public bool IsLogin { get { return false; } }
+		[Inject(ContextKeys.CONTEXT_DISPATCHER)]
+		public IEventDispatcher dispatcher { get; set; }
+
+		public bool IsLogin { get { return true; } }
+
+		/// <summary>
+		/// Announces the signed-in player (LoginToGameService) when the game has loaded.
+		/// </summary>
+		[PostConstruct]
+		public void AnnounceWhenLoaded()
+		{
+			dispatcher.AddListener(GameEvent.LoadDataSuccess, () => dispatcher.Dispatch(GameEvent.LoginToGameService));
+		}
 
 		public void Init()
 		{
 		}
 
 		/// <summary>
-		/// Sign-in always fails.
+		/// The local player is already signed in.
 		/// </summary>
 		public void Login(Action<bool> callback)
 		{
 			if (callback != null)
-				callback(false);
+				callback(true);
 		}
 
 		public void Logout(Action<bool> callback)
@@ -34,7 +49,7 @@ namespace VellaDor.Zombie.Service
 		}
 
 		/// <summary>
-		/// Without a signed-in player no invite is sent, so the callback never runs.
+		/// No friends: no invite is sent, so the callback never runs.
 		/// </summary>
 		public void InviteFriend(List<string> currentFriendIDs, Action<List<string>> callback)
 		{

@@ -80,8 +80,9 @@ namespace VellaDor.Zombie.UI
             txtHeader.text = playerData.Detail.seasonNameHeader;
             totalStar.text = getTotalStar().ToString();
 
-            // An empty name is replaced with a default, both on screen and in the player data.
-            if (playerData.Detail.playerName == string.Empty)
+            // An unset name (it reads "empty") is replaced with a default, both on screen and in the
+            // player data.
+            if (playerData.Detail.playerName == "empty")
             {
                 playerName.text = "Amanda";
                 playerData.Detail.playerName = "Amanda";
