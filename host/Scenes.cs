@@ -107,6 +107,7 @@ namespace Host
 			new Part ("SeasonBattlePopupView/waveElementPrefab", null, typeof (WaveElementView)),
 			new Part ("SeasonBattlePopupView/waveElementPrefab/effectChest", null, typeof (ParticleSystem)),
 			new Part ("UIShopView/btnGameCenter", null, typeof (tk2dSprite)),
+			new Part ("LuckyWheelOverviewView/btnUseSpin", null, typeof (tk2dSprite)),
 		};
 
 		// Lists a scene object holds: the path of the object, its component and field (a field of a field
@@ -115,6 +116,13 @@ namespace Host
 			("UIShopView/toggleGroupButton", typeof (tk2dUIToggleButtonGroup), "toggleBtns", 6, new[] { typeof (tk2dUIItem), typeof (tk2dUIToggleButton) }),
 			("SeasonBattlePopupView/waveElementPrefab", typeof (WaveElementView), "starObj.stars", 3, new[] { typeof (tk2dSprite) }),
 			("SeasonBattlePopupView/waveElementPrefab", typeof (WaveElementView), "starObj.anims", 3, new Type[0]),
+		};
+
+		// Scene objects that sit in a container of their own, which the code shows and hides: the object's
+		// path and the container's (under the game root).
+		static readonly (string Path, string Parent)[] Moves = {
+			("UIShopView/btnGasQuickBuy", "UIShopView/gasQuickBuy"),
+			("UIShopView/btnSurvivalQuickBuy", "UIShopView/survivalQuickBuy"),
 		};
 
 		// The room prefab the pool copies: RoomView with its layout, and what RoomView gets from its
@@ -226,6 +234,11 @@ namespace Host
 					items.SetValue (element == typeof (GameObject) ? (object)item : item.GetComponent (element), i);
 				}
 				field.SetValue (holder, field.FieldType.IsArray ? items : Activator.CreateInstance (field.FieldType, items));
+			}
+			foreach (var move in Moves) {
+				GameObject container = Add (root.transform, new Part (move.Parent, null));
+				container.SetActive (true);
+				root.transform.Find (move.Path).SetParent (container.transform, false);
 			}
 			// The shop's tab group stays awake outside the closed shop: it joins ServiceLocator in its
 			// Awake, and the tutorial fetches it from there as the game starts.

@@ -186,8 +186,9 @@ namespace GameServer
 		/// </summary>
 		void EndSeason ()
 		{
+			var boards = Enumerable.Range (1, Leagues).Select (Board).ToList ();
 			for (int league = 1; league <= Leagues; league++) {
-				List<Entry> board = Board (league);
+				List<Entry> board = boards [league - 1];
 				int moving = board.Count / 10;
 				for (int i = 0; i < board.Count; i++) {
 					board [i].OldSeasonId = store.SeasonId;

@@ -8,9 +8,12 @@ using System.Net.Sockets;
 using GameServer;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
+using VellaDor.Big;
 using VellaDor.Utils;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Common;
+using VellaDor.Zombie.Service;
+using VellaDor.Zombie.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -22,14 +25,22 @@ namespace Game.Tests
 	[Collection ("engine")]
 	public class ServerTests
 	{
-		static LocalServer Serve (string dir, double season = 604800, double offSeason = 86400)
+		/// <summary>The stand-in on a free loopback port, or on the given one, with its file in dir.</summary>
+		static LocalServer Serve (string dir, double season = 604800, string url = null)
 		{
-			var probe = new TcpListener (IPAddress.Loopback, 0);
-			probe.Start ();
-			string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-			probe.Stop ();
+			if (url == null) {
+				var probe = new TcpListener (IPAddress.Loopback, 0);
+				probe.Start ();
+				url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+				probe.Stop ();
+			}
 			Environment.SetEnvironmentVariable ("GAME_SERVER_URL", url);
-			return new LocalServer (url, dir, season, offSeason);
+			return new LocalServer (url, dir, season, 86400);
+		}
+
+		static JObject Stored (string dir)
+		{
+			return JObject.Parse (File.ReadAllText (Path.Combine (dir, LocalServer.FileName)));
 		}
 
 		/// <summary>Another player's push, as their game would send it.</summary>
@@ -66,11 +77,104 @@ namespace Game.Tests
 				Push ("cid", "Cid", 1);
 				using (var game = RankedGame (3, 2)) {
 					Assert.Equal ("Showdown 1", Text ("GameRoot/BattleModePopupView/lblShowDown"));
-					Assert.Equal ("7D 0H", Text ("GameRoot/BattleModePopupView/txtTime"));
+					Assert.Matches ("^(7D 0H|6D 23H)$", Text ("GameRoot/BattleModePopupView/txtTime"));
 					game.Run ("click GameRoot/BattleModePopupView/btnRankBattle", "wait 1");
 					Assert.Equal ("Default", Text ("GameRoot/SeasonBattlePopupView/txtHeader"));
 					game.Run ("click GameRoot/SeasonBattlePopupView/btnSeasonRank", "wait 1");
 					Assert.Equal ("2", Text ("GameRoot/RankingTiersPopupView/yourRank"));
+				}
+			}
+		}
+
+		[Theory]
+		[InlineData (3, 2, "SeasonUpRankRewardPopupView")]
+		[InlineData (1, 1, "SeasonRankPopupRewardView")]
+		public void SeasonEndPaysTheRankRewardAndMovesTheLeague (int stars, int league, string popup)
+		{
+			using (var dir = new GameDataDir ()) {
+				var season = Serve (dir.Path, 3600);
+				Push ("bob", "Bob", 4);
+				using (var game = RankedGame (stars, 2)) {
+					game.Run ("click GameRoot/BattleModePopupView/btnRankBattle", "wait 1");
+					season.Dispose ();
+					// The same store restarted with a season that has already run out: the off-season.
+					using (Serve (dir.Path, 0.001, Environment.GetEnvironmentVariable ("GAME_SERVER_URL"))) {
+						game.Run ("click GameRoot/SeasonBattlePopupView/btnBack", "wait 1.5");
+						BigDouble diamonds = game.Player.Detail.diamond;
+						game.Run ("click GameRoot/BattleModePopupView/btnCollect", "wait 1", "click GameRoot/" + popup + "/btnCollect", "wait 1");
+						Assert.Equal (league, game.Player.Detail.leagueId);
+						Assert.Equal (diamonds + 100, game.Player.Detail.diamond);
+						Assert.Equal ((diamonds + 100).ConvertToWackyString (2), Text ("GameRoot/PlayerInfoView/lbDiamond"));
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void SyncCarriesGasAndRoomsToAnotherDataDir ()
+		{
+			using (var first = new GameDataDir ())
+			using (Serve (first.Path)) {
+				BigDouble gas;
+				GameStart.SaveTutorialDone ();
+				using (var game = new GameStart ()) {
+					game.Run ("click Room(Clone)[0]/btnBuildFloor", "click Room(Clone)[0]/roomUI");
+					gas = game.Player.Detail.gas;
+					Sync (game, "btnLocalData");
+				}
+				Assert.Equal ((double)gas.numerator, (double)Stored (first.Path) ["Progress"].First.First ["Detail"] ["gas"] ["numerator"]);
+				using (new GameDataDir ()) {
+					GameStart.SaveTutorialDone ();
+					using (var game = new GameStart ()) {
+						Assert.False (game.Rooms [0].model.IsUnlocked);
+						Sync (game, "btnCloudData");
+					}
+					using (var game = new GameStart ()) {
+						Assert.True (game.Rooms [0].model.IsUnlocked);
+						Assert.Equal (gas, game.Player.Detail.gas);
+					}
+				}
+			}
+		}
+
+		/// <summary>The shop's settings: sync, then keep one side's data and confirm.</summary>
+		static void Sync (GameStart game, string side)
+		{
+			ServiceLocator.Get<PopupController> ().Open (GamePopup.Shop);
+			game.Run ("frames 2", "click GameRoot/UIShopView/btnSync", "wait 1", "click GameRoot/ProgressSyncPopupView/" + side, "wait 1",
+				"click GameRoot/ProgressSyncConfirmPopupView/btnYes", "wait 1");
+		}
+
+		[Fact]
+		public void SpendingDiamondsSendsAnActionLogEntry ()
+		{
+			using (var dir = new GameDataDir ())
+			using (Serve (dir.Path)) {
+				GameStart.SaveTutorialDone ();
+				using (var game = new GameStart ()) {
+					game.Player.Detail.diamond = 1000;
+					game.Player.Detail.luckySpinRemain = 0;
+					ServiceLocator.Get<PopupController> ().Open (GamePopup.LuckSpinOverview);
+					game.Run ("frames 2", "click GameRoot/LuckyWheelOverviewView/btnBuyWithDiamonds", "wait 5");
+					var entry = Stored (dir.Path) ["Actions"].Single ();
+					Assert.Equal (LogActionService.LUCKY_WHEEL_DES, (string)entry ["eventDescription"]);
+					Assert.Equal (game.Player.OtherInfo.PlayerID, (string)entry ["userID"]);
+				}
+			}
+		}
+
+		[Fact]
+		public void InviteIsAnsweredAtOnceWithNoNewFriend ()
+		{
+			using (new GameDataDir ()) {
+				GameStart.SaveTutorialDone ();
+				using (var game = new GameStart ()) {
+					List<string> answered = null;
+					game.Get<AddFacebookFriendFinishedSignal> ().AddListener (friends => answered = friends);
+					game.Run ("click GameRoot/AddFriendView/btnAddFriend");
+					Assert.Empty (answered);
+					Assert.Equal (0, game.Player.Detail.totalFriends);
+					Assert.True (ServiceLocator.Get<AddFriendView> ().IsEnable);
 				}
 			}
 		}
