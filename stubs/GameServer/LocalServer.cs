@@ -106,7 +106,11 @@ namespace GameServer
 				}
 				string reply;
 				lock (store) {
-					reply = Handle (context.Request);
+					try {
+						reply = Handle (context.Request);
+					} catch (Exception) {
+						reply = null;
+					}
 				}
 				context.Response.StatusCode = reply == null ? 404 : 200;
 				byte[] body = Encoding.UTF8.GetBytes (reply ?? "{}");
@@ -230,7 +234,7 @@ namespace GameServer
 			return new {
 				Rank = rank, LeagueId = entry.League, SeasonId = running ? season : -1,
 				CurrentTime = (long)Now, NextTime = (long)next,
-				SeasonName = Regex.Replace (banner, "(\\B[A-Z])", " $1"), Banner = banner, BackGround = banner,
+				SeasonName = banner == Banners [0] ? "Showdown" : Regex.Replace (banner, "(\\B[A-Z])", " $1"), Banner = banner, BackGround = banner,
 				OldSeasonId = entry.OldSeasonId,
 			};
 		}

@@ -79,8 +79,12 @@ namespace Game.Tests
 					Assert.Equal ("Showdown 1", Text ("GameRoot/BattleModePopupView/lblShowDown"));
 					Assert.Matches ("^(7D 0H|6D 23H)$", Text ("GameRoot/BattleModePopupView/txtTime"));
 					game.Run ("click GameRoot/BattleModePopupView/btnRankBattle", "wait 1");
-					Assert.Equal ("Default", Text ("GameRoot/SeasonBattlePopupView/txtHeader"));
+					Assert.Equal ("Showdown", Text ("GameRoot/SeasonBattlePopupView/txtHeader"));
+					Assert.Equal ("1", Text ("GameRoot/SeasonBattlePopupView/waveListScrollView/contentContainer/waveElementPrefab(Clone)[5]/waveText"));
 					game.Run ("click GameRoot/SeasonBattlePopupView/btnSeasonRank", "wait 1");
+					const string Row = "GameRoot/RankingTiersPopupView/rankingCollection/contentContainer/cellRankingElement(Clone)";
+					Assert.Equal ("1 Bob 7, 2 Ann 5, 3 Cid 1", string.Join (", ", new[] { "", "[1]", "[2]" }
+						.Select (i => Text (Row + i + "/txtRank") + " " + Text (Row + i + "/txtName") + " " + Text (Row + i + "/txtScore"))));
 					Assert.Equal ("2", Text ("GameRoot/RankingTiersPopupView/yourRank"));
 				}
 			}
