@@ -132,6 +132,7 @@ namespace Game.Tests
 					using (var game = new GameStart ()) {
 						Assert.False (game.Rooms [0].model.IsUnlocked);
 						Sync (game, "btnCloudData");
+						Assert.EndsWith ("\n" + gas.ConvertToWackyString (2), game.Root.transform.Find ("ProgressSyncPopupView/lbCloudData").GetComponent<tk2dTextMesh> ().text);
 					}
 					using (var game = new GameStart ()) {
 						Assert.True (game.Rooms [0].model.IsUnlocked);

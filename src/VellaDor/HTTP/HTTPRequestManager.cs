@@ -82,14 +82,19 @@ namespace VellaDor.HTTP
 		}
 
 		/// <summary>
-		/// Waits for every request sent so far and runs their callbacks, those that the callbacks send too.
+		/// Waits for every request sent so far and runs their callbacks, those that the callbacks send
+		/// too; a callback that throws is logged and the others still run.
 		/// </summary>
 		public static void RunFinished ()
 		{
 			while (pending.Count > 0) {
 				var done = pending [0];
 				pending.RemoveAt (0);
-				done.Value (done.Key.Result);
+				try {
+					done.Value (done.Key.Result);
+				} catch (Exception e) {
+					Debug.LogException (e);
+				}
 			}
 		}
 	}
