@@ -128,6 +128,12 @@ namespace Host
 			new Part ("UIShopView/chestShop/Legendary chest/btnInfo", null, typeof (BoxCollider)),
 			new Part ("UIShopView/chestShop/Common chest/freeChestCoolDown", null),
 			new Part ("ChestInfoView/legendaryCard", null),
+			new Part ("RankingTiersPopupView/cellRankingElement", null, typeof (UIRankItemElementView)),
+			new Part ("RankingTiersPopupView/cellRankingTierElement", null, typeof (UIRankTierItemElementView)),
+			new Part ("BattleModePopupView/note", null, typeof (tk2dTextMesh)),
+			new Part ("SeasonBattlePopupView/note", null, typeof (tk2dTextMesh)),
+			new Part ("SeasonBattlePopupView/waveElementPrefab", null, typeof (WaveElementView)),
+			new Part ("SeasonBattlePopupView/waveElementPrefab/effectChest", null, typeof (ParticleSystem)),
 		};
 
 		// Scene objects that sit under a holder of their own: the object's path, and its holder's.
@@ -160,7 +166,7 @@ namespace Host
 		};
 
 		// Lists a scene object or a prefab holds: the path of the object (under the game root, or a
-		// prefab's), its component and array or List field, and the count of blank elements (children
+		// prefab's), its component and array or List field (a field of a field after a dot), and the count of blank elements (children
 		// carrying the types) it holds; 0 stands for the prefab's {blueprint} count.
 		static readonly (string Path, Type Component, string Field, int Count, Type[] Types)[] Lists = {
 			("UIShopView/toggleGroupButton", typeof (tk2dUIToggleButtonGroup), "toggleBtns", 6, new[] { typeof (tk2dUIItem), typeof (tk2dUIToggleButton) }),
@@ -170,6 +176,8 @@ namespace Host
 			("ToolBoxPopupView/congratsObject/partFour", typeof (BluePrintPartView), "slotCollection", 4, new[] { typeof (tk2dSprite) }),
 			("ToolBoxPopupView/congratsObject/partSix", typeof (BluePrintPartView), "slotCollection", 6, new[] { typeof (tk2dSprite) }),
 			("ToolBoxPopupView/congratsObject/partEight", typeof (BluePrintPartView), "slotCollection", 8, new[] { typeof (tk2dSprite) }),
+			("SeasonBattlePopupView/waveElementPrefab", typeof (WaveElementView), "starObj.stars", 3, new[] { typeof (tk2dSprite) }),
+			("SeasonBattlePopupView/waveElementPrefab", typeof (WaveElementView), "starObj.anims", 3, new Type[0]),
 		};
 
 		// The room prefab the pool copies: RoomView with its layout, and what RoomView gets from its
@@ -318,17 +326,23 @@ namespace Host
 				foreach (int count in list.Count > 0 ? new[] { list.Count } : blueprints.Where (n => n > 0)) {
 					string path = list.Path.Replace ("{blueprint}", count.ToString ());
 					GameObject at = Resources.Load<GameObject> (path) ?? root.transform.Find (path).gameObject;
-					Component holder = at.GetComponent (list.Component);
-					var field = list.Component.GetField (list.Field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					object holder = at.GetComponent (list.Component);
+					string[] names = list.Field.Split ('.');
+					FieldInfo field = null;
+					foreach (string name in names) {
+						holder = field == null ? holder : field.GetValue (holder);
+						field = holder.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					}
 					Type element = field.FieldType.IsArray ? field.FieldType.GetElementType () : field.FieldType.GetGenericArguments () [0];
 					IList items = field.FieldType.IsArray ? Array.CreateInstance (element, count) : (IList)Activator.CreateInstance (field.FieldType);
 					for (int i = 0; i < count; i++) {
-						GameObject item = Add (holder.transform, new Part (list.Field + i, null, list.Types));
+						GameObject item = Add (at.transform, new Part (names [names.Length - 1] + i, null, list.Types));
 						item.SetActive (true);
+						object entry = element == typeof (GameObject) ? (object)item : item.GetComponent (element);
 						if (field.FieldType.IsArray) {
-							items [i] = item.GetComponent (element);
+							items [i] = entry;
 						} else {
-							items.Add (item.GetComponent (element));
+							items.Add (entry);
 						}
 					}
 					field.SetValue (holder, items);
