@@ -4,7 +4,6 @@ using VellaDor.Big;
 using VellaDor.Utils;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Controller;
-using VellaDor.Zombie.Service;
 using Xunit;
 
 namespace Game.Tests
@@ -34,9 +33,7 @@ namespace Game.Tests
 				using (var first = new GameStart ()) {
 					first.Run ("click Room(Clone)[0]/btnBuildFloor", "wait 3");
 					Assert.Equal ("YoloBoost", ServiceLocator.Get<TutorialController> ().currentStepName);
-					// What the coffee-time button's video does.
-					ServiceLocator.Get<AdMediation> ().ShowVideoAds (Zone.CoffeeTime);
-					first.Run ("wait 3");
+					first.Run ("click GameRoot/CoffeeTimeView/btnCoffeeTime", "click GameRoot/CoffeeTimeStartPopupView/btnWatchAd", "wait 3");
 					Assert.Equal ("KillZombie", ServiceLocator.Get<TutorialController> ().currentStepName);
 				}
 				using (var second = new GameStart ()) {
