@@ -49,6 +49,36 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheChestTutorialAfterTheFourthRoomGoesThroughTheInventoryToTheBattleButton ()
+		{
+			const string Next = "click GameRoot/GameStory/btnNext", Pantry = "click GameRoot/InventoryView/{0}Pantry/itemTemplate(Clone){1}/btnUse";
+			using (new GameDataDir ()) {
+				GameStart.SaveTutorialDone ();
+				var buttons = ButtonEnableData.Load ();
+				buttons.battleButton = false;
+				buttons.Save ();
+				using (var game = new GameStart ()) {
+					game.Player.Detail.gas = 100000;
+					for (int i = 0; i < 4; i++) {
+						game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor", "wait 2");
+					}
+					game.Run (Next, Next);
+					// What the shop's chest tile does (the shop's chest tab is not in this scene yet).
+					game.Get<OpenChestSignal> ().Dispatch (VellaDor.Database.Google.ChestType.Common, false);
+					for (int i = 0; i < 20 && EngineLoop.FindByPath ("GameRoot/OpenChestPopupView") != null; i++) {
+						game.Run ("click GameRoot/OpenChestPopupView/btnChest", "wait 2");
+					}
+					game.Run (Next, "click GameRoot/LevelUpView/btnLevelUp", "click Room(Clone)[0]/btnWeapon", Next, string.Format (Pantry, "weapon", ""),
+						Next, string.Format (Pantry, "ability", ""), Next, string.Format (Pantry, "ability", "[1]"), Next,
+						"click GameRoot/InventoryView/btnBack", "click GameRoot/LevelUpView/btnLevelUp", "wait 4", "click GameRoot/BattleButtonView/btnBattle");
+					Assert.Equal ("AlarmClock", game.Rooms [0].model.WeaponName);
+					Assert.True (game.Player.Tutorial.IsShowFirstTimeBattleStep);
+					Assert.NotNull (EngineLoop.FindByPath ("GameRoot/BattleModePopupView"));
+				}
+			}
+		}
+
+		[Fact]
 		public void AWalkerInTownPaysGasWhenKilled ()
 		{
 			using (new GameDataDir ()) {

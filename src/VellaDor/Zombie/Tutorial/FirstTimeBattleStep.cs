@@ -5,7 +5,7 @@ using VellaDor.Zombie.UI;
 namespace VellaDor.Zombie.Tutorial
 {
 	/// <summary>
-	/// Shown once the battle is unlocked; marks the battle step as shown.
+	/// Comes after the chest tutorial: the battle button is unlocked and the battle step marked as shown.
 	/// </summary>
 	public class FirstTimeBattleStep : ITutorialStep
 	{
@@ -15,6 +15,7 @@ namespace VellaDor.Zombie.Tutorial
 
 		public void Start ()
 		{
+			ServiceLocator.Get<SignalManager> ().dispatcher.Dispatch (GameEvent.BattleUnlocked);
 			Finished ();
 		}
 
