@@ -4,7 +4,6 @@ using VellaDor.Big;
 using VellaDor.Utils;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Controller;
-using VellaDor.Zombie.Service;
 using Xunit;
 
 namespace Game.Tests
@@ -34,9 +33,7 @@ namespace Game.Tests
 				using (var first = new GameStart ()) {
 					first.Run ("click Room(Clone)[0]/btnBuildFloor", "wait 3");
 					Assert.Equal ("YoloBoost", ServiceLocator.Get<TutorialController> ().currentStepName);
-					// What the coffee-time button's video does.
-					ServiceLocator.Get<AdMediation> ().ShowVideoAds (Zone.CoffeeTime);
-					first.Run ("wait 3");
+					first.Run ("click GameRoot/CoffeeTimeView/btnCoffeeTime", "click GameRoot/CoffeeTimeStartPopupView/btnWatchAd", "wait 3");
 					Assert.Equal ("KillZombie", ServiceLocator.Get<TutorialController> ().currentStepName);
 				}
 				using (var second = new GameStart ()) {
@@ -47,6 +44,36 @@ namespace Game.Tests
 					Assert.False (tutorial.IsInTutorial);
 					Assert.True (tutorial.IsDone);
 					Assert.True (ButtonEnableData.Load ().luckyWheelButton);
+				}
+			}
+		}
+
+		[Fact]
+		public void TheChestTutorialAfterTheFourthRoomGoesThroughTheInventoryToTheBattleButton ()
+		{
+			const string Next = "click GameRoot/GameStory/btnNext", Pantry = "click GameRoot/InventoryView/{0}Pantry/itemTemplate(Clone){1}/btnUse";
+			using (new GameDataDir ()) {
+				GameStart.SaveTutorialDone ();
+				var buttons = ButtonEnableData.Load ();
+				buttons.battleButton = false;
+				buttons.Save ();
+				using (var game = new GameStart ()) {
+					game.Player.Detail.gas = 100000;
+					for (int i = 0; i < 4; i++) {
+						game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor", "wait 2");
+					}
+					game.Run (Next, Next);
+					// What the shop's chest tile does (the shop's chest tab is not in this scene yet).
+					game.Get<OpenChestSignal> ().Dispatch (VellaDor.Database.Google.ChestType.Common, false);
+					for (int i = 0; i < 20 && EngineLoop.FindByPath ("GameRoot/OpenChestPopupView") != null; i++) {
+						game.Run ("click GameRoot/OpenChestPopupView/btnChest", "wait 2");
+					}
+					game.Run (Next, "click GameRoot/LevelUpView/btnLevelUp", "click Room(Clone)[0]/btnWeapon", Next, string.Format (Pantry, "weapon", ""),
+						Next, string.Format (Pantry, "ability", ""), Next, string.Format (Pantry, "ability", "[1]"), Next,
+						"click GameRoot/InventoryView/btnBack", "click GameRoot/LevelUpView/btnLevelUp", "wait 4", "click GameRoot/BattleButtonView/btnBattle");
+					Assert.Equal ("AlarmClock", game.Rooms [0].model.WeaponName);
+					Assert.True (game.Player.Tutorial.IsShowFirstTimeBattleStep);
+					Assert.NotNull (EngineLoop.FindByPath ("GameRoot/BattleModePopupView"));
 				}
 			}
 		}
