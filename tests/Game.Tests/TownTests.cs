@@ -63,8 +63,7 @@ namespace Game.Tests
 						game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor", "wait 2");
 					}
 					game.Run (Next, Next);
-					// What the shop's chest tile does (the shop's chest tab is not in this scene yet).
-					game.Get<OpenChestSignal> ().Dispatch (VellaDor.Database.Google.ChestType.Common, false);
+					game.Run ("click GameRoot/UIShopView/chestShop/Common chest/btnBuyItem");
 					for (int i = 0; i < 20 && EngineLoop.FindByPath ("GameRoot/OpenChestPopupView") != null; i++) {
 						game.Run ("click GameRoot/OpenChestPopupView/btnChest", "wait 2");
 					}
