@@ -5,13 +5,10 @@ namespace VellaDor.Zombie.UI
 	/// <summary>
 	/// Offers coffee time for a video: a finished video starts it (ViewVideoAdFinishedCommand).
 	/// </summary>
-	public class CoffeeTimeStartPopupMediator : PopupMediator
+	public class CoffeeTimeStartPopupMediator : VideoOfferPopupMediator
 	{
 		[Inject]
 		public CoffeeTimeStartPopupView view { get; set; }
-
-		[Inject]
-		public IAdMediation adMediation { get; set; }
 
 		public override void OnRegister ()
 		{
@@ -19,12 +16,8 @@ namespace VellaDor.Zombie.UI
 			view.btnWatchAd.OnClick += OnWatchAdClick;
 		}
 
-		void OnWatchAdClick ()
-		{
-			if (adMediation.IsVideoAdsAvaliable (Zone.CoffeeTime)) {
-				popupController.CloseCurrentPopup ();
-				adMediation.ShowVideoAds (Zone.CoffeeTime);
-			}
+		protected override Zone Zone {
+			get { return Zone.CoffeeTime; }
 		}
 
 		public override GamePopup Name {

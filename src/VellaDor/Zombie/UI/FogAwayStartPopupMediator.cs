@@ -6,13 +6,10 @@ namespace VellaDor.Zombie.UI
 	/// Offers fog away for a video (the radio zone): a finished video starts it
 	/// (ViewVideoAdFinishedCommand).
 	/// </summary>
-	public class FogAwayStartPopupMediator : PopupMediator
+	public class FogAwayStartPopupMediator : VideoOfferPopupMediator
 	{
 		[Inject]
 		public FogAwayStartPopupView view { get; set; }
-
-		[Inject]
-		public IAdMediation adMediation { get; set; }
 
 		public override void OnRegister ()
 		{
@@ -20,12 +17,8 @@ namespace VellaDor.Zombie.UI
 			view.btnWatchAd.OnClick += OnWatchAdClick;
 		}
 
-		void OnWatchAdClick ()
-		{
-			if (adMediation.IsVideoAdsAvaliable (Zone.RadioActivate)) {
-				popupController.CloseCurrentPopup ();
-				adMediation.ShowVideoAds (Zone.RadioActivate);
-			}
+		protected override Zone Zone {
+			get { return Zone.RadioActivate; }
 		}
 
 		public override GamePopup Name {

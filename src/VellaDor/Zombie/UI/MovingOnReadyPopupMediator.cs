@@ -1,4 +1,3 @@
-using VellaDor.Utils;
 using VellaDor.Zombie.Service;
 
 namespace VellaDor.Zombie.UI
@@ -7,7 +6,7 @@ namespace VellaDor.Zombie.UI
 	/// Registers the moving-on ready popup as GamePopup.MovingOnReady; hidden until opened. Its
 	/// button shows the MovingOn video ad, whose end starts moving on (ViewVideoAdFinishedCommand).
 	/// </summary>
-	public class MovingOnReadyPopupMediator : PopupMediator
+	public class MovingOnReadyPopupMediator : VideoOfferPopupMediator
 	{
 		[Inject]
 		public MovingOnReadyPopupView view { get; set; }
@@ -15,23 +14,16 @@ namespace VellaDor.Zombie.UI
 		public override void OnRegister ()
 		{
 			base.OnRegister ();
-			view.btnMovingOn.OnClick += OnMovingOnClick;
+			view.btnMovingOn.OnClick += OnWatchAdClick;
 		}
 
 		public override void OnRemove ()
 		{
-			view.btnMovingOn.OnClick -= OnMovingOnClick;
+			view.btnMovingOn.OnClick -= OnWatchAdClick;
 		}
 
-		void OnMovingOnClick ()
-		{
-			AdMediation ads = ServiceLocator.Get<AdMediation> ();
-			if (ads.IsVideoAdsAvaliable (Zone.MovingOn)) {
-				popupController.CloseCurrentPopup (true);
-				ads.ShowVideoAds (Zone.MovingOn);
-			} else {
-				popupController.Open (GamePopup.NoInternet);
-			}
+		protected override Zone Zone {
+			get { return Zone.MovingOn; }
 		}
 
 		public override GamePopup Name {

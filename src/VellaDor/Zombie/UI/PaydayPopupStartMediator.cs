@@ -5,13 +5,10 @@ namespace VellaDor.Zombie.UI
 	/// <summary>
 	/// Offers a payday for a video: a finished video pays it (ViewVideoAdFinishedCommand).
 	/// </summary>
-	public class PaydayPopupStartMediator : PopupMediator
+	public class PaydayPopupStartMediator : VideoOfferPopupMediator
 	{
 		[Inject]
 		public PaydayPopupStartView view { get; set; }
-
-		[Inject]
-		public IAdMediation adMediation { get; set; }
 
 		public override void OnRegister ()
 		{
@@ -19,12 +16,8 @@ namespace VellaDor.Zombie.UI
 			view.btnWatchAd.OnClick += OnWatchAdClick;
 		}
 
-		void OnWatchAdClick ()
-		{
-			if (adMediation.IsVideoAdsAvaliable (Zone.Payday)) {
-				popupController.CloseCurrentPopup ();
-				adMediation.ShowVideoAds (Zone.Payday);
-			}
+		protected override Zone Zone {
+			get { return Zone.Payday; }
 		}
 
 		public override GamePopup Name {
