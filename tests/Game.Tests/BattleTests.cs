@@ -130,6 +130,7 @@ namespace Game.Tests
 			game.Run ("click GameRoot/DailyRewardPopupView/btnClose", "wait 2", "click GameRoot/BattleButtonView/btnBattle",
 				"click GameRoot/BattleModePopupView/btnNormalBattle", "frames 60");
 			Assert.Contains ("zombieAvaTemplate(Clone)[1]/quantity] 3", output.ToString ());
+			Assert.DoesNotContain ("Exception", output.ToString ());
 		}
 	}
 }

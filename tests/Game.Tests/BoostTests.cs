@@ -147,6 +147,8 @@ namespace Game.Tests
 		public void DailyDoubleIsOfferedOnceADay ()
 		{
 			const string Offer = "GameRoot/CommingBackPopupView/lbCollectNow";
+			// A player whose last daily double was on an earlier day.
+			game.Player.OtherInfo.LastTimeUseDailyDouble = 0;
 			game.Dispose ();
 			Start ();
 			Room.AutoCollectProduction = false;
@@ -156,6 +158,8 @@ namespace Game.Tests
 			BigDouble held = Room.CurrentRoomRevenue;
 			game.Run ("click GameRoot/CommingBackPopupView/btnCollectNow");
 			Assert.Equal (held * 2, Room.CurrentRoomRevenue);
+			// The day's daily reward stays to be claimed.
+			Assert.Equal (0, game.Player.Detail.lastTimeGetDailyReward);
 			game.Dispose ();
 			Start ();
 			Room.AutoCollectProduction = false;

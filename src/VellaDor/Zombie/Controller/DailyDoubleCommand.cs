@@ -25,8 +25,8 @@ namespace VellaDor.Zombie.Controller
 					room.view.SetGasProduction (ZombieMath.ConvertToWackyString (room.model.CurrentRoomRevenue, 2));
 				}
 			}
-			// The day the welcome-back popup's offer reads.
-			playerData.Detail.lastTimeGetDailyReward = AlleyDateTime.NowTicks ();
+			// The day the welcome-back popup's offer reads; the daily reward keeps its own day.
+			playerData.OtherInfo.LastTimeUseDailyDouble = AlleyDateTime.NowTicks ();
 			playerData.OtherInfo.TotalDailyDoubleUsed++;
 		}
 	}

@@ -233,7 +233,6 @@ namespace VellaDor.Zombie.UI
 				// owns the bar value.
 				this.InitProgressBar (currentValue, cardLevelToNextLevel, lbQuantity, progressBar, fullBar);
 			}
-			progressBar = null;
 		}
 
 		private void InitProgressBar (int current, int max, tk2dTextMesh lbQuantity, tk2dUIProgressBar progressBar, GameObject fullBar,bool setProgress = false)

@@ -120,7 +120,7 @@ namespace VellaDor.Zombie.UI
             { 
                 // Compares whole-day counts since tick zero. For example, 10.9 and 11.1 days give
                 // 10 and 11, so the bonus is offered. 10.1 and 10.9 both give 10, so it is not.
-                TimeSpan ts = TimeSpan.FromTicks(playerData.Detail.lastTimeGetDailyReward);
+                TimeSpan ts = TimeSpan.FromTicks(playerData.OtherInfo.LastTimeUseDailyDouble);
                 if (ts.Days != TimeSpan.FromTicks(AlleyDateTime.NowTicks()).Days)
                 {
                     isDailyDouble = true;
@@ -161,7 +161,7 @@ namespace VellaDor.Zombie.UI
                 count++;
                 if (ServiceLocator.Get<AdMediation>().IsVideoAdsAvaliable(Zone.DailyDouble))
                 {
-                    TimeSpan ts = TimeSpan.FromTicks(playerData.Detail.lastTimeGetDailyReward);
+                    TimeSpan ts = TimeSpan.FromTicks(playerData.OtherInfo.LastTimeUseDailyDouble);
                     if (ts.Days != TimeSpan.FromTicks(AlleyDateTime.NowTicks()).Days)
                     {
                         isDailyDouble = true;
