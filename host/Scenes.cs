@@ -128,6 +128,8 @@ namespace Host
 			new Part ("UIShopView/chestShop/Legendary chest/btnInfo", null, typeof (BoxCollider)),
 			new Part ("UIShopView/chestShop/Common chest/freeChestCoolDown", null),
 			new Part ("ChestInfoView/legendaryCard", null),
+			new Part ("OpenChestPopupView/chestRewardItemView/Diamond", null),
+			new Part ("OpenChestPopupView/chestRewardItemView/Diamond/content", null),
 		};
 
 		// Scene objects that sit under a holder of their own: the object's path, and its holder's.
@@ -157,6 +159,8 @@ namespace Host
 			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "swapOffset", 20f),
 			("SpecialParalaxBehaviour/partOne", typeof (Transform), "localPosition", new Vector3 (-20f, 0f, 0f)),
 			("SpecialParalaxBehaviour/partThree", typeof (Transform), "localPosition", new Vector3 (20f, 0f, 0f)),
+			// A chest's diamonds count up where the reward content sits under "Diamond" (ChestRewardItemView.ShowContent).
+			("OpenChestPopupView/card_master/chestRewardItemView", typeof (ChestRewardItemView), "diamond.content", "OpenChestPopupView/card_master/chestRewardItemView/Diamond/content"),
 		};
 
 		// Lists a scene object or a prefab holds: the path of the object (under the game root, or a

@@ -93,6 +93,8 @@ namespace Game.Tests
 			Assert.InRange (OpenToClose (), 4, 12);
 			Assert.Equal (1, game.Player.Detail.totalLegendaryChestOpened);
 			Assert.Equal (1, Find ("CrazyChopper").Level);
+			// Its diamonds counted up to the balance.
+			Assert.Equal (Text ("GameRoot/PlayerInfoView/lbDiamond"), game.Root.transform.Find ("OpenChestPopupView/card_master/chestRewardItemView/lbCcurrentDiamond").GetComponent<tk2dTextMesh> ().text);
 		}
 
 		[Fact]
