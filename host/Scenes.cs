@@ -134,6 +134,8 @@ namespace Host
 			new Part ("SeasonBattlePopupView/note", null, typeof (tk2dTextMesh)),
 			new Part ("SeasonBattlePopupView/waveElementPrefab", null, typeof (WaveElementView)),
 			new Part ("SeasonBattlePopupView/waveElementPrefab/effectChest", null, typeof (ParticleSystem)),
+			new Part ("OpenChestPopupView/chestRewardItemView/Diamond", null),
+			new Part ("OpenChestPopupView/chestRewardItemView/Diamond/content", null),
 		};
 
 		// Scene objects that sit under a holder of their own: the object's path, and its holder's.
@@ -163,6 +165,8 @@ namespace Host
 			("SpecialParalaxBehaviour", typeof (ParalaxScrollImage), "swapOffset", 20f),
 			("SpecialParalaxBehaviour/partOne", typeof (Transform), "localPosition", new Vector3 (-20f, 0f, 0f)),
 			("SpecialParalaxBehaviour/partThree", typeof (Transform), "localPosition", new Vector3 (20f, 0f, 0f)),
+			// A chest's diamonds count up where the reward content sits under "Diamond" (ChestRewardItemView.ShowContent).
+			("OpenChestPopupView/card_master/chestRewardItemView", typeof (ChestRewardItemView), "diamond.content", "OpenChestPopupView/card_master/chestRewardItemView/Diamond/content"),
 		};
 
 		// Lists a scene object or a prefab holds: the path of the object (under the game root, or a
