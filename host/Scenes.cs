@@ -170,8 +170,8 @@ namespace Host
 		};
 
 		// Lists a scene object or a prefab holds: the path of the object (under the game root, or a
-		// prefab's), its component and array or List field (a field of a field after a dot), and the count of blank elements (children
-		// carrying the types) it holds; 0 stands for the prefab's {blueprint} count.
+		// prefab's), its component and array or List field (a field of a field after a dot), and the count
+		// of blank elements (children carrying the types) it holds; 0 stands for the prefab's {blueprint} count.
 		static readonly (string Path, Type Component, string Field, int Count, Type[] Types)[] Lists = {
 			("UIShopView/toggleGroupButton", typeof (tk2dUIToggleButtonGroup), "toggleBtns", 6, new[] { typeof (tk2dUIItem), typeof (tk2dUIToggleButton) }),
 			("BluePrint/BluePrint{blueprint}", typeof (BluePrintPartView), "slotCollection", 0, new[] { typeof (tk2dSprite) }),
