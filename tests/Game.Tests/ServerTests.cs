@@ -90,6 +90,40 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact]
+		public void TheTwentyNinthNormalWinOpensRankedPlayWhoseBattleEarnsStars ()
+		{
+			using (var dir = new GameDataDir ())
+			using (Serve (dir.Path)) {
+				GameStart.SaveTutorialDone ();
+				using (var first = new GameStart ()) {
+					first.Player.Detail.gas = 100000;
+					for (int i = 0; i < 4; i++) {
+						first.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
+					}
+					first.Player.Detail.totalOfWinningBattle = 28;
+					first.Player.Tutorial.IsShowFirstTimeOpenChest = true;
+					foreach (var (card, room) in new[] { ("SeedsSpitter", 1), ("AlarmClock", 2) }) {
+						first.Get<EquipWeaponAndAbilitySignal> ().Dispatch (card, room);
+						first.Get<IWeaponAndAbilityCollection> ().FindByName (card).Level = 5;
+					}
+				}
+				using (var game = new GameStart ()) {
+					game.Run ("click GameRoot/BattleButtonView/btnBattle", "click GameRoot/BattleModePopupView/btnNormalBattle", "frames 60",
+						"click GameRoot/BattleReadyPopupView/btnBattle", "wait 60");
+					Assert.Equal (29, game.Player.Detail.totalOfWinningBattle);
+				}
+				using (var game = new GameStart ()) {
+					game.Run ("click GameRoot/BattleButtonView/btnBattle", "wait 1");
+					Assert.Equal ("Showdown 1", Text ("GameRoot/BattleModePopupView/lblShowDown"));
+					game.Run ("click GameRoot/BattleModePopupView/btnRankBattle", "wait 1", "click GameRoot/SeasonBattlePopupView/btnBattle", "wait 30");
+					Assert.NotEqual (0, game.Player.Detail.totalStar);
+				}
+				// The chest the win opened is left as a new process would leave it.
+				VellaDor.Zombie.Controller.OpenChestCommand.opening = false;
+			}
+		}
+
 		[Theory]
 		[InlineData (3, 2, "SeasonUpRankRewardPopupView")]
 		[InlineData (1, 1, "SeasonRankPopupRewardView")]
@@ -160,10 +194,12 @@ namespace Game.Tests
 					game.Player.Detail.diamond = 1000;
 					game.Player.Detail.luckySpinRemain = 0;
 					ServiceLocator.Get<PopupController> ().Open (GamePopup.LuckSpinOverview);
-					game.Run ("frames 2", "click GameRoot/LuckyWheelOverviewView/btnBuyWithDiamonds", "wait 5");
-					var entry = Stored (dir.Path) ["Actions"].Single ();
-					Assert.Equal (LogActionService.LUCKY_WHEEL_DES, (string)entry ["eventDescription"]);
-					Assert.Equal (game.Player.OtherInfo.PlayerID, (string)entry ["userID"]);
+					game.Run ("frames 2", "click GameRoot/LuckyWheelOverviewView/btnBuyWithDiamonds", "wait 5", "click GameRoot/CloseButtonView/closeItem",
+						"click GameRoot/UIHUDBottomButtonView/btnShop", "click GameRoot/UIShopView/chestShop/Rare chest/btnBuyItem", "wait 5");
+					var entries = Stored (dir.Path) ["Actions"];
+					Assert.Equal (LogActionService.LUCKY_WHEEL_DES, (string)entries [0] ["eventDescription"]);
+					Assert.Equal (game.Player.OtherInfo.PlayerID, (string)entries [0] ["userID"]);
+					Assert.Equal (LogActionService.RARE_CHEST, (string)entries [1] ["eventType"]);
 				}
 			}
 		}
