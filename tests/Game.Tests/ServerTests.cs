@@ -196,10 +196,13 @@ namespace Game.Tests
 					ServiceLocator.Get<PopupController> ().Open (GamePopup.LuckSpinOverview);
 					game.Run ("frames 2", "click GameRoot/LuckyWheelOverviewView/btnBuyWithDiamonds", "wait 5", "click GameRoot/CloseButtonView/closeItem",
 						"click GameRoot/UIHUDBottomButtonView/btnShop", "click GameRoot/UIShopView/chestShop/Rare chest/btnBuyItem", "wait 5");
+					game.Get<IPopupController> ().Open (GamePopup.BattleBonusGift);
+					game.Run ("click GameRoot/BattleBonusGiftPopupView/btnDoSpin", "wait 4", "click GameRoot/BattleBonusGiftPopupView/btnDoSpin", "wait 5");
 					var entries = Stored (dir.Path) ["Actions"];
 					Assert.Equal (LogActionService.LUCKY_WHEEL_DES, (string)entries [0] ["eventDescription"]);
 					Assert.Equal (game.Player.OtherInfo.PlayerID, (string)entries [0] ["userID"]);
 					Assert.Equal (LogActionService.RARE_CHEST, (string)entries [1] ["eventType"]);
+					Assert.Equal (LogActionService.LUCKY_WHEEL_AFTER_BATTLE_DES, (string)entries [2] ["eventDescription"]);
 				}
 			}
 		}

@@ -58,6 +58,7 @@ namespace VellaDor.Zombie.UI
 			}
 			if (diamonCost > 0) {
 				changeDiamondSignal.Dispatch (-diamonCost);
+				dispatcher.Dispatch (GameEvent.LuckyWheelAfterBattleByDiamond, diamonCost);
 			}
 			isSpinning = true;
 			dispatcher.Dispatch (GameEvent.DoSpinAfterBattle);
