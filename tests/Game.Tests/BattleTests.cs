@@ -6,6 +6,7 @@ using VellaDor.Zombie;
 using VellaDor.Zombie.Controller;
 using VellaDor.Zombie.UI;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -27,9 +28,6 @@ namespace Game.Tests
 
 		public BattleTests ()
 		{
-			// Statics a new process starts with.
-			OpenChestCommand.opening = false;
-			LevelUpMediator.isActive = false;
 			GameStart.SaveTutorialDone ();
 			Console.SetOut (output);
 		}
@@ -62,12 +60,6 @@ namespace Game.Tests
 			game.Run ("click GameRoot/BattleButtonView/btnBattle", "click GameRoot/BattleModePopupView/btnNormalBattle", "frames 60");
 			Assert.Contains ("BattleReadyPopupView/zombieListContent/zombieAvaTemplate(Clone)/quantity] 3", output.ToString ());
 			game.Run ("click GameRoot/BattleReadyPopupView/btnBattle");
-		}
-
-		static bool Shown (string path)
-		{
-			GameObject go = EngineLoop.FindByPath (path);
-			return go != null && go.activeInHierarchy;
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@ using UnityEngine;
 using VellaDor.Big;
 using VellaDor.Zombie;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -44,11 +45,6 @@ namespace Game.Tests
 				game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
 			}
 			game.Run ("wait 1");
-		}
-
-		static string Text (string path)
-		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
 		}
 
 		[Fact]

@@ -5,6 +5,7 @@ using VellaDor.Utils;
 using VellaDor.Zombie;
 using VellaDor.Zombie.UI;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -23,8 +24,6 @@ namespace Game.Tests
 
 		public BoostTests ()
 		{
-			// Fog away's countdown flag is static while the engine's coroutines end with each game.
-			typeof (VellaDor.Zombie.Controller.FogAwayActiveCommand).GetField ("isCountingDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue (null, false);
 			GameStart.SaveTutorialDone ();
 			Start ();
 		}
@@ -54,11 +53,6 @@ namespace Game.Tests
 		{
 			GameObject go = EngineLoop.FindByPath (path);
 			return go.GetComponent<tk2dTextMesh> () != null ? go.GetComponent<tk2dTextMesh> ().text : go.GetComponent<TMPro.TMP_Text> ().text;
-		}
-
-		static double Value (BigDouble b)
-		{
-			return b.numerator * Math.Pow (10, b.exponent);
 		}
 
 		/// <summary>Spins the open wheel, lands it on the reward, and waits for the end popup.</summary>

@@ -4,6 +4,7 @@ using UnityEngine;
 using VellaDor.Database.Google;
 using VellaDor.Zombie;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -30,17 +31,6 @@ namespace Game.Tests
 		{
 			game.Dispose ();
 			dir.Dispose ();
-		}
-
-		static string Text (string path)
-		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
-		}
-
-		static bool Shown (string path)
-		{
-			GameObject go = EngineLoop.FindByPath (path);
-			return go != null && go.activeInHierarchy;
 		}
 
 		IWeaponAndAbility Find (string name)

@@ -1,10 +1,13 @@
 using System;
+using System.Reflection;
 using DG.Tweening;
 using Host;
 using strange.extensions.context.impl;
 using UnityEngine;
 using VellaDor.Utils;
 using VellaDor.Zombie;
+using VellaDor.Zombie.Controller;
+using VellaDor.Zombie.UI;
 
 namespace Game.Tests
 {
@@ -18,6 +21,12 @@ namespace Game.Tests
 
 		public GameStart ()
 		{
+			// The game's statics as a new process starts them: the tap window, fog away's countdown,
+			// the chest opener and the level-up view's flags.
+			typeof (TapCommand).GetField ("time", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, float.NegativeInfinity);
+			typeof (FogAwayActiveCommand).GetField ("isCountingDown", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, false);
+			OpenChestCommand.opening = false;
+			LevelUpMediator.isActive = false;
 			EngineLoop.Reset ();
 			DOTween.KillAll ();
 			ServiceLocator.ResetAll ();
@@ -35,6 +44,24 @@ namespace Game.Tests
 			var buttons = new ButtonEnableData ();
 			buttons.UnlockAllButton ();
 			buttons.Save ();
+		}
+
+		/// <summary>The text a text mesh at the path shows.</summary>
+		public static string Text (string path)
+		{
+			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
+		}
+
+		/// <summary>Whether an object stands at the path, active in the hierarchy.</summary>
+		public static bool Shown (string path)
+		{
+			GameObject go = EngineLoop.FindByPath (path);
+			return go != null && go.activeInHierarchy;
+		}
+
+		public static double Value (VellaDor.Big.BigDouble b)
+		{
+			return b.numerator * Math.Pow (10, b.exponent);
 		}
 
 		public RoomViewModelCollection Rooms {

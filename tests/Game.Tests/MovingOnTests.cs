@@ -7,6 +7,7 @@ using VellaDor.Zombie;
 using VellaDor.Zombie.Common;
 using VellaDor.Zombie.UI;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -32,11 +33,6 @@ namespace Game.Tests
 		{
 			game.Dispose ();
 			dir.Dispose ();
-		}
-
-		static string Text (string path)
-		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
 		}
 
 		GamePopup Popup {

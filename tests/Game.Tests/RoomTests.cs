@@ -1,10 +1,10 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using VellaDor.Big;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Controller;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -23,7 +23,6 @@ namespace Game.Tests
 
 		public RoomTests ()
 		{
-			NewTapWindow ();
 			game = new GameStart ();
 		}
 
@@ -31,14 +30,8 @@ namespace Game.Tests
 		{
 			game.Dispose ();
 			dir.Dispose ();
-			NewTapWindow ();
 		}
 
-		// TapCommand's tap window is static while the engine's clock restarts with each game.
-		static void NewTapWindow ()
-		{
-			typeof (TapCommand).GetField ("time", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, float.NegativeInfinity);
-		}
 
 		IRoomData Room (int i)
 		{
@@ -48,16 +41,6 @@ namespace Game.Tests
 		BigDouble Gas {
 			get { return game.Player.Detail.gas; }
 			set { game.Player.Detail.gas = value; }
-		}
-
-		static string Text (string path)
-		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
-		}
-
-		static double Value (BigDouble b)
-		{
-			return b.numerator * Math.Pow (10, b.exponent);
 		}
 
 		[Fact]

@@ -15,6 +15,7 @@ using VellaDor.Zombie.Common;
 using VellaDor.Zombie.Service;
 using VellaDor.Zombie.UI;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -48,11 +49,6 @@ namespace Game.Tests
 		{
 			var form = new FormUrlEncodedContent (new Dictionary<string, string> { { "userId", id }, { "userName", name }, { "userScore", score.ToString () } });
 			new HttpClient ().PostAsync (Environment.GetEnvironmentVariable ("GAME_SERVER_URL") + "leaderboarddata", form).Result.EnsureSuccessStatusCode ();
-		}
-
-		static string Text (string path)
-		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
 		}
 
 		/// <summary>A game past the tutorial with ranked play open: 29 wins, the given stars this season.</summary>
@@ -119,8 +115,6 @@ namespace Game.Tests
 					game.Run ("click GameRoot/BattleModePopupView/btnRankBattle", "wait 1", "click GameRoot/SeasonBattlePopupView/btnBattle", "wait 30");
 					Assert.NotEqual (0, game.Player.Detail.totalStar);
 				}
-				// The chest the win opened is left as a new process would leave it.
-				VellaDor.Zombie.Controller.OpenChestCommand.opening = false;
 			}
 		}
 

@@ -10,6 +10,7 @@ using VellaDor.Zombie;
 using VellaDor.Zombie.Model;
 using VellaDor.Zombie.UI;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -26,7 +27,6 @@ namespace Game.Tests
 
 		public ShopTests ()
 		{
-			VellaDor.Zombie.Controller.OpenChestCommand.opening = false;
 			GameStart.SaveTutorialDone ();
 			game = new GameStart ();
 			game.Run ("click Room(Clone)[0]/btnBuildFloor");
@@ -36,8 +36,6 @@ namespace Game.Tests
 		{
 			game.Dispose ();
 			dir.Dispose ();
-			// The chest opener's flag is static; the chest popup that clears it is not run here.
-			VellaDor.Zombie.Controller.OpenChestCommand.opening = false;
 		}
 
 		IPlayerData Player {
@@ -57,16 +55,6 @@ namespace Game.Tests
 		{
 			var tile = Shop.GetComponentsInChildren<UIItemElementView> ().First (t => t.gameObject.activeInHierarchy && t.itemData.Description == description);
 			return "click " + EngineLoop.PathOf (tile.btnBuyItem.transform);
-		}
-
-		static double Value (BigDouble b)
-		{
-			return b.numerator * Math.Pow (10, b.exponent);
-		}
-
-		static string Text (string path)
-		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
 		}
 
 		// What the lines print.

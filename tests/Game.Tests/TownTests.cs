@@ -5,6 +5,7 @@ using VellaDor.Utils;
 using VellaDor.Zombie;
 using VellaDor.Zombie.Controller;
 using Xunit;
+using static Game.Tests.GameStart;
 
 namespace Game.Tests
 {
@@ -14,11 +15,6 @@ namespace Game.Tests
 	[Collection ("engine")]
 	public sealed class TownTests
 	{
-		static string Text (string path)
-		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
-		}
-
 		static void Click (GameStart game, Component item, int times)
 		{
 			for (int i = 0; i < times; i++) {
