@@ -306,10 +306,9 @@ namespace Host
 
 			string[] weapons = Resources.Load<VellaDor.Database.Google.Weapon> (BattlePrefabName.WEAPON_CONFIG_DATA).dataArray.Select (w => w.Name.Trim ()).ToArray ();
 			string[] zombies = Resources.Load<VellaDor.Database.Google.Zombie> (BattlePrefabName.ZOMBIE_CONFIG_DATA).dataArray
-				.Select (z => ((ZombieCodeName)(z.Codename [0] - 'a')).ToString ()).ToArray ();
+				.Select (z => ((ZombieCodeName)(z.Codename [0] - 'a')).ToString ()).Distinct ().ToArray ();
 			foreach (Part[] prefab in Battle) {
-				foreach (string path in prefab [0].Path.Contains ("{weapon}") ? weapons.Select (w => prefab [0].Path.Replace ("{weapon}", w))
-					: zombies.Select (z => prefab [0].Path.Replace ("{zombie}", z)).Distinct ()) {
+				foreach (string path in Expand (Expand (new[] { prefab [0].Path }, "{weapon}", weapons), "{zombie}", zombies)) {
 					Blank.RegisterPrefab (path, prefab [0].Types);
 					GameObject asset = Resources.Load<GameObject> (path);
 					foreach (Part part in prefab.Skip (1)) {
@@ -330,13 +329,9 @@ namespace Host
 				foreach (int count in list.Count > 0 ? new[] { list.Count } : blueprints.Where (n => n > 0)) {
 					string path = list.Path.Replace ("{blueprint}", count.ToString ());
 					GameObject at = Resources.Load<GameObject> (path) ?? root.transform.Find (path).gameObject;
-					object holder = at.GetComponent (list.Component);
 					string[] names = list.Field.Split ('.');
-					FieldInfo field = null;
-					foreach (string name in names) {
-						holder = field == null ? holder : field.GetValue (holder);
-						field = holder.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-					}
+					object holder = Owner (at.GetComponent (list.Component), names);
+					FieldInfo field = holder.GetType ().GetField (names.Last (), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 					Type element = field.FieldType.IsArray ? field.FieldType.GetElementType () : field.FieldType.GetGenericArguments () [0];
 					IList items = field.FieldType.IsArray ? Array.CreateInstance (element, count) : (IList)Activator.CreateInstance (field.FieldType);
 					for (int i = 0; i < count; i++) {
@@ -356,11 +351,8 @@ namespace Host
 				root.transform.Find (holder.Path).SetParent (root.transform.Find (holder.Holder), false);
 			}
 			foreach (var value in Values) {
-				object target = root.transform.Find (value.Path).GetComponent (value.Component);
 				string[] fields = value.Member.Split ('.');
-				foreach (string name in fields.Take (fields.Length - 1)) {
-					target = target.GetType ().GetField (name).GetValue (target);
-				}
+				object target = Owner (root.transform.Find (value.Path).GetComponent (value.Component), fields);
 				FieldInfo field = target.GetType ().GetField (fields.Last ());
 				if (field == null) {
 					target.GetType ().GetProperty (fields.Last ()).SetValue (target, value.Value);
@@ -397,7 +389,16 @@ namespace Host
 			return root;
 		}
 
-		static IEnumerable<string> Expand (IEnumerable<string> paths, string key, int[] values)
+		/// <summary>The object that holds the last field of a dotted path (a field of a field after a dot), from target.</summary>
+		static object Owner (object target, string[] names)
+		{
+			foreach (string name in names.Take (names.Length - 1)) {
+				target = target.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue (target);
+			}
+			return target;
+		}
+
+		static IEnumerable<string> Expand<T> (IEnumerable<string> paths, string key, T[] values)
 		{
 			return paths.SelectMany (p => p.Contains (key) ? values.Select (v => p.Replace (key, v.ToString ())) : new[] { p });
 		}
