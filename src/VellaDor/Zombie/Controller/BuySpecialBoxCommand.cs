@@ -27,8 +27,11 @@ namespace VellaDor.Zombie.Controller
 		{
 			var missing = new List<KeyValuePair<RoomViewModel, int>> ();
 			foreach (RoomViewModel room in roomViewCollection) {
+				if (room.model.Info.ID > playerData.Detail.totalRoomIDUnlocked + 1) {
+					continue;
+				}
 				int parts = room.model.Info.ID <= 9 ? 3 : room.model.UnlockCondition.BlueprintNumber;
-				for (int p = 1; room.model.Info.ID <= playerData.Detail.totalRoomIDUnlocked + 1 && p <= parts; p++) {
+				for (int p = 1; p <= parts; p++) {
 					if (!room.model.BluePrint.Data.Contains (p)) {
 						missing.Add (new KeyValuePair<RoomViewModel, int> (room, p));
 					}
