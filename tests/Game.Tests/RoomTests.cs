@@ -32,7 +32,6 @@ namespace Game.Tests
 			dir.Dispose ();
 		}
 
-
 		IRoomData Room (int i)
 		{
 			return game.Rooms [i].model;
