@@ -49,12 +49,6 @@ namespace Game.Tests
 			get { return game.Get<IGlobalGameState> ().currentState; }
 		}
 
-		static string Text (string path)
-		{
-			GameObject go = EngineLoop.FindByPath (path);
-			return go.GetComponent<tk2dTextMesh> () != null ? go.GetComponent<tk2dTextMesh> ().text : go.GetComponent<TMPro.TMP_Text> ().text;
-		}
-
 		/// <summary>Spins the open wheel, lands it on the reward, and waits for the end popup.</summary>
 		void SpinTo (LuckyRewardType reward)
 		{

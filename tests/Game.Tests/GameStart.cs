@@ -46,10 +46,11 @@ namespace Game.Tests
 			buttons.Save ();
 		}
 
-		/// <summary>The text a text mesh at the path shows.</summary>
+		/// <summary>The text a text mesh (2D Toolkit's, else TextMesh Pro's) at the path shows.</summary>
 		public static string Text (string path)
 		{
-			return EngineLoop.FindByPath (path).GetComponent<tk2dTextMesh> ().text;
+			GameObject go = EngineLoop.FindByPath (path);
+			return go.GetComponent<tk2dTextMesh> () != null ? go.GetComponent<tk2dTextMesh> ().text : go.GetComponent<TMPro.TMP_Text> ().text;
 		}
 
 		/// <summary>Whether an object stands at the path, active in the hierarchy.</summary>
