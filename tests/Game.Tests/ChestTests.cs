@@ -129,18 +129,30 @@ namespace Game.Tests
 			Assert.False (Shown (Item + "btnUpgrade"));
 		}
 
-		[Fact]
-		public void TheDailyRewardOpensOnItsDayClosesWithItsButtonAndGrantsOnce ()
+		void ClaimTheDailyReward ()
 		{
-			game.Player.Detail.totalOfWinningBattle = 1;
 			for (int frame = 0; frame < 500 && !Shown ("GameRoot/DailyRewardPopupView"); frame++) {
 				game.Run ("frames 1");
 			}
 			// Closed at once, before the day's cell plays its claim.
 			game.Run ("click GameRoot/DailyRewardPopupView/btnClose", "wait 3");
 			Assert.False (Shown ("GameRoot/DailyRewardPopupView"));
+		}
+
+		[Fact]
+		public void TheDailyRewardOpensOnItsDayClosesWithItsButtonAndGrantsOnceADay ()
+		{
+			game.Player.Detail.totalOfWinningBattle = 1;
+			ClaimTheDailyReward ();
 			Assert.Equal ((VellaDor.Big.BigDouble)5, game.Player.Detail.diamond);
 			Assert.Equal (1, game.Player.Detail.currentDailyReward);
+			// A day waited, then a restart: the next day's reward.
+			game.Run ("pause", "wait 86400");
+			game.Dispose ();
+			game = new GameStart ();
+			ClaimTheDailyReward ();
+			Assert.Equal ((VellaDor.Big.BigDouble)10, game.Player.Detail.diamond);
+			Assert.Equal (2, game.Player.Detail.currentDailyReward);
 		}
 	}
 }

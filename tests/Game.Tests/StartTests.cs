@@ -46,5 +46,23 @@ namespace Game.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void TimeWaitedCarriesOverARestart ()
+		{
+			using (new GameDataDir ()) {
+				BigDouble earned;
+				using (var first = new GameStart ()) {
+					first.Run ("click Room(Clone)[0]/btnBuildFloor");
+					first.Rooms [0].model.AutoCollectProduction = true;
+					first.Run ("pause", "wait 3600", "resume");
+					earned = first.Rooms [0].model.CurrentRoomRevenue;
+				}
+				using (var second = new GameStart ()) {
+					Assert.True (earned >= 3600);
+					Assert.True (second.Rooms [0].model.CurrentRoomRevenue >= earned);
+				}
+			}
+		}
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine: the host-facing frame driver (not engine API) and the scene's lifecycle bookkeeping.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -15,7 +16,7 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine> ();
 		static readonly List<KeyValuePair<Object, double>> pendingDestroy = new List<KeyValuePair<Object, double>> ();
-		static DateTime startWall = DateTime.Now;
+		static DateTime startWall = StartClock ();
 		static bool paused;
 
 		public static event Action Tick;
@@ -77,6 +78,7 @@ namespace UnityEngine
 		{
 			if (paused) return;
 			paused = true;
+			SaveClock ();
 			Broadcast ("OnApplicationPause", true);
 		}
 
@@ -89,6 +91,7 @@ namespace UnityEngine
 
 		public static void Quit ()
 		{
+			SaveClock ();
 			Broadcast ("OnApplicationQuit");
 			DestroyAll ();
 		}
@@ -138,7 +141,24 @@ namespace UnityEngine
 			Resources.ClearCache ();
 			paused = false;
 			phase = Outside;
-			startWall = DateTime.Now;
+			startWall = StartClock ();
+		}
+
+		// A device's clock never runs backward: a run starts at the later of the machine's clock and the one saved
+		// when the last run on this data folder paused or quit, so a `wait` carries over a restart.
+		static string ClockFile { get { return Path.Combine (Application.persistentDataPath, "clock.txt"); } }
+
+		static DateTime StartClock ()
+		{
+			long saved;
+			DateTime now = DateTime.Now;
+			if (File.Exists (ClockFile) && long.TryParse (File.ReadAllText (ClockFile), out saved) && saved > now.Ticks) return new DateTime (saved, DateTimeKind.Local);
+			return now;
+		}
+
+		static void SaveClock ()
+		{
+			File.WriteAllText (ClockFile, Now.Ticks.ToString ());
 		}
 
 		static void DestroyAll ()
