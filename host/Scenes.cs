@@ -382,6 +382,8 @@ namespace Host
 			foreach (Part part in Room.Skip (1)) {
 				Add (template.transform, part).SetActive (true);
 			}
+			// The build button belongs to the build-floor state (RoomView.SetState), so a built room hides it.
+			template.transform.Find ("btnBuildFloor").SetParent (template.transform.Find ("buildFloorState"), false);
 			pool.GetComponent<RoomPoolManager> ().roomTemplate = template;
 			pool.GetComponent<RoomPoolManager> ().roomQuantity = rooms.Length;
 			root.SetActive (true);

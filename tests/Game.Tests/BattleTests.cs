@@ -48,7 +48,7 @@ namespace Game.Tests
 			using (var first = new GameStart ()) {
 				first.Player.Detail.gas = 100000;
 				for (int i = 0; i < 4; i++) {
-					first.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
+					first.Run ("click Room(Clone)[" + i + "]/buildFloorState/btnBuildFloor");
 				}
 				first.Player.Detail.gas = 0;
 				first.Player.Tutorial.IsShowFirstTimeOpenChest = true;

@@ -18,7 +18,7 @@ namespace Game.Tests
 		const string Pop = "GameRoot/ToolBoxPopupView/", UseBox = "click " + Pop + "btnUseNormalPart";
 
 		readonly GameDataDir dir = new GameDataDir ();
-		readonly GameStart game;
+		GameStart game;
 
 		public BlueprintTests ()
 		{
@@ -42,7 +42,7 @@ namespace Game.Tests
 		{
 			for (int i = 0; i < 9; i++) {
 				game.Player.Detail.gas = 1e12;
-				game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
+				game.Run ("click Room(Clone)[" + i + "]/buildFloorState/btnBuildFloor");
 			}
 			game.Run ("wait 1");
 		}
@@ -57,6 +57,26 @@ namespace Game.Tests
 			Assert.Equal ("x0", Text (Pop + "lbTotalBluePrint"));
 			int part = Assert.Single (Room (9).BluePrint.Data);
 			Assert.True (game.Rooms [9].view.buildFloorWithBluePrintUI.bluePrintPart.slotCollection [part - 1].gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void FloorsBuiltAcrossRestartsLeaveEveryToolboxAPart ()
+		{
+			for (int i = 0; i < 9; i++) {
+				game.Player.Detail.gas = 1e12;
+				// A floor above the next one is tried first: it offers no button.
+				game.Run ("click Room(Clone)[" + (i + 2) + "]/buildFloorState/btnBuildFloor", "click Room(Clone)[" + i + "]/buildFloorState/btnBuildFloor", "wait 1");
+				game.Dispose ();
+				game = new GameStart ();
+			}
+			Assert.Equal (9, game.Player.Detail.totalRoomIDUnlocked);
+			game.Player.Detail.toolbox = 4;
+			game.Run ("click Room(Clone)[9]/btnBluePrint", "wait 1");
+			for (int box = 0; box < 4; box++) {
+				game.Run (UseBox, "wait 3");
+				Assert.Equal ("Armory", Text (Pop + "congratsObject/lbPartInfo"));
+				game.Run ("click " + Pop + "btnClose", "click Room(Clone)[9]/btnBluePrint", "wait 1");
+			}
 		}
 
 		[Fact]

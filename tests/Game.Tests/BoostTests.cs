@@ -31,7 +31,7 @@ namespace Game.Tests
 		void Start ()
 		{
 			game = new GameStart ();
-			game.Run ("click Room(Clone)[0]/btnBuildFloor", "wait 1");
+			game.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor", "wait 1");
 			Room.AutoCollectProduction = true;
 		}
 

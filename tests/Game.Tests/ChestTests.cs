@@ -91,7 +91,7 @@ namespace Game.Tests
 		public void ARoomsWeaponSlotListsTheOwnedWeaponsAndUseEquipsAndSaves ()
 		{
 			game.Get<ChangeWeaponAndAblityCardQuantitySignal> ().Dispatch ("AlarmClock", 1);
-			game.Run ("click Room(Clone)[0]/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp", "click Room(Clone)[0]/btnWeapon");
+			game.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp", "click Room(Clone)[0]/btnWeapon");
 			Assert.Equal ("AlarmClock", Text (Item + "lbName"));
 			Assert.Null (EngineLoop.FindByPath (Item.Replace ("(Clone)/", "(Clone)[1]/")));
 			string saved = Path.Combine (dir.Path, "weaponandability.flatbuffers");
@@ -108,7 +108,7 @@ namespace Game.Tests
 		{
 			game.Get<ChangeWeaponAndAblityCardQuantitySignal> ().Dispatch ("AlarmClock", 1);
 			game.Player.Detail.gas = (VellaDor.Big.BigDouble)1000;
-			game.Run ("click Room(Clone)[0]/btnBuildFloor", "click Room(Clone)[1]/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp");
+			game.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor", "click Room(Clone)[1]/buildFloorState/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp");
 			game.Run ("click Room(Clone)[0]/btnWeapon", "click " + Item + "btnUse", "click GameRoot/InventoryView/btnBack");
 			game.Run ("click Room(Clone)[1]/btnWeapon", "click " + Item + "btnUse");
 			Assert.Equal ("AlarmClock", game.Rooms [0].model.WeaponName);
@@ -121,7 +121,7 @@ namespace Game.Tests
 		public void AnItemWithTheCardsOfItsNextLevelUpgrades ()
 		{
 			game.Get<ChangeWeaponAndAblityCardQuantitySignal> ().Dispatch ("AlarmClock", 3);
-			game.Run ("click Room(Clone)[0]/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp", "click Room(Clone)[0]/btnWeapon");
+			game.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp", "click Room(Clone)[0]/btnWeapon");
 			game.Run ("click " + Item + "btnUpgrade", "click GameRoot/UpgradeItemPopupView/btnUpgrade", "click GameRoot/UpgradeItemPopupView/btnClose");
 			Assert.Equal (2, Find ("AlarmClock").Level);
 			Assert.Equal (1, Find ("AlarmClock").Cards);

@@ -44,7 +44,7 @@ namespace Game.Tests
 			game.Player.Detail.gas = 1e9;
 			game.Player.Detail.totalGasSinceLastTimeReset = 1e15;
 			for (int i = 0; i < count; i++) {
-				game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
+				game.Run ("click Room(Clone)[" + i + "]/buildFloorState/btnBuildFloor");
 			}
 		}
 
@@ -65,7 +65,7 @@ namespace Game.Tests
 			Assert.Equal (GamePopup.MovingOnFinish, Popup);
 			Assert.Equal ("0 + " + gain + " = " + gain, Text ("GameRoot/MovingOnFinishedPopupView/lbTotalSurvivors"));
 			Assert.True (game.Rooms [0].view.buildFloorState.activeSelf);
-			game.Run ("click Room(Clone)[0]/btnBuildFloor");
+			game.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor");
 			Assert.True (game.Rooms [0].model.IsUnlocked);
 		}
 
@@ -75,7 +75,7 @@ namespace Game.Tests
 			UnlockRooms (5);
 			game.Run (Entry);
 			Assert.Equal (GamePopup.MovingOnPreperation, Popup);
-			game.Run ("click Room(Clone)[5]/btnBuildFloor", Entry);
+			game.Run ("click Room(Clone)[5]/buildFloorState/btnBuildFloor", Entry);
 			Assert.Equal (GamePopup.MovingOnReady, Popup);
 		}
 

@@ -15,8 +15,8 @@ namespace Game.Tests
 	[Collection ("engine")]
 	public sealed class RoomTests : IDisposable
 	{
-		const string Build0 = "click Room(Clone)[0]/btnBuildFloor", Tap0 = "click Room(Clone)[0]/roomUI";
-		const string LevelUp0 = "click Room(Clone)[0]/btnLevelUp[1]", Build1 = "click Room(Clone)[1]/btnBuildFloor";
+		const string Build0 = "click Room(Clone)[0]/buildFloorState/btnBuildFloor", Tap0 = "click Room(Clone)[0]/roomUI";
+		const string LevelUp0 = "click Room(Clone)[0]/btnLevelUp[1]", Build1 = "click Room(Clone)[1]/buildFloorState/btnBuildFloor";
 
 		readonly GameDataDir dir = new GameDataDir ();
 		readonly GameStart game;
@@ -89,7 +89,7 @@ namespace Game.Tests
 		public void UnlockPaysThePriceAndStartsTheRoom ()
 		{
 			Gas = 200;
-			game.Run (Build1);
+			game.Run (Build0, Build1);
 			Assert.True (Room (1).IsUnlocked);
 			Assert.Equal ((BigDouble)80, Gas);
 			Assert.Equal ("80", Text ("GameRoot/PlayerInfoView/lbGas"));
@@ -103,6 +103,18 @@ namespace Game.Tests
 			game.Run (Build0, "pause", "wait 60", "resume");
 			Assert.Equal (Room (0).RoomRevenue, Room (0).CurrentRoomRevenue);
 			Assert.Equal (Room (0).TotalLoadingTime, Room (0).CurrentLoadingTime);
+		}
+
+		[Fact]
+		public void OnlyTheNextFloorOffersItsBuildButtonAndABuiltFloorHidesIt ()
+		{
+			Gas = 10000;
+			Assert.False (Shown ("Room(Clone)[1]/buildFloorState/btnBuildFloor"));
+			game.Run (Build0, Build0);
+			Assert.False (Shown ("Room(Clone)[0]/buildFloorState/btnBuildFloor"));
+			Assert.True (Shown ("Room(Clone)[1]/buildFloorState/btnBuildFloor"));
+			Assert.False (Shown ("Room(Clone)[2]/buildFloorState/btnBuildFloor"));
+			Assert.Equal ((BigDouble)10000, Gas);
 		}
 
 		[Fact]

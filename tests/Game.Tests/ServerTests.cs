@@ -95,7 +95,7 @@ namespace Game.Tests
 				using (var first = new GameStart ()) {
 					first.Player.Detail.gas = 100000;
 					for (int i = 0; i < 4; i++) {
-						first.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
+						first.Run ("click Room(Clone)[" + i + "]/buildFloorState/btnBuildFloor");
 					}
 					first.Player.Detail.totalOfWinningBattle = 28;
 					first.Player.Tutorial.IsShowFirstTimeOpenChest = true;
@@ -150,7 +150,7 @@ namespace Game.Tests
 				BigDouble gas;
 				GameStart.SaveTutorialDone ();
 				using (var game = new GameStart ()) {
-					game.Run ("click Room(Clone)[0]/btnBuildFloor", "click Room(Clone)[0]/roomUI");
+					game.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor", "click Room(Clone)[0]/roomUI");
 					gas = game.Player.Detail.gas;
 					Sync (game, "btnLocalData");
 				}

@@ -29,7 +29,7 @@ namespace Game.Tests
 		{
 			GameStart.SaveTutorialDone ();
 			game = new GameStart ();
-			game.Run ("click Room(Clone)[0]/btnBuildFloor");
+			game.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor");
 		}
 
 		public void Dispose ()

@@ -35,7 +35,7 @@ namespace Game.Tests
 			using (new GameDataDir ()) {
 				BigDouble gas;
 				using (var first = new GameStart ()) {
-					first.Run ("click Room(Clone)[0]/btnBuildFloor", "click Room(Clone)[0]/roomUI", "wait 3");
+					first.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor", "click Room(Clone)[0]/roomUI", "wait 3");
 					gas = first.Player.Detail.gas;
 					Assert.True (gas > 0);
 				}
@@ -53,7 +53,7 @@ namespace Game.Tests
 			using (new GameDataDir ()) {
 				BigDouble earned;
 				using (var first = new GameStart ()) {
-					first.Run ("click Room(Clone)[0]/btnBuildFloor");
+					first.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor");
 					first.Rooms [0].model.AutoCollectProduction = true;
 					first.Run ("pause", "wait 3600", "resume");
 					earned = first.Rooms [0].model.CurrentRoomRevenue;

@@ -27,7 +27,7 @@ namespace Game.Tests
 		{
 			using (new GameDataDir ()) {
 				using (var first = new GameStart ()) {
-					first.Run ("click Room(Clone)[0]/btnBuildFloor", "wait 3");
+					first.Run ("click Room(Clone)[0]/buildFloorState/btnBuildFloor", "wait 3");
 					Assert.Equal ("YoloBoost", ServiceLocator.Get<TutorialController> ().currentStepName);
 					first.Run ("click GameRoot/CoffeeTimeView/btnCoffeeTime", "click GameRoot/CoffeeTimeStartPopupView/btnWatchAd", "wait 3");
 					Assert.Equal ("KillZombie", ServiceLocator.Get<TutorialController> ().currentStepName);
@@ -56,7 +56,7 @@ namespace Game.Tests
 				using (var game = new GameStart ()) {
 					game.Player.Detail.gas = 100000;
 					for (int i = 0; i < 4; i++) {
-						game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor", "wait 2");
+						game.Run ("click Room(Clone)[" + i + "]/buildFloorState/btnBuildFloor", "wait 2");
 					}
 					game.Run (Next, Next);
 					game.Run ("click GameRoot/UIShopView/chestShop/Common chest/btnBuyItem");

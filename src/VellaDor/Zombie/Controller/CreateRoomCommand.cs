@@ -41,13 +41,9 @@ namespace VellaDor.Zombie.Controller
 				view.enabled = true;
 				view.gameObject.SetActive (true);
 
-				// A locked floor shows its build button; floors above 9 are built from blueprints.
+				// A locked floor's state is its mediator's (RoomMediator.ShowLockedFloor).
 				if (viewModel.model.IsUnlocked) {
 					view.SetState (RoomState.NormalState);
-				} else if (viewModel.model.Info.ID > 9) {
-					view.SetState (RoomState.BluePrintState);
-				} else {
-					view.SetState (RoomState.BuildFloorState);
 				}
 			}
 

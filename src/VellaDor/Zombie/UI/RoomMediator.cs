@@ -59,6 +59,7 @@ namespace VellaDor.Zombie.UI
 			dispatcher.AddListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.AddListener (GameEvent.UpdateGas, OnUpdateGas);
 			dispatcher.AddListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
+			dispatcher.AddListener (GameEvent.UnlockRoomSuccess, ShowLockedFloor);
 
 			if (roomModel == null) {
 				return;
@@ -68,6 +69,7 @@ namespace VellaDor.Zombie.UI
 				InitEventWhenUnlockRoomSuccess ();
 			} else {
 				view.GenerateBluePrintPart (roomModel);
+				ShowLockedFloor ();
 				OnUpdateGas ();
 			}
 		}
@@ -86,6 +88,7 @@ namespace VellaDor.Zombie.UI
 			dispatcher.RemoveListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.RemoveListener (GameEvent.UpdateGas, OnUpdateGas);
 			dispatcher.RemoveListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
+			dispatcher.RemoveListener (GameEvent.UnlockRoomSuccess, ShowLockedFloor);
 		}
 
 		/// <summary>
@@ -234,16 +237,32 @@ namespace VellaDor.Zombie.UI
 		}
 
 		/// <summary>
-		/// Moving on left the room locked and hidden; the new town shows it to be built again, as
-		/// CreateRoomCommand does (floors above 9 from blueprints).
+		/// Moving on left the room locked and hidden; the new town shows it to be built again.
 		/// </summary>
 		void OnMovingOnFinished ()
 		{
 			view.roomSprite.SetSprite (RoomView.FLOOR_NOT_READY_SPRITE);
 			view.roomFx.SetActive (false);
 			view.ShowCharacter (false);
-			view.SetState (roomModel.Info.ID > 9 ? RoomState.BluePrintState : RoomState.BuildFloorState);
+			ShowLockedFloor ();
 			OnUpdateGas ();
+		}
+
+		/// <summary>
+		/// Floors are built in order (the unlocked rooms' count stands for the floors built): a locked
+		/// floor offers its build button, floors above 9 their blueprint, only when it is the next to
+		/// build; the floors above it show none until their turn.
+		/// </summary>
+		void ShowLockedFloor ()
+		{
+			if (roomModel == null || roomModel.IsUnlocked) {
+				return;
+			}
+			if (roomModel.Info.ID > playerModel.Detail.totalRoomIDUnlocked + 1) {
+				view.SetState (RoomState.LockedState);
+			} else {
+				view.SetState (roomModel.Info.ID > 9 ? RoomState.BluePrintState : RoomState.BuildFloorState);
+			}
 		}
 
 		/// <summary>
