@@ -12,7 +12,8 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// Normal battles from a save with four rooms and the chest tutorial done. Wave 1 is three zombies
-	/// of 20 health worth 10 gas each; SeedsSpitter at level 1 deals 10 a shot; the fortress has 10
+	/// of 20 health worth 10 gas each; SeedsSpitter at level 1 deals 10 a shot in the Laundry
+	/// (room 1), times the room's weapon damage multiplier elsewhere; the fortress has 10
 	/// health; Gust cools down for 20 s.
 	/// </summary>
 	[Collection ("engine")]
@@ -72,6 +73,14 @@ namespace Game.Tests
 			Assert.Equal (1, game.Player.Detail.totalOfWinningBattle);
 			Assert.Equal ((BigDouble)30, game.Player.Detail.gas);
 			Assert.True (Shown ("GameRoot/OpenChestPopupView"));
+		}
+
+		[Fact]
+		public void TheGymsWeaponDamageMultiplierRaisesTheCardsHit ()
+		{
+			EnterBattle ("", "", "SeedsSpitter");
+			game.Run ("wait 30");
+			Assert.Contains ("[HUDText/text] 15", output.ToString ());
 		}
 
 		[Fact]

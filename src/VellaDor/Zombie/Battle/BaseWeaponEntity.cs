@@ -43,7 +43,7 @@ namespace VellaDor.Zombie.Battle
             RoomID = room.ID;
             Level = level;
             TotalDamage = 0;
-            Properties.Damage = baseDamage * Mathf.Max(level, 1) * room.AtkDmgBonus * additional.damage;
+            Properties.Damage = baseDamage * Mathf.Max(level, 1) * room.AtkDmgBonus * room.Info.WeaponDamageMultiplier * additional.damage;
             Properties.CriticalRate = baseCriticalRate;
             Properties.AreaDamageRange = rawData.Baseareadamage;
             Properties.AttackRange = rawData.Baseattackrange + BattleConstant.ATTACK_RANGE_OFFSET;
