@@ -122,10 +122,11 @@ namespace Game.Tests
 		{
 			game.Get<ChangeWeaponAndAblityCardQuantitySignal> ().Dispatch ("AlarmClock", 3);
 			game.Run ("click Room(Clone)[0]/btnBuildFloor", "click GameRoot/LevelUpView/btnLevelUp", "click Room(Clone)[0]/btnWeapon");
-			game.Run ("click " + Item + "btnUpgrade", "click GameRoot/UpgradeItemPopupView/btnUpgrade", "click GameRoot/UpgradeItemPopupView/btnClose");
+			game.Run ("click " + Item + "btnUse", "click " + Item + "btnUpgrade", "click GameRoot/UpgradeItemPopupView/btnUpgrade", "click GameRoot/UpgradeItemPopupView/btnClose");
 			Assert.Equal (2, Find ("AlarmClock").Level);
 			Assert.Equal (1, Find ("AlarmClock").Cards);
 			Assert.Equal ("2", Text (Item + "lbLevel"));
+			Assert.Equal ("2", Text ("Room(Clone)[0]/lbLevel"));
 			Assert.False (Shown (Item + "btnUpgrade"));
 		}
 

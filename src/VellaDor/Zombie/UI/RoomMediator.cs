@@ -59,6 +59,7 @@ namespace VellaDor.Zombie.UI
 			dispatcher.AddListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.AddListener (GameEvent.UpdateGas, OnUpdateGas);
 			dispatcher.AddListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
+			dispatcher.AddListener (GameEvent.OnUpgradeItemFinish, OnUpgradeItemFinish);
 
 			if (roomModel == null) {
 				return;
@@ -86,6 +87,7 @@ namespace VellaDor.Zombie.UI
 			dispatcher.RemoveListener (GameEvent.RoomUINormalState, OnNormalState);
 			dispatcher.RemoveListener (GameEvent.UpdateGas, OnUpdateGas);
 			dispatcher.RemoveListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
+			dispatcher.RemoveListener (GameEvent.OnUpgradeItemFinish, OnUpgradeItemFinish);
 		}
 
 		/// <summary>
@@ -214,6 +216,15 @@ namespace VellaDor.Zombie.UI
 		{
 			RoomView.currentRoomView = view;
 			dispatcher.Dispatch (GameEvent.OnOpenInventory, 1);
+		}
+
+		/// <summary>
+		/// An upgraded item shows its new level in the slot that holds it.
+		/// </summary>
+		void OnUpgradeItemFinish ()
+		{
+			view.weaponUI.Init (view.weaponModel);
+			view.abilityUI.Init (view.abilityModel);
 		}
 
 		void OnLevelUpState ()
