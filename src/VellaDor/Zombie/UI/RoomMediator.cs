@@ -60,6 +60,7 @@ namespace VellaDor.Zombie.UI
 			dispatcher.AddListener (GameEvent.UpdateGas, OnUpdateGas);
 			dispatcher.AddListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
 			dispatcher.AddListener (GameEvent.UnlockRoomSuccess, ShowLockedFloor);
+			dispatcher.AddListener (GameEvent.OnUpgradeItemFinish, OnUpgradeItemFinish);
 
 			if (roomModel == null) {
 				return;
@@ -89,6 +90,7 @@ namespace VellaDor.Zombie.UI
 			dispatcher.RemoveListener (GameEvent.UpdateGas, OnUpdateGas);
 			dispatcher.RemoveListener (GameEvent.MovingOnFinished, OnMovingOnFinished);
 			dispatcher.RemoveListener (GameEvent.UnlockRoomSuccess, ShowLockedFloor);
+			dispatcher.RemoveListener (GameEvent.OnUpgradeItemFinish, OnUpgradeItemFinish);
 		}
 
 		/// <summary>
@@ -217,6 +219,15 @@ namespace VellaDor.Zombie.UI
 		{
 			RoomView.currentRoomView = view;
 			dispatcher.Dispatch (GameEvent.OnOpenInventory, 1);
+		}
+
+		/// <summary>
+		/// An upgraded item shows its new level in the slot that holds it.
+		/// </summary>
+		void OnUpgradeItemFinish ()
+		{
+			view.weaponUI.Init (view.weaponModel);
+			view.abilityUI.Init (view.abilityModel);
 		}
 
 		void OnLevelUpState ()
