@@ -105,6 +105,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void CoffeeTimeCutByAQuitRunsOutAfterTheRestartAndItsButtonOpensAfterItsCooldown ()
+		{
+			BigDouble revenue = Room.RoomRevenue;
+			game.Run ("click GameRoot/CoffeeTimeView/btnCoffeeTime", "click GameRoot/CoffeeTimeStartPopupView/btnWatchAd", "wait 5");
+			game.Dispose ();
+			Start ();
+			Assert.True (game.Player.Bonus.IsCoffeeTimeActivated);
+			Assert.Equal (revenue * 2, Room.RoomRevenue);
+			game.Run ("wait 16");
+			Assert.False (game.Player.Bonus.IsCoffeeTimeActivated);
+			Assert.True (Shown ("GameRoot/CoffeeTimeFinishPopupView"));
+			Assert.Equal (revenue, Room.RoomRevenue);
+			game.Run ("click GameRoot/CoffeeTimeFinishPopupView/btnAwesome", "wait 1", "click GameRoot/CoffeeTimeView/btnCoffeeTime");
+			Assert.False (Shown ("GameRoot/CoffeeTimeStartPopupView"));
+			game.Run ("pause", "wait 7200", "resume", "wait 1", "click GameRoot/CoffeeTimeView/btnCoffeeTime");
+			Assert.True (Shown ("GameRoot/CoffeeTimeStartPopupView"));
+		}
+
+		[Fact]
 		public void FogAwayFromItsButtonDoublesProfitUntilItsEnd ()
 		{
 			BigDouble revenue = Room.RoomRevenue;

@@ -36,14 +36,21 @@ namespace VellaDor.Zombie.Controller
 		public override void Execute ()
 		{
 			bool running = playerData.Bonus.IsCoffeeTimeActivated;
-			playerData.Bonus.CoffeeTimeCountDownRemain = ZombieGameConstant.CoffeeTimeSecond;
-			playerData.Detail.makingCoffeeTimeCountDown = ZombieGameConstant.CoffeeTimeCountDown;
+			// One that a restart broke off (LoadDataCommand) goes on for the seconds it had left.
+			bool goingOn = !running && playerData.Bonus.CoffeeTimeCountDownRemain > 0;
+			if (!goingOn) {
+				playerData.Bonus.CoffeeTimeCountDownRemain = ZombieGameConstant.CoffeeTimeSecond;
+				playerData.Detail.makingCoffeeTimeCountDown = ZombieGameConstant.CoffeeTimeCountDown;
+			}
 			if (running) {
 				return;
 			}
 
 			playerData.Bonus.IsCoffeeTimeActivated = true;
-			playerData.Bonus.CoffeeTimeGasProduced = 0;
+			if (!goingOn) {
+				playerData.Bonus.CoffeeTimeGasProduced = 0;
+				playerData.OtherInfo.TotalYoloBoostUsed++;
+			}
 			foreach (var room in roomViewModels) {
 				if (room.model.IsUnlocked && room.model.AutoCollectProduction) {
 					room.model.RoomRevenue *= ZombieGameConstant.CoffeTimeProfitBonus;
@@ -52,7 +59,6 @@ namespace VellaDor.Zombie.Controller
 			}
 			dispatcher.Dispatch (GameEvent.CoffeeTimeActivated);
 			// Coffee time is the yolo boost: its rooms run CoffeTimeProfitBonus times as fast.
-			playerData.OtherInfo.TotalYoloBoostUsed++;
 			yoloBoostSignal.Dispatch (ZombieGameConstant.CoffeTimeProfitBonus);
 			routineRunner.StartCoroutine (CountDown ());
 		}

@@ -55,6 +55,9 @@ namespace VellaDor.Zombie.Controller
         public FogAwayActiveSignal fogAwaySignal { get; set; }
 
         [Inject]
+        public CoffeeTimeActiveSignal coffeeTimeSignal { get; set; }
+
+        [Inject]
         public ZombieConfig zombieConfig { get; set; }
 
         [Inject]
@@ -555,6 +558,9 @@ namespace VellaDor.Zombie.Controller
             playerData.OtherInfo.timeStartGame = this.dateTime.Now();
 #endif
             PlayerPrefs.SetInt("FirstLoadFlatBuffers", 1);
+            // A coffee time broken off by the quit goes on for what it has left, on the rooms as loaded.
+            if (playerData.Bonus.CoffeeTimeCountDownRemain > 0 && !playerData.Bonus.IsCoffeeTimeActivated)
+                coffeeTimeSignal.Dispatch();
             Release();
         }
 
@@ -745,6 +751,14 @@ namespace VellaDor.Zombie.Controller
 
         private void ProcessCoffeeTime(int lastTimePlayed)
         {
+            // A coffee time running at quit: the rooms load without its boost. It ends if the time
+            // away used it up; else the seconds it has left run once the rooms are loaded.
+            if (playerData.Bonus.IsCoffeeTimeActivated)
+            {
+                playerData.Bonus.IsCoffeeTimeActivated = false;
+                playerData.Bonus.CoffeeTimeCountDownRemain = Math.Max(playerData.Bonus.CoffeeTimeCountDownRemain - lastTimePlayed, 0);
+            }
+
             // Coffee time
             playerData.Detail.makingCoffeeTimeCountDown -= lastTimePlayed;
             if (playerData.Detail.makingCoffeeTimeCountDown < 0 || playerData.Detail.makingCoffeeTimeCountDown > ZombieGameConstant.CorruptionTime)
