@@ -57,6 +57,18 @@ namespace Game.Tests
 			return "click " + EngineLoop.PathOf (tile.btnBuyItem.transform);
 		}
 
+		// Builds the rooms up to the count past the chest tutorial (the fourth room opens battle instead)
+		// and closes what the last one opened.
+		void BuildRooms (int count)
+		{
+			Player.Tutorial.IsShowFirstTimeBattleStep = true;
+			for (int i = 1; i < count; i++) {
+				Player.Detail.gas = 1e12;
+				game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
+			}
+			game.Run ("click GameRoot/CloseButtonView/closeItem");
+		}
+
 		// What the lines print.
 		string Output (params string[] lines)
 		{
@@ -116,16 +128,35 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void QuickBuyChargesOnceForAllItBuys ()
+		public void QuickBuyWithNineRoomsBuysTheirManagersAndBonusesForOneCharge ()
 		{
-			for (int i = 0; i < 30; i++) {
-				game.Get<TotalItemData> ().GasItemCollection.Add (new ItemData { ID = 100 + i, ItemType = ItemType.ProfitBonus, ItemValue = 1, BigPrice = 10, paymentType = PaymentType.Gas, RoomID = new List<int> { -1 }, Description = "", Icon = "" });
-			}
-			Player.Detail.gas = 400;
+			BuildRooms (9);
+			var charges = new List<BigDouble> ();
+			game.Get<ChangeGasSignal> ().AddListener ((gas, _) => {
+				if (gas < 0)
+					charges.Add (gas);
+			});
 			game.Run (OpenShop, "click GameRoot/UIShopView/gasQuickBuy/btnGasQuickBuy");
-			Assert.Equal (100, Value (Player.Detail.gas), 6);
-			Assert.Equal (30, Player.Detail.boughtItemIDCollection.Count (id => id >= 100));
-			Assert.DoesNotContain (game.Get<TotalItemData> ().GasItemCollection, item => item.ID >= 100);
+			var bought = game.Get<TotalItemData> ().GasOrginalItemCollection.FindAll (item => Player.Detail.boughtItemIDCollection.Contains (item.ID));
+			BigDouble paid = 0;
+			bought.ForEach (item => paid = paid + item.BigPrice);
+			Assert.Equal (26, bought.Count);
+			Assert.Equal (-paid, Assert.Single (charges));
+			Assert.All (game.Rooms.Take (9), room => Assert.True (room.model.AutoCollectProduction));
+		}
+
+		[Fact]
+		public void BuyingTheGaragesManagerShowsTheWorkshopManagerStory ()
+		{
+			BuildRooms (7);
+			game.Run (OpenShop);
+			// The shop shows ten tiles, cheapest first: the cheaper items go before the manager shows.
+			for (int i = 0; i < 20 && !Shop.GetComponentsInChildren<UIItemElementView> ().Any (t => t.gameObject.activeInHierarchy && t.itemData.Description == "Garage manager"); i++) {
+				var cheapest = Shop.GetComponentsInChildren<UIItemElementView> ().Where (t => t.gameObject.activeInHierarchy && t.itemData.paymentType == PaymentType.Gas).OrderBy (t => Value (t.itemData.BigPrice)).First ();
+				game.Run ("click " + EngineLoop.PathOf (cheapest.btnBuyItem.transform));
+			}
+			game.Run (Buy ("Garage manager"), "click GameRoot/CloseButtonView/closeItem", "frames 2");
+			Assert.Equal ("TID_STORY_WORKSHOP_MANAGER_1", Text ("GameRoot/GameStory/lbConversation"));
 		}
 
 		[Fact]

@@ -140,7 +140,7 @@ namespace VellaDor.Zombie
         void OnBuyAnItemSuccess(strange.extensions.dispatcher.eventdispatcher.api.IEvent payLoad)
         {
             var itemData = (VellaDor.Zombie.Model.ItemData)payLoad.data;
-            if(itemData.ItemType == ItemType.MANAGER){
+            if(itemData.ItemType == ItemType.AutoCollectProduction){
                 if(!ServiceLocator.Get<SignalManager>().playerData.OtherInfo.IsShowedManagerInstruction && itemData.RoomID[0] == 3){
                     ServiceLocator.Get<SignalManager>().playerData.OtherInfo.IsShowedManagerInstruction = true;
                     new ManagerIntroductionStep().Start();

@@ -32,8 +32,6 @@ namespace VellaDor.Zombie.Model
 
         RateDisplay,
 
-        Chest,
-
-        MANAGER
+        Chest
     }
 }
