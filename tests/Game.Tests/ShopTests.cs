@@ -64,7 +64,7 @@ namespace Game.Tests
 			Player.Tutorial.IsShowFirstTimeBattleStep = true;
 			for (int i = 1; i < count; i++) {
 				Player.Detail.gas = 1e12;
-				game.Run ("click Room(Clone)[" + i + "]/btnBuildFloor");
+				game.Run ("click Room(Clone)[" + i + "]/buildFloorState/btnBuildFloor");
 			}
 			game.Run ("click GameRoot/CloseButtonView/closeItem");
 		}
