@@ -121,6 +121,7 @@ namespace Host
 			new Part ("UIShopView/chestShop/Rare chest", null, typeof (UIItemElementView)),
 			new Part ("UIShopView/chestShop/Legendary chest", null, typeof (UIItemElementView)),
 			new Part ("UIHUDBottomButtonView/btnShop", null, typeof (tk2dUIItem), typeof (UIOpenPopup)),
+			new Part ("UIHUDBottomButtonView/btnPayday", null, typeof (tk2dUIItem), typeof (UIOpenPopup)),
 			new Part ("PlayerInfoView/btnDiamond", null, typeof (OpenDiamondShop)),
 			new Part ("VariableShopOfferRewardView/fadeScreen", null, typeof (tk2dSlicedSprite)),
 			new Part ("UIShopView/chestShop/Common chest/btnInfo", null, typeof (BoxCollider)),
@@ -155,6 +156,7 @@ namespace Host
 		// swapped back.
 		static readonly (string Path, Type Component, string Member, object Value)[] Values = {
 			("UIHUDBottomButtonView/btnShop", typeof (UIOpenPopup), "gamePopup", GamePopup.Shop),
+			("UIHUDBottomButtonView/btnPayday", typeof (UIOpenPopup), "gamePopup", GamePopup.PaydayStart),
 			("UIShopView", typeof (UIShopView), "chestShop.chestCollectionView", "UIShopView/chestShop"),
 			("ChestInfoView", typeof (ChestInfoView), "btnCommonInfo", "UIShopView/chestShop/Common chest/btnInfo"),
 			("ChestInfoView", typeof (ChestInfoView), "btnRareInfo", "UIShopView/chestShop/Rare chest/btnInfo"),

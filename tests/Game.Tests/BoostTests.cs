@@ -140,6 +140,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PaydayFromItsButtonPaysAnHourWithItsFinishPopup ()
+		{
+			game.Run ("click GameRoot/UIHUDBottomButtonView/btnPayday", "click GameRoot/PaydayPopupStartView/btnWatchAd");
+			Assert.True (Shown ("GameRoot/PaydayPopupFinishView"));
+			Assert.Equal ("3.6K", Text ("GameRoot/PaydayPopupFinishView/lbGasProduced"));
+		}
+
+		[Fact]
 		public void ASkippedAdGrantsNothing ()
 		{
 			game.Run ("skipad", "click GameRoot/FogAwayView/btnFogAway", "click GameRoot/FogAwayStartPopupView/btnWatchAd");
