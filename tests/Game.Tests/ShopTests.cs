@@ -23,7 +23,7 @@ namespace Game.Tests
 		const string OpenShop = "click GameRoot/UIHUDBottomButtonView/btnShop";
 
 		readonly GameDataDir dir = new GameDataDir ();
-		readonly GameStart game;
+		GameStart game;
 
 		public ShopTests ()
 		{
@@ -157,6 +157,26 @@ namespace Game.Tests
 			}
 			game.Run (Buy ("Garage manager"), "click GameRoot/CloseButtonView/closeItem", "frames 2");
 			Assert.Equal ("TID_STORY_WORKSHOP_MANAGER_1", Text ("GameRoot/GameStory/lbConversation"));
+		}
+
+		[Fact]
+		public void TheGymsManagerAndTheSixthFloorShowTheirStoriesOnce ()
+		{
+			const string Story = "GameRoot/GameStory/lbConversation", Next = "click GameRoot/GameStory/btnNext";
+			BuildRooms (3);
+			game.Run (OpenShop);
+			game.Run (Buy ("Gym manager"));
+			Assert.Empty (Text (Story));
+			game.Run ("click GameRoot/CloseButtonView/closeItem", "frames 2");
+			Assert.Equal ("TID_STORY_MANAGER_1", Text (Story));
+			Player.Detail.gas = 1e12;
+			game.Run (Next, "click Room(Clone)[3]/buildFloorState/btnBuildFloor", "click Room(Clone)[4]/buildFloorState/btnBuildFloor", "click Room(Clone)[5]/buildFloorState/btnBuildFloor", "frames 2");
+			Assert.Equal ("TID_STORY_MOVING_ON_1", Text (Story));
+			game.Run (Next);
+			game.Dispose ();
+			game = new GameStart ();
+			game.Run ("frames 5");
+			Assert.Empty (Text (Story));
 		}
 
 		[Fact]

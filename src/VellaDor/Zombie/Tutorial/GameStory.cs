@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using I2.Loc;
 using UnityEngine;
 using VellaDor.Utils;
@@ -43,6 +44,22 @@ namespace VellaDor.Zombie.Tutorial
 		public void ShowStory (StoryName name)
 		{
 			Show (StoryData.Find (name), (int)name);
+		}
+
+		/// <summary>
+		/// Shows the story once the room map shows with no popup open, as HireManagerToWorkShopStep does.
+		/// </summary>
+		public void ShowStoryOnRoomMap (StoryName name)
+		{
+			StartCoroutine (ShowOnRoomMap (name));
+		}
+
+		IEnumerator ShowOnRoomMap (StoryName name)
+		{
+			while (ServiceLocator.Get<GameGlobalState> ().currentState != GameState.RoomMap || ServiceLocator.Get<VellaDor.Zombie.UI.PopupController> ().currentPopup != null) {
+				yield return null;
+			}
+			ShowStory (name);
 		}
 
 		public void ShowMission (TutorialMission mission)

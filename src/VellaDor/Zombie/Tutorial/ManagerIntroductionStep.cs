@@ -15,7 +15,7 @@ namespace VellaDor.Zombie.Tutorial
 
 		public void Start ()
 		{
-			Finished ();
+			ServiceLocator.Get<GameStory> ().ShowStoryOnRoomMap (StoryName.ManagerIntroduction);
 		}
 
 		public void Finished ()

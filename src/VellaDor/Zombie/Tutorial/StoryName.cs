@@ -11,6 +11,8 @@ namespace VellaDor.Zombie.Tutorial
 		EquipPassiveInstanceActiveAbility,
 		EquipMoreWeapon,
 		FirstTimeWinBattle,
-		HireManagerToWorkShop
+		HireManagerToWorkShop,
+		ManagerIntroduction,
+		MovingOn
 	}
 }
