@@ -36,6 +36,7 @@ public class BluePrintPartView : MonoBehaviour
         {
             slotCollection[position - 1].SetSprite("blueprint_floor" + roomID.ToString("00") + "_part" + position);
         }
+        slotCollection[position-1].DOKill();
         slotCollection[position-1].DOFade(1, 0.5f);
         slotCollection[position-1].gameObject.SetActive(true);
         
