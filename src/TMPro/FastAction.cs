@@ -34,9 +34,10 @@ public class FastAction
     }
     public void Call()
     {
-        for (LinkedListNode<Action> current = delegates.First;
-                        current != null; current = current.Next)
+        for (LinkedListNode<Action> current = delegates.First, next = null;
+                        current != null; current = next)
         {
+            next = current.Next;
             current.Value();
         }
     }
@@ -65,9 +66,10 @@ public class FastAction<A>
     }
     public void Call(A a)
     {
-        for (LinkedListNode<Action<A>> current = delegates.First;
-                        current != null; current = current.Next)
+        for (LinkedListNode<Action<A>> current = delegates.First, next = null;
+                        current != null; current = next)
         {
+            next = current.Next;
             current.Value(a);
         }
     }
@@ -96,9 +98,10 @@ public class FastAction<A, B>
     }
     public void Call(A a, B b)
     {
-        for (LinkedListNode<Action<A, B>> current = delegates.First;
-                        current != null; current = current.Next)
+        for (LinkedListNode<Action<A, B>> current = delegates.First, next = null;
+                        current != null; current = next)
         {
+            next = current.Next;
             current.Value(a, b);
         }
     }
@@ -127,9 +130,10 @@ public class FastAction<A, B,C>
     }
     public void Call(A a, B b,C c)
     {
-        for (LinkedListNode<Action<A, B,C>> current = delegates.First;
-                        current != null; current = current.Next)
+        for (LinkedListNode<Action<A, B,C>> current = delegates.First, next = null;
+                        current != null; current = next)
         {
+            next = current.Next;
             current.Value(a, b,c);
         }
     }
