@@ -115,6 +115,8 @@ namespace VellaDor.Zombie.Battle {
                 // mode.
                 ChestHL3.gameObject.name = "youwin_chestHL2_anim";
                 closeButton.gameObject.SetActive(false);
+                openLuckySpinBtn.gameObject.SetActive(true);
+                ChestBox.gameObject.SetActive(true);
                 lbGas.text = string.Empty;
                 // Starting before this.chestType is assigned works because the coroutine reads it
                 // only after its waits.
