@@ -52,8 +52,8 @@ namespace VellaDor.Zombie.Battle
             Vector3 fvelocity;
             float h = 5f;
             // Parabolic shots from rooms below 5 peak 30 units above the launch height instead of
-            // 5. On this path weapon must not be null.
-            if (movementType == MovementType.Parabol && weapon.RoomID < 5)
+            // 5. Without a weapon the peak stays at 5.
+            if (movementType == MovementType.Parabol && weapon != null && weapon.RoomID < 5)
             {
                 h = 30;
             }
