@@ -234,6 +234,10 @@ namespace VellaDor.Zombie.Controller {
             List<IWeaponAndAbility> rare = GetListByType(RarityType.Rare);
             List<IWeaponAndAbility> legendary = GetListByType(RarityType.Legendary);
 
+            commonTypeCardQuantity = Math.Min(commonTypeCardQuantity, Math.Min(total.Count, commonCard));
+            rareTypeCardQuantity = Math.Min(rareTypeCardQuantity, Math.Min(rare.Count, rareCard));
+            legendaryTypeCardQuantity = Math.Min(legendaryTypeCardQuantity, Math.Min(legendary.Count, legendaryCard));
+
             AddItem(listResult, RandomCardType(total, commonTypeCardQuantity), RandomQuantity(commonCard, commonTypeCardQuantity));
             AddItem(listResult, RandomCardType(rare, rareTypeCardQuantity), RandomQuantity(rareCard, rareTypeCardQuantity));
             AddItem(listResult, RandomCardType(legendary, legendaryTypeCardQuantity), RandomQuantity(legendaryCard, legendaryTypeCardQuantity));
@@ -321,11 +325,12 @@ namespace VellaDor.Zombie.Controller {
             for (int i = 0; i < quantity; i++) {
                 float ratio = UnityEngine.Random.value;
                 float cummulativeValue = 0;
+                int lastIndex = listItem.FindLastIndex(e => !result.Contains(e.Name));
                 for (int j = 0; j < dropRate.Count; j++) {
                     cummulativeValue += dropRate[j];
-                    // The last-index test ensures a pick even when float rounding leaves the sum
-                    // just below ratio.
-                    if (ratio < cummulativeValue || j == dropRate.Count - 1) {
+                    // The last-unpicked-index test ensures a pick even when float rounding leaves
+                    // the sum just below ratio.
+                    if (ratio < cummulativeValue || j == lastIndex) {
                         result.Add(listItem[j].Name);
                         float tempDropRate = dropRate[j];
                         dropRate[j] = 0;
