@@ -140,6 +140,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void FogAwayRunningOutWhileAwayStillFillsAManualRoom ()
+		{
+			game.Player.Detail.gas = 1e6;
+			game.Run ("click Room(Clone)[1]/buildFloorState/btnBuildFloor", "click Room(Clone)[2]/buildFloorState/btnBuildFloor");
+			game.Run ("click GameRoot/FogAwayView/btnFogAway", "click GameRoot/FogAwayStartPopupView/btnWatchAd");
+			// Gym fills in 4 s; the fog's last 2 s alone don't fill it, the 10 s away do.
+			IRoomData gym = game.Rooms [2].model;
+			game.Player.Bonus.FogAwayTimeRemain = 2;
+			gym.CurrentLoadingTime = 0;
+			game.Run ("pause", "wait 10", "resume");
+			Assert.Equal (gym.RoomRevenue, gym.CurrentRoomRevenue);
+			Assert.Equal (gym.TotalLoadingTime, gym.CurrentLoadingTime);
+		}
+
+		[Fact]
 		public void PaydayFromItsButtonPaysAnHourWithItsFinishPopup ()
 		{
 			game.Run ("click GameRoot/UIHUDBottomButtonView/btnPayday", "click GameRoot/PaydayPopupStartView/btnWatchAd");

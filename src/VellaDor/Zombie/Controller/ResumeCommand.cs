@@ -130,6 +130,11 @@ namespace VellaDor.Zombie.Controller
 								roomViewModelList[i].model.CurrentRoomRevenue = roomViewModelList[i].model.RoomRevenue * ZombieGameConstant.FogAwayProfitBonus;
 								roomViewModelList[i].model.CurrentLoadingTime = roomViewModelList[i].model.TotalLoadingTime;
 							}
+							else if (lastTimePlayed + roomViewModelList[i].model.CurrentLoadingTime >= roomViewModelList[i].model.TotalLoadingTime)
+							{
+								roomViewModelList[i].model.CurrentRoomRevenue = roomViewModelList[i].model.RoomRevenue;
+								roomViewModelList[i].model.CurrentLoadingTime = roomViewModelList[i].model.TotalLoadingTime;
+							}
 							else
 							{
 								roomViewModelList[i].model.CurrentLoadingTime += lastTimePlayed;
