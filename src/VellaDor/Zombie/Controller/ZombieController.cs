@@ -192,6 +192,7 @@ namespace VellaDor.Zombie.Controller
 			if (!isHidingZombie) {
 				yield break;
 			}
+			isHidingZombie = false;
 
 			for (int increment = 0; increment < zombiesOnScreen.Count; increment++) {
 				var randomNumber = UnityEngine.Random.value < 0.5f ? 1 : -1;
@@ -340,14 +341,17 @@ namespace VellaDor.Zombie.Controller
 			isStopped = true;
 			totalWalkerOnScreen = 0;
 			foreach (IZombie zombie in zombiesOnScreen) {
+				if (zombie.obj == null)
+					continue;
 				zombie.obj.SetActive(false);
 				zombie.Destroy();
 			}
+			zombiesOnScreen.Clear();
         }
 
 		private void OnMovingOnStart()
         {
-			isStopped = false;
+			isStopped = true;
         }
 
         /// <summary>
