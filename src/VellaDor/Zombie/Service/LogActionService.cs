@@ -70,7 +70,7 @@ namespace VellaDor.Zombie.Service
 
         public void OnQuitTheGame()
         {
-            if (logActionCollection.Count > 0)
+            if (logActionCollection.Count > 0 || SaveGame.Instance.Exists(LOG_FILE))
             {
                 SaveGame.Instance.Save<List<LogActionData>>(logActionCollection, LOG_FILE);
             }
