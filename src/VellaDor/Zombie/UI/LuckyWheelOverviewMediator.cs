@@ -268,16 +268,16 @@ namespace VellaDor.Zombie.UI
 
             if (ServiceLocator.Get<AdMediation>().IsVideoAdsAvaliable(Zone.LuckySpin))
             {
+                if (popupLbCountdownTextIE != null)
+                    StopCoroutine(popupLbCountdownTextIE);
                 // The suffix key switches at 1, so a value of 1 or less uses TID_LUCKYWHEEL_19.
                 view.lbOfferReadyCountDown.text = string.Format(ScriptLocalization.Get("TID_LUCKYWHEEL_6"), playerData.Detail.saleManOfferTime) +
                                                   (playerData.Detail.saleManOfferTime <= 1 ? ScriptLocalization.Get("TID_LUCKYWHEEL_19") : ScriptLocalization.Get("TID_LUCKYWHEEL_18"));
             }
-            else if (popupLbCountdownTextIE != null)
-            {
-                StopCoroutine(popupLbCountdownTextIE);
-            }
             else
             {
+                if (popupLbCountdownTextIE != null)
+                    StopCoroutine(popupLbCountdownTextIE);
                 popupLbCountdownTextIE = AnimateFetchingTextRoutine(view.lbOfferReadyCountDown);
                 StartCoroutine(popupLbCountdownTextIE);
             }
@@ -290,6 +290,8 @@ namespace VellaDor.Zombie.UI
         {
             if (ServiceLocator.Get<AdMediation>().IsVideoAdsAvaliable(Zone.LuckySpin))
             {
+                if (popupLbCountdownTextIE != null)
+                    StopCoroutine(popupLbCountdownTextIE);
                 view.lbOfferReadyCountDown.text = string.Format(ScriptLocalization.Get("TID_LUCKYWHEEL_6"), playerData.Detail.saleManOfferTime) +
                                                   (playerData.Detail.saleManOfferTime <= 1 ? ScriptLocalization.Get("TID_LUCKYWHEEL_19") : ScriptLocalization.Get("TID_LUCKYWHEEL_18"));
             }
