@@ -177,6 +177,7 @@ namespace VellaDor.Zombie.UI
         public void getItems(int sco)
         {
             view.loading.SetActive(true);
+            beforeCount = playerData.Detail.listUserLeaderBoard.Count;
             onStopScroll();
             getLeaderboardSignal.Dispatch(sco, "down");
         }
@@ -231,7 +232,7 @@ namespace VellaDor.Zombie.UI
                 // Content length bang tong so cua player
                 view.rankingCollection.ContentLength = (playerData.Detail.totalUser - 2) * 4.7f;
 
-                if (playerData.Detail.listUserLeaderBoard[playerData.Detail.listUserLeaderBoard.Count - 1].score > playerData.Detail.totalStar)
+                if (playerData.Detail.listUserLeaderBoard.Count > beforeCount && playerData.Detail.listUserLeaderBoard[playerData.Detail.listUserLeaderBoard.Count - 1].score > playerData.Detail.totalStar)
                 {
                     getItems(playerData.Detail.listUserLeaderBoard[playerData.Detail.listUserLeaderBoard.Count - 1].score);
                 }
