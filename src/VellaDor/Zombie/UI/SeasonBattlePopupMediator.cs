@@ -98,7 +98,7 @@ namespace VellaDor.Zombie.UI
 						playerData.Detail.currentChooseWave = waveNum;
 
 						view.listWaveElement.Find(e => e.waveNum == waveNum).InitAgain();
-						view.listWaveElement.Find(e => e.waveNum == currentWave).InitAgain();
+						view.listWaveElement.Find(e => e.waveNum == currentWave)?.InitAgain();
 					}
 					else
 					{
@@ -122,7 +122,7 @@ namespace VellaDor.Zombie.UI
 				playerData.Detail.currentChooseWave = waveNum;
 				view.listWaveElement.Find(e => e.waveNum == waveNum).InitAgain();
 			}
-			view.listWaveElement.Find(e => e.waveNum == currentWave).InitAgainWithReward();
+			view.listWaveElement.Find(e => e.waveNum == currentWave)?.InitAgainWithReward();
 			if (view.listWaveElement.Find(e => e.waveNum == playerData.Detail.currentSeasonWave) != null)
 			{
 				view.listWaveElement.Find(e => e.waveNum == playerData.Detail.currentSeasonWave).InitAgain();
