@@ -117,11 +117,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void SurvivorItemTakesSurvivorsAndAddsItsValueToTheBonus ()
+		public void SurvivorItemsListCheapestFirstAndOneTakesSurvivorsAndAddsItsValueToTheBonus ()
 		{
 			Player.Detail.survivor = 1000;
 			float bonus = Player.Bonus.SurvivorProfitBonus;
 			game.Run (OpenShop);
+			var prices = Shop.GetComponentsInChildren<UIItemElementView> ().Where (t => t.itemData.paymentType == PaymentType.Survivor).Select (t => Value (t.itemData.BigPrice)).ToList ();
+			Assert.Equal (prices.OrderBy (p => p), prices);
 			game.Run (Buy ("Each survivor gives 10% more"));
 			Assert.Equal ((BigDouble)900, Player.Detail.survivor);
 			Assert.Equal (bonus + 0.1f, Player.Bonus.SurvivorProfitBonus, 5);

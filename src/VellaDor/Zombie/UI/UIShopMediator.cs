@@ -574,10 +574,15 @@ buyItemSignal.Dispatch(survivorItemDataCollection[i]);
 				}
 			}
 
-			// Views beyond the remaining data are hidden but stay in the list.
+			// Views beyond the remaining data are hidden and dropped from the list.
 			for (int i = count; i < itemViewCollection.Count; i++)
 			{
 				itemViewCollection[i].gameObject.SetActive(false);
+			}
+			itemViewCollection.RemoveRange(count, itemViewCollection.Count - count);
+			if (itemViewCollection.Count == 0)
+			{
+				view.EnableBuyAllMess(view.toggleGroupButton.SelectedIndex);
 			}
 
 			if (itemViewCollection.FindLast(e => e.gameObject.activeSelf) != null)
@@ -1239,10 +1244,14 @@ buyItemSignal.Dispatch(survivorItemDataCollection[i]);
 					if (itemData.ItemType == ItemType.OneBox)
 					{
 						playerData.OtherInfo.NumberOfOneBoxGas++;
-						// The one-box stays listed and only its price steps up. Refreshing view 0
-						// assumes the one-box is shown first in the gas list.
+						// The one-box stays listed and only its price steps up. The view showing
+						// it is refreshed wherever it sits in the gas list.
 						itemData.BigPrice = ZombieMath.NextOneBoxGasPrice(itemData.BigPrice);
-						gasItemViewCollection[0].Init(itemData);
+						var oneBoxView = gasItemViewCollection.Find(e => e.itemData == itemData);
+						if (oneBoxView != null)
+						{
+							oneBoxView.Init(itemData);
+						}
 						ServiceLocator.Get<SignalManager>().dispatcher.Dispatch(GameEvent.BuyOneToolBoxByGas);
 						OnUpdateGas();
 					}
@@ -1499,6 +1508,10 @@ buyItemSignal.Dispatch(survivorItemDataCollection[i]);
 					start++;
 					end--;
 				}
+			}
+			if (start == end && listItemData[end].BigPrice > pivot)
+			{
+				end--;
 			}
 			if (end > f)
 			{
