@@ -56,9 +56,9 @@ namespace VellaDor.Zombie.UI
 
 		IEnumerator ShowEffect(DirectWaveRewardsRawData data)
 		{
-			// Records currentChooseWave as claimed before the effect runs. WaveElementView
+			// Records this element's wave as claimed before the effect runs. WaveElementView
 			// searches listTotalRewards for a wave number to show the claimed state.
-			playerData.Detail.listTotalRewards.Add (playerData.Detail.currentChooseWave);
+			playerData.Detail.listTotalRewards.Add (view.waveNum);
 
 			ServiceLocator.Get<SeasonBattlePopupMediator> ().MoveToChooseWaveWithReward (playerData.Detail.currentSeasonWave);
 			ServiceLocator.Get<SeasonBattlePopupMediator> ().OnScroll (new tk2dUIScrollableArea ());
