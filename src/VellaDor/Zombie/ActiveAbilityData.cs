@@ -51,18 +51,16 @@ namespace VellaDor.Zombie
 			get {
 				return Data.Name;
 			}
-			set {
-				image = value;
-			}
+			// The value is ignored; the image is always derived from data.
+			set { }
 		}
 
 		public override RarityType rarityType {
 			get {
 				return Data.RARITYTYPE;
 			}
-			set {
-				rarityType = value;
-			}
+			// The value is ignored; the rarity is always derived from data.
+			set { }
 		}
 
 		public override int roomIdEquip { get ; set ; }
