@@ -203,7 +203,7 @@ namespace VellaDor.Zombie.UI
                 {
                     playerData.Detail.totalUser = playerData.Detail.listUserLeaderBoard.Count;
                     // Content length bang tong so cua player
-                    view.rankingCollection.ContentLength = (playerData.Detail.totalUser - 2) * 4.7f;
+                    view.rankingCollection.ContentLength = (playerData.Detail.totalUser - 2) * UIRankItemElementView.ROW_HEIGHT;
                     view.rankingCollection.enabled = true;
                     check = true;
 
@@ -221,7 +221,7 @@ namespace VellaDor.Zombie.UI
                 {
                     checkScoller = false;
                     // 2 units of end padding: 100 players give 2 + 98 * 4.7 = 462.6.
-                    view.rankingCollection.ContentLength = 2 + (playerData.Detail.totalUser - 2) * 4.7f;
+                    view.rankingCollection.ContentLength = 2 + (playerData.Detail.totalUser - 2) * UIRankItemElementView.ROW_HEIGHT;
                     view.rankingCollection.enabled = true;
                     check = true;
                 }
@@ -230,7 +230,7 @@ namespace VellaDor.Zombie.UI
             {
                 playerData.Detail.totalUser = playerData.Detail.listUserLeaderBoard.Count;
                 // Content length bang tong so cua player
-                view.rankingCollection.ContentLength = (playerData.Detail.totalUser - 2) * 4.7f;
+                view.rankingCollection.ContentLength = (playerData.Detail.totalUser - 2) * UIRankItemElementView.ROW_HEIGHT;
 
                 if (playerData.Detail.listUserLeaderBoard.Count > beforeCount && playerData.Detail.listUserLeaderBoard[playerData.Detail.listUserLeaderBoard.Count - 1].score > playerData.Detail.totalStar)
                 {
@@ -299,15 +299,15 @@ namespace VellaDor.Zombie.UI
             else if (currentRank > 6 && currentRank <= playerData.Detail.totalUser - 3)
             {
                 // For example, currentRank 50 puts the container at y = 48 * 4.7 = 225.6.
-                view.rankingCollection.contentContainer.transform.localPosition = new Vector3(0, (currentRank - 2) * 4.7f, 0.8f);
+                view.rankingCollection.contentContainer.transform.localPosition = new Vector3(0, (currentRank - 2) * UIRankItemElementView.ROW_HEIGHT, 0.8f);
             }
             else if (currentRank > playerData.Detail.totalUser - 3)
             {
-                view.rankingCollection.contentContainer.transform.localPosition = new Vector3(0, (currentRank - 6) * 4.7f, 0.8f);
+                view.rankingCollection.contentContainer.transform.localPosition = new Vector3(0, (currentRank - 6) * UIRankItemElementView.ROW_HEIGHT, 0.8f);
             }
             else
             {
-                view.rankingCollection.contentContainer.transform.localPosition = new Vector3(0, (currentRank - 2) * 4.7f, 0.8f);
+                view.rankingCollection.contentContainer.transform.localPosition = new Vector3(0, (currentRank - 2) * UIRankItemElementView.ROW_HEIGHT, 0.8f);
             }
         }
 
@@ -369,11 +369,11 @@ namespace VellaDor.Zombie.UI
             // Below 100 users, 2 units of end padding are added.
             if (playerData.Detail.totalUser < 100)
             {
-                view.rankingCollection.ContentLength = 2 + (playerData.Detail.totalUser - 2) * 4.7f;
+                view.rankingCollection.ContentLength = 2 + (playerData.Detail.totalUser - 2) * UIRankItemElementView.ROW_HEIGHT;
             }
             else
             {
-                view.rankingCollection.ContentLength = (playerData.Detail.totalUser - 2) * 4.7f;
+                view.rankingCollection.ContentLength = (playerData.Detail.totalUser - 2) * UIRankItemElementView.ROW_HEIGHT;
             }
 
             checkChangeTab = true;
