@@ -266,18 +266,16 @@ namespace VellaDor.Zombie.UI
             view.offerReadyObj.SetActive(true);
             view.offerNotReadyObj.SetActive(false);
 
+            if (popupLbCountdownTextIE != null)
+                StopCoroutine(popupLbCountdownTextIE);
             if (ServiceLocator.Get<AdMediation>().IsVideoAdsAvaliable(Zone.LuckySpin))
             {
-                if (popupLbCountdownTextIE != null)
-                    StopCoroutine(popupLbCountdownTextIE);
                 // The suffix key switches at 1, so a value of 1 or less uses TID_LUCKYWHEEL_19.
                 view.lbOfferReadyCountDown.text = string.Format(ScriptLocalization.Get("TID_LUCKYWHEEL_6"), playerData.Detail.saleManOfferTime) +
                                                   (playerData.Detail.saleManOfferTime <= 1 ? ScriptLocalization.Get("TID_LUCKYWHEEL_19") : ScriptLocalization.Get("TID_LUCKYWHEEL_18"));
             }
             else
             {
-                if (popupLbCountdownTextIE != null)
-                    StopCoroutine(popupLbCountdownTextIE);
                 popupLbCountdownTextIE = AnimateFetchingTextRoutine(view.lbOfferReadyCountDown);
                 StartCoroutine(popupLbCountdownTextIE);
             }
