@@ -14,12 +14,6 @@ public class UICloseCurrentPopup : MonoBehaviour
         uiItem = GetComponent<tk2dUIItem>();
     }
 
-    private void Start()
-    {
-        VellaDor.Utils.ServiceLocator.Get<VellaDor.Zombie.SignalManager>().dispatcher.AddListener(VellaDor.Zombie.Common.GameEvent.InGamePopupClose
-                                                                                                    , OnPopupClose);
-    }
-
     /// <summary>
     /// Buttons stay locked while a level-up or add-friend popup is active.
     /// </summary>
@@ -35,6 +29,8 @@ public class UICloseCurrentPopup : MonoBehaviour
         // twice.
         if (uiItem != null)
             uiItem.OnClick += UiItem_OnClick;
+        VellaDor.Utils.ServiceLocator.Get<VellaDor.Zombie.SignalManager>().dispatcher.AddListener(VellaDor.Zombie.Common.GameEvent.InGamePopupClose
+                                                                                                    , OnPopupClose);
     }
 
     private void UiItem_OnClick()
