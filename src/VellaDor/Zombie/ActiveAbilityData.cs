@@ -138,27 +138,24 @@ namespace VellaDor.Zombie
 				// Example: base 10, upgrade 2, level 3 gives 14.
 				return Data.Baseability + (Level - 1) * Data.Upgradeability;
 			}
-			set {
-				ability = value;
-			}
+			// The value is ignored; the ability is always derived from data.
+			set { }
 		}
 		public float activeTime {
 			get {
 				// Same level scaling as ability.
 				return Data.Activetime + (Level - 1) * Data.Upradeactivetime;
 			}
-			set {
-				activeTime = value;
-			}
+			// The value is ignored; the active time is always derived from data.
+			set { }
 		}
 
 		public float coolDown {
 			get {
 				return Data.Cooldown;
 			}
-			set {
-				coolDown = value;
-			}
+			// The value is ignored; the cooldown is always derived from data.
+			set { }
 		}
 
 		public string abilityName {
@@ -166,9 +163,8 @@ namespace VellaDor.Zombie
 				// The colon is part of the returned text, so callers put the value after it.
 				return Data.Abilityname + ":";
 			}
-			set {
-				abilityName = value;
-			}
+			// The value is ignored; the ability name is always derived from data.
+			set { }
 		}
 
 		public int unlockAt {
