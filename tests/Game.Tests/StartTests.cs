@@ -1,7 +1,10 @@
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
+using Vellador.Flatbuffer;
+using Vellador.SaveGame;
 using VellaDor.Big;
+using VellaDor.Zombie;
 using Xunit;
 
 namespace Game.Tests
@@ -39,6 +42,11 @@ namespace Game.Tests
 					gas = first.Player.Detail.gas;
 					Assert.True (gas > 0);
 				}
+				// A save made before the last room existed: that room starts new, the rest loads.
+				string file = Application.persistentDataPath + "/roomdata.flatbuffers";
+				var saved = SaveManager.LoadData<RoomDataCollection, RoomDetailSaveData> (file);
+				saved.data.RemoveAt (saved.data.Count - 1);
+				SaveManager.SaveData<RoomDataCollection, RoomDetailSaveData> (file, saved);
 				using (var second = new GameStart ()) {
 					Assert.True (second.Rooms [0].model.IsUnlocked);
 					Assert.False (second.Rooms [1].model.IsUnlocked);

@@ -348,7 +348,7 @@ namespace VellaDor.Zombie.Controller
                             // Get the room information
                             if (PlayerPrefs.GetInt("FirstLoadFlatBuffers", 0) == 0)
                             {
-                                viewmodel.model = saveGame.Load<RoomData>(roomID, "RoomData");
+                                viewmodel.model = saveGame.Load<RoomData>(roomID, "RoomData") ?? viewmodel.model;
                                 viewmodel.model.AbilityName = "Empty";
                                 viewmodel.model.WeaponName = "Empty";
                                 viewmodel.model.LastAbilityName = "Empty";
@@ -356,7 +356,7 @@ namespace VellaDor.Zombie.Controller
                             }
                             else
                             {
-                                viewmodel.model = roomDetails.Find(e => e.ID == roomID);
+                                viewmodel.model = roomDetails.Find(e => e.ID == roomID) ?? viewmodel.model;
                             }
 
 
